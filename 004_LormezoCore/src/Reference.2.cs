@@ -1,0 +1,26 @@
+using System.Resources;
+using System.Xml.Serialization;
+using Lormezo.Core.Utilities;
+
+namespace Lormezo.Core
+{
+	/// <summary>
+	/// ReferenceType
+	/// </summary>
+	public enum ReferenceType {
+		/// <summary>
+		/// There is no explicit numbering, so the order of these members sets their values.
+		/// </summary>
+		Book, WebPage, MagazineArticle
+	}
+
+	/// <summary>
+	/// Explicit values keep stored numbers stable if members are reordered.
+	/// </summary>
+	public enum SourceType {
+		Book = 0,
+		Internet = 1,
+		Magazine = 2,
+		Unknown = 3
+	}
+}

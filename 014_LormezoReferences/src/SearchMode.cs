@@ -1,0 +1,19 @@
+namespace Lormezo.References {
+    
+    
+    /// <summary>
+    /// The various search modes for referencing
+    /// </summary>
+    #region Public Enumerations
+
+    public enum SearchMode {
+        /// <summary>
+        /// Values appear in declaration order; reordering changes their numeric values.
+        /// </summary>
+        IsbnAll,
+        IsbnImage,
+        WebScreenshot,
+        WebTitle,
+    }
+    #endregion Public Enumerations
+}
