@@ -141,6 +141,11 @@ namespace WordController
 
 
 
+        private static bool FileExists(string path)
+        {
+            return System.IO.File.Exists(path);
+        }
+
         /// <summary>
         /// True only when the Word.Application ProgID is registered. A missing key makes Close
         /// throw, and the catch turns that into false.

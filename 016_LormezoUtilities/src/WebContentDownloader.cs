@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using HtmlAgilityPack;
+using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 using System.Net;
 using log = log4net.ILog; using log4net;
 using System.Threading.Tasks;
