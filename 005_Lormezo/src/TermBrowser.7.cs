@@ -22,8 +22,6 @@ using Comzept.Genesis.NetRix.WebEditing.Base;
 using Divelements.SandGrid;
 using Divelements.SandGrid.Specialized;
 using Divelements.SandGrid.Rendering;
-using Divelements.SandGrid.Painting;
-using Divelements.SandGrid.GridNodes;
 
 using Lormezo.Core;
 using Lormezo.Utilities;
