@@ -19,8 +19,6 @@ using TD.SandDock;
 using TD.SandDock.Rendering;
 using TD.Eyefinder;
 using TD.Eyefinder.Rendering;
-using TD.Eyefinder.Filters.BuiltIn;
-using TD.Eyefinder.Filters;
 
 using Comzept.Genesis.NetRix;
 using Comzept.Genesis.NetRix.Events;
@@ -29,15 +27,11 @@ using Comzept.Genesis.NetRix.DHTML;
 
 using Lormezo.Core;
 using Lormezo.Utilities;
-using Lormezo.TermGrid;
 using Lormezo.Properties;
-using Lormezo.WikipediaImport;
-using Lormezo.HtmlImport;
 using Lormezo.resources;
 using Office = Microsoft.Office.Core;
 using Word = Microsoft.Office.Interop.Word;
 using Lormezo.PluginInterfaces;
-using Lormezo.EditControls;
 using System.Deployment.Application;
 using System.Deployment;
 using Divelements.SandGrid;
