@@ -5,9 +5,30 @@ namespace Lormezo.Core {
 
          public readonly Article Article;
          public object Tag;
+         public readonly string Id;
+         public bool OpenEditMode;
+         public string ParentId;
+
+         public ArticleEventArgs() {
+         }
 
          public ArticleEventArgs(Article article) {
             Article = article;
+            Id = article != null ? article.Id : null;
+         }
+
+         /// <summary>
+         /// Names the article by id when the caller holds no Article; tag is handed on as Tag.
+         /// </summary>
+         public ArticleEventArgs(string id, object tag) {
+            Id = id;
+            Tag = tag;
+         }
+
+         public ArticleEventArgs(TermEntry entry) : this(entry.Id, entry) {
+         }
+
+         public ArticleEventArgs(lormeZo.Service.Contracts.Data.ArticleEntry entry) : this(entry.Id, entry) {
          }
     }
 }

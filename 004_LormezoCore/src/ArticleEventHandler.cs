@@ -11,6 +11,7 @@ namespace Lormezo.Core
         WordprocessingML,
         MSWord,
         InternalUnicodeFormat,
-        InternalFormat
+        InternalFormat,
+        Html, Image, RichText, Text, Word, RTF, Rtf, TextRTF, MARKDOWN, TX
     }
 }

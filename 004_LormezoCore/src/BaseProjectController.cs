@@ -11,7 +11,6 @@ using System.Drawing;
 using System.Xml.Linq;
 using System.Runtime.InteropServices;
 using Lormezo.Core.Generic;
-using Lormezo.Core.Conversion;
 using Lormezo.Core.Interfaces;
 using Lormezo.Core.Serialization;
 using Lormezo.Core.Properties;
@@ -23,6 +22,8 @@ using Lucene.Net.Index;
 using Lucene.Net.Search;
 using Lucene.Net.Store;
 using File = Lormezo.Core.Serialization.File;
+using Image = System.Drawing.Image;
+using lormeZo.Service.Contracts.Data;
 
 namespace Lormezo.Core
 {
@@ -410,6 +411,78 @@ namespace Lormezo.Core
             set { readOnly = value; }
         }
        
+        public bool IsReadOnly { get { return ReadOnly; } }
+
+        /// <summary>
+        /// Raised by controllers that work over a connection; a file project has none to lose.
+        /// </summary>
+        public event EventHandler OnConnectionLost;
+
+        public IEnumerable<ArticleEntry> ArticleEntries
+        {
+            get { return Project.Articles.Select(t => t.ToArticleEntry()); }
+        }
+
+        public ArticleEntry GetArticleEntryById(string id)
+        {
+            var entry = Project.Articles.FirstOrDefault(t => t.Id == id);
+            return entry != null ? entry.ToArticleEntry() : null;
+        }
+
+        public List<ArticleEntry> GetChildArticles(string articleId)
+        {
+            var article = GetTermArticleById(articleId);
+            return article != null && article.HasChildren ? article.Children.Select(GetArticleEntryById).Where(e => e != null).ToList() : new List<ArticleEntry>();
+        }
+
+        public virtual string GetUserArticleTitle(ArticleEntry entry)
+        {
+            return entry.Title;
+        }
+
+        public bool HasValidHomeArticle
+        {
+            get { return Project.HomeArticleId != null && Project.Articles.Any(t => t.Id == Project.HomeArticleId); }
+        }
+
+        /// <summary>
+        /// Versions are kept only where Project.IsVersioningEnabled; without them there is no
+        /// draft to see or publish and nothing to restore.
+        /// </summary>
+        public virtual bool UserCanViewDraftVersion { get { return false; } }
+        public virtual bool UserCanPublishDraftVersion { get { return false; } }
+        public virtual bool UserCanRestoreVersion { get { return false; } }
+
+        public virtual List<ArticleVersion> GetArticleVersions(string articleId)
+        {
+            return new List<ArticleVersion>();
+        }
+
+        public virtual ArticleVersion GetArticleVersionForArticle(string articleId, Version version)
+        {
+            return GetArticleVersions(articleId).FirstOrDefault(v => v.MajorVersion == version.Major && v.MinorVersion == version.Minor);
+        }
+
+        public virtual void PublishMajorVersion(string articleId, Version version, string comments, string userId)
+        {
+            throw new NotSupportedException();
+        }
+
+        public virtual void UnpublishMajorVersion(string articleId, Version version, string userId)
+        {
+            throw new NotSupportedException();
+        }
+
+        public virtual void DeleteAllArticleVersions(string articleId)
+        {
+            throw new NotSupportedException();
+        }
+
+        public virtual void DeleteAllMinorArticleVersions(string articleId)
+        {
+            throw new NotSupportedException();
+        }
+
         /// <summary>
         /// Indicates if there is an active user for the current connection.
         /// </summary>

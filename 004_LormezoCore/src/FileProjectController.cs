@@ -10,12 +10,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 
-using Lormezo.Core.Configuration;
 using Lormezo.Core.Search;
-using Message = Lormezo.Core.Collaboration.Message;
 using Lormezo.Core.Generic;
 using Lormezo.Core.Interfaces;
-using Lormezo.Core.Licensing;
 using Lormezo.Core.resources;
 using Lormezo.Core.Serialization;
 using Lormezo.Core.Utilities;
@@ -24,9 +21,10 @@ using log4net;
 
 using Microsoft.Practices.EnterpriseLibrary.Caching;
 
-using Config = Lormezo.Core.Configuration.Config;
 using File = Lormezo.Core.Serialization.File;
 using Image = System.Drawing.Image;
+using LuceneSearch = Lormezo.Core.Search.LuceneSearch;
+using SearchResult = Lormezo.Core.Search.SearchResult;
 using Lormezo.Utilities;
 using IWin32Window = System.Windows.Forms.IWin32Window;
 
@@ -240,7 +238,7 @@ namespace Lormezo.Core
 
       if (articleToDelete != null && articleToDelete.HasReferences)
       {
-        foreach (var reference in articleToDelete.References)
+        foreach (string reference in articleToDelete.References)
         {
           // autoSave is false inside the loop, and references.xml is written once afterwards.
           RemoveReferenceEntity(reference, EntityType.Article, articleId, false);
@@ -477,7 +475,7 @@ namespace Lormezo.Core
     public override void GenerateImages()
     {
       var allImages = new Dictionary<string, List<Serialization.Image>>();
-      Project.Images.Clear();
+      Project.ImageIndex.Clear();
 
       foreach (var termEntry in Project.Articles)
       {
@@ -485,7 +483,7 @@ namespace Lormezo.Core
 
         if (term != null && term.Images != null)
         {
-          foreach (var image in term.Images)
+          foreach (string image in term.Images)
           {
             var i = new Serialization.Image
             {
@@ -508,7 +506,7 @@ namespace Lormezo.Core
         }
       }
 
-      Project.Images = allImages;
+      Project.ImageIndex = allImages;
       SaveImageList();
 
       if (ImagesChanged != null)
@@ -524,9 +522,9 @@ namespace Lormezo.Core
     /// </summary>
     public override void UpdateImagesForArticle(string articleId, List<string> images)
     {
-      if (Project.Images.ContainsKey(articleId))
+      if (Project.ImageIndex.ContainsKey(articleId))
       {
-        Project.Images.Remove(articleId);
+        Project.ImageIndex.Remove(articleId);
       }
 
       if (images != null)
@@ -539,15 +537,15 @@ namespace Lormezo.Core
             Filename = image
           };
 
-          if (!Project.Images.ContainsKey(articleId))
+          if (!Project.ImageIndex.ContainsKey(articleId))
           {
             var list = new List<Serialization.Image>();
             list.Add(i);
-            Project.Images.Add(articleId, list);
+            Project.ImageIndex.Add(articleId, list);
           }
           else
           {
-            var list = Project.Images[articleId];
+            var list = Project.ImageIndex[articleId];
             list.Add(i);
           }
         }
@@ -767,7 +765,8 @@ namespace Lormezo.Core
       {
         foreach (var term in Project.Articles)
         {
-          if (term.Parent == null)
+          var article = GetTermArticleById(term.Id);
+          if (article != null && !article.HasParents)
           {
             terms.Add(term);
           }
@@ -981,7 +980,7 @@ namespace Lormezo.Core
           var images = DocxPackage.CopyImages(contentFilename, imagesPath);
           _Log.Debug(String.Format("Extracted {0} images from article {1}", images.Count, article.Id));
           
-          article.Images = images;
+          article.Images = new System.Collections.ArrayList(images);
           if (article.Images.Count == 0 && Directory.Exists(imagesPath))
           {
             Directory.Delete(imagesPath, true);
@@ -1521,7 +1520,7 @@ namespace Lormezo.Core
     public override void SaveImageList()
     {
       var filename = GetImageListFilename();
-      Serializer.SaveImages(project.Images, filename);
+      Serializer.SaveImages(project.ImageIndex, filename);
     }
 
     string GetImageListFilename()
@@ -1537,7 +1536,7 @@ namespace Lormezo.Core
       try
       {
         var filename = GetImageListFilename();
-        project.Images = Serializer.LoadImages(filename);        
+        project.ImageIndex = Serializer.LoadImages(filename);        
       }
       catch (Exception ex)
       {
@@ -1791,6 +1790,14 @@ namespace Lormezo.Core
     public string GetArticleContentFullname(Article article)
     {
       return Path.Combine(ContentDirectory, GetArticleContentFilename(article));
+    }
+
+    /// <summary>
+    /// A file project keeps no versions, so every version reads the one content file.
+    /// </summary>
+    public string GetArticleContentFullname(Article article, Version version)
+    {
+      return GetArticleContentFullname(article);
     }
 
     public string GetArticleContentFullname(string articleId)
@@ -2263,9 +2270,9 @@ namespace Lormezo.Core
     {
       var list = new List<Serialization.ArticleImagePreview>();
 
-      if ((Project.Images != null) && (Project.Images.ContainsKey(articleId)))
+      if ((Project.ImageIndex != null) && (Project.ImageIndex.ContainsKey(articleId)))
       {
-        var images = Project.Images[articleId];
+        var images = Project.ImageIndex[articleId];
         var articleEntry = GetTermEntryById(articleId);
 
         foreach (var image in images)

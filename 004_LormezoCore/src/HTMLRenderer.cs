@@ -203,6 +203,14 @@ namespace Lormezo.Core
 		/// Every generated page links the same relative stylesheet, so "css/theme.css" must be
 		/// reachable from the page's base location.
 		/// </summary>
+		/// <summary>
+		/// The stored HTML of a project article (format Html).
+		/// </summary>
+		public static string GenerateHtmlForArticle(Article article, IProjectController projectController) {
+			string file = ((FileProjectController)projectController).GetArticleContentFullname(article);
+			return File.Exists(file) ? File.ReadAllText(file, Encoding.UTF8) : string.Empty;
+		}
+
 		public static string GetStandardHeader() {
 			StringBuilder sb = new StringBuilder();
 			sb.Append("<head>");
@@ -646,6 +654,21 @@ namespace Lormezo.Core
 			}
 			return content;
 
+		}
+
+		/// <summary>
+		/// Writes every character outside ASCII as a numeric entity, so the HTML reads the same
+		/// whatever encoding the reader assumes.
+		/// </summary>
+		public static string ConvertSpecialCharacters(string html) {
+			StringBuilder sb = new StringBuilder(html.Length);
+			foreach(char c in html) {
+				if(c > 127)
+					sb.Append("&#").Append((int)c).Append(';');
+				else
+					sb.Append(c);
+			}
+			return sb.ToString();
 		}
 		#endregion
 	}

@@ -9,6 +9,8 @@ using Lormezo.Core.Serialization;
 using Lormezo.Core.Search;
 using Lormezo.Utilities;
 using File = Lormezo.Core.Serialization.File;
+using Image = System.Drawing.Image;
+using lormeZo.Service.Contracts.Data;
 
 namespace Lormezo.Core
 {
@@ -465,6 +467,26 @@ namespace Lormezo.Core
         /// </summary>
         void SortChildrenByName(INode<TermEntry> parent, SortOrder sortOrder);
         void SortChildrenByModifiedDate(INode<TermEntry> parent, SortOrder sortOrder);
+
+        // Index entries as the screens list them
+        IEnumerable<ArticleEntry> ArticleEntries { get; }
+        ArticleEntry GetArticleEntryById(string id);
+        List<ArticleEntry> GetChildArticles(string articleId);
+        string GetUserArticleTitle(ArticleEntry entry);
+        bool HasValidHomeArticle { get; }
+        bool IsReadOnly { get; }
+        event EventHandler OnConnectionLost;
+
+        // Versions of articles (kept by projects with IsVersioningEnabled)
+        bool UserCanViewDraftVersion { get; }
+        bool UserCanPublishDraftVersion { get; }
+        bool UserCanRestoreVersion { get; }
+        List<ArticleVersion> GetArticleVersions(string articleId);
+        ArticleVersion GetArticleVersionForArticle(string articleId, Version version);
+        void PublishMajorVersion(string articleId, Version version, string comments, string userId);
+        void UnpublishMajorVersion(string articleId, Version version, string userId);
+        void DeleteAllArticleVersions(string articleId);
+        void DeleteAllMinorArticleVersions(string articleId);
     }
 
     public delegate void TagEventHandler(object sender, TagEventArgs args);

@@ -170,7 +170,7 @@ namespace Lormezo.Core
                 if (!signedXml.CheckSignature(dsaKey)) return null;
                 // The signature must reference "#licence". GetIdElement returns the Object wrapper
                 // with that Id, and the licence fields are its descendants.
-                foreach (Reference reference in signedXml.SignedInfo.References)
+                foreach (System.Security.Cryptography.Xml.Reference reference in signedXml.SignedInfo.References)
                 {
                     if (reference.Uri == "#" + LICENCES_NODE)
                         return signedXml.GetIdElement(dom, LICENCES_NODE);
@@ -214,7 +214,7 @@ namespace Lormezo.Core
 
 			signedXml.AddObject(dataObject);
 		    
-			Reference reference = new Reference();
+			System.Security.Cryptography.Xml.Reference reference = new System.Security.Cryptography.Xml.Reference();
 			reference.Uri = "#" + LICENCES_NODE;
 			signedXml.AddReference(reference);
 		    

@@ -12,6 +12,8 @@ namespace Lormezo.Core
 		None = 0,
 		CheckSetLock = 1,
 		Encryption = 2,
-		AccessControl = 4
+		AccessControl = 4,
+		FeatureTeamEdition = 8,
+		AllowMultipleUsers = 16
 	}
 }

@@ -10,8 +10,10 @@ namespace Lormezo.Core
 	public enum ReferenceType {
 		/// <summary>
 		/// There is no explicit numbering, so the order of these members sets their values.
+		/// Lists offer the types before Undefined; the ones after it are read from older data.
 		/// </summary>
-		Book, WebPage, MagazineArticle
+		Buch, Magazin, Web, Video, Fernsehen, Kapitelbuch, Undefined,
+		Book, WebPage, MagazineArticle, Journal, URL, Website, WebReference
 	}
 
 	/// <summary>

@@ -1,6 +1,12 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
+using System.Xml.Serialization;
+using Lormezo.Core.Interfaces;
+using Lormezo.Core.Serialization;
+using Image = System.Drawing.Image;
 
 namespace Lormezo.Core
 {
@@ -8,7 +14,7 @@ namespace Lormezo.Core
     /// Dates are nullable, so an absent date is null rather than DateTime.MinValue.
     /// </summary>
     [Serializable]
-    public class Reference
+    public class Reference : ITagContainer, IFileContainer
     {
         
         public ReferenceType ReferenceType;
@@ -64,6 +70,52 @@ namespace Lormezo.Core
         public string Custom4;
         public string Custom5;
         public string Custom6;
+
+        // Project model (Serializer.SaveReferences); not part of the domain's references.xml
+        [XmlIgnore] public string SecondaryAuthor;
+        [XmlIgnore] public DateTime CreateDate;
+        [XmlIgnore] public DateTime ModifyDate;
+        [XmlIgnore] public string CreateUser;
+        [XmlIgnore] public string ModifyUser;
+        [XmlIgnore] public List<Entity> Entities = new List<Entity>();
+        [XmlIgnore] public List<string> Tags { get; set; }
+        [XmlIgnore] public List<string> FileIds { get; set; }
+
+        public bool HasTags { get { return Tags != null && Tags.Count > 0; } }
+        public bool HasFiles { get { return FileIds != null && FileIds.Count > 0; } }
+        string ITagContainer.Id { get { return Id; } set { Id = value; } }
+        string IFileContainer.Id { get { return Id; } set { Id = value; } }
+        EntityType ITagContainer.EntityType { get { return EntityType.Reference; } }
+        EntityType IFileContainer.EntityType { get { return EntityType.Reference; } }
+
+        /// <summary>
+        /// The authors as one text, separated by "; " as SetAuthors reads them.
+        /// </summary>
+        public string AuthorsString
+        {
+            get { return Authors == null ? string.Empty : string.Join("; ", Authors.Cast<object>()); }
+        }
+
+        public void SetAuthors(string authors)
+        {
+            Authors = string.IsNullOrEmpty(authors) ? null : new ArrayList(authors.Split(';').Select(a => a.Trim()).Where(a => a.Length > 0).ToArray());
+        }
+
+        /// <summary>
+        /// The title followed by the secondary title, if there is one.
+        /// </summary>
+        public string LongTitle
+        {
+            get { return string.IsNullOrEmpty(SecondaryTitle) ? Title : string.Format("{0}: {1}", Title, SecondaryTitle); }
+        }
+
+        /// <summary>
+        /// The reference type as the user reads it.
+        /// </summary>
+        public string ReferenceTypeString()
+        {
+            return resources.ReferenceStrings.ResourceManager.GetString(ReferenceType.ToString()) ?? ReferenceType.ToString();
+        }
 
 
         /// <summary>

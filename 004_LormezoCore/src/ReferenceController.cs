@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Lormezo.Core.Serialization;
-using Lormezo.Serialization;
 using System.Text;
 
 namespace Lormezo.Core

@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Globalization;
 
 using Lormezo.Core.Serialization;
+using File = System.IO.File;
 using Lormezo.Utilities;
 
 namespace Lormezo.Core
@@ -69,6 +70,16 @@ namespace Lormezo.Core
         {
             get { return colorTint; }
             set { colorTint = value; }
+        }
+
+        int zoomFactor = 100;
+        /// <summary>
+        /// Zoom of the article view in percent
+        /// </summary>
+        public int ZoomFactor
+        {
+            get { return zoomFactor; }
+            set { zoomFactor = value; }
         }
 
         #region Content Explorer
@@ -570,8 +581,9 @@ namespace Lormezo.Core
             NewDomainCreateExamples = true;
 
             // Reduces the installed UI culture to its neutral language, for example "de-AT" to
-            // "de", which becomes the Wikipedia culture name.
-            CultureInfo info = new CultureInfo(CultureInfo.InstalledUICulture.TwoLetterISOLanguageName);
+            // "de", which becomes the Wikipedia culture name. Where no language is installed
+            // (the invariant culture) the name stays empty.
+            CultureInfo info = CultureInfo.InstalledUICulture.Equals(CultureInfo.InvariantCulture) ? CultureInfo.InvariantCulture : new CultureInfo(CultureInfo.InstalledUICulture.TwoLetterISOLanguageName);
             WikipediaCulture = info.Name;
             WikimediaProject = "Wikipedia";
 

@@ -10,7 +10,6 @@ namespace Lormezo.Core
     {
         public ArrayList Parents;
         public ArrayList Children;
-        public string MarkColorString;
 
         public TermArticle() {
             Parents = new ArrayList();

@@ -31,6 +31,37 @@ namespace Lormezo.Core
 			this.ModifyDate = modifyDate;
 		}
 
+		/// <summary>
+		/// A new entry: created and last modified at date by user.
+		/// </summary>
+		public TermEntry(string id, string title, string color, DateTime? date, string user) : this(id, title, color, date)
+		{
+			this.CreateDate = date;
+			this.CreateUser = this.ModifyUser = user;
+		}
+
+		public TermEntry(string id, string title, string color, DateTime? createDate, string createUser, DateTime? modifyDate, string modifyUser) : this(id, title, color, modifyDate)
+		{
+			this.CreateDate = createDate;
+			this.CreateUser = createUser;
+			this.ModifyUser = modifyUser;
+		}
+
+		/// <summary>
+		/// The project model keeps a hex color where the domain model keeps a color name.
+		/// </summary>
+		[System.Xml.Serialization.XmlIgnore]
+		public string Color
+		{
+			get { return MarkColor; }
+			set { MarkColor = value; }
+		}
+
+		public lormeZo.Service.Contracts.Data.ArticleEntry ToArticleEntry()
+		{
+			return new lormeZo.Service.Contracts.Data.ArticleEntry { Id = Id, Title = Title, HexColor = MarkColor, CreateDate = CreateDate, ModifyDate = ModifyDate, CreateUser = CreateUser, ModifyUser = ModifyUser };
+		}
+
         public string Id;
         public string Title;
         /// <summary>
@@ -41,5 +72,11 @@ namespace Lormezo.Core
         public string MarkColor; // optional since database version 3
 		[System.Runtime.Serialization.OptionalField]
 		public DateTime? ModifyDate = null; // optional since database version 3
+		[System.Runtime.Serialization.OptionalField]
+		public DateTime? CreateDate;
+		[System.Runtime.Serialization.OptionalField]
+		public string CreateUser;
+		[System.Runtime.Serialization.OptionalField]
+		public string ModifyUser;
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using lormeZo.Service.Contracts.Data;
+using Lormezo.Core;
 
 namespace lormeZo.Infrastructure
 {

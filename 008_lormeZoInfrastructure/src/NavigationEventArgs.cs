@@ -29,6 +29,9 @@ namespace lormeZo.Infrastructure
         Image,
         Search,
         Tag,
-        Other
+        Other,
+        None,
+        TermBrowser,
+        Domain, Wikipedia, Local
     }
 }

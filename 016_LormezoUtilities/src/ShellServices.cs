@@ -72,7 +72,7 @@ namespace Lormezo.Utilities
 		/// <summary>
 		/// The SizeConst values set the inline buffer sizes that the shell writes into.
 		/// </summary>
-		private struct SHFILEINFO
+		public struct SHFILEINFO
 		{
 			public Int32 hIcon;
 			public Int32 iIcon;

@@ -368,6 +368,7 @@ namespace DevComponents.DotNetBar.Controls
 		public ElementStyle Border { get; } = new ElementStyle();
 		public bool PreventEnterBeep { get; set; }
 		public string WatermarkText { get; set; }
+		public Color WatermarkColor { get; set; }
 		public InputButtonSettings ButtonCustom { get; }
 		public InputButtonSettings ButtonCustom2 { get; }
 		public event EventHandler ButtonCustomClick;

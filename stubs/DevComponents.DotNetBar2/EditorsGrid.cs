@@ -267,6 +267,11 @@ namespace DevComponents.DotNetBar.SuperGrid
 	}
 
 	// Shows the primary grid in a read-only DataGridView, one row per data item.
+	public class FilterColors
+	{
+		public Color SysFunction { get; set; }
+	}
+
 	public class SuperGridControl : Control
 	{
 		internal readonly DataGridView Grid = new DataGridView
@@ -295,7 +300,7 @@ namespace DevComponents.DotNetBar.SuperGrid
 
 		public GridPanel PrimaryGrid { get; }
 		public string LicenseKey { get; set; }
-		public ArrayList FilterExprColors { get; } = new ArrayList();
+		public FilterColors FilterExprColors { get; } = new FilterColors();
 		public event EventHandler<GridGetCellValueEventArgs> GetCellValue;
 		public event EventHandler<GridPreRenderRowEventArgs> PreRenderRow;
 		public event EventHandler<GridRowDoubleClickEventArgs> RowDoubleClick;

@@ -14,9 +14,9 @@ using Lormezo.Core.Utilities;
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
-using Lucene.Net.Highlight;
+using Lucene.Net.Search.Highlight;
 using Lucene.Net.Index;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
 using Lucene.Net.Search;
 using Lucene.Net.Store;
 using File=Lormezo.Core.Serialization.File;
@@ -88,7 +88,7 @@ namespace Lormezo.Core.Search
             string indexPath = GetIndexPath();
             if (System.IO.Directory.Exists(indexPath))
             {
-                if (IndexWriter.IsLocked(indexPath))
+                if (IndexWriter.IsLocked(FSDirectory.Open(indexPath)))
                 {
                     log.Error("Search index " + indexPath + " is locked!");
                 }
@@ -205,7 +205,7 @@ namespace Lormezo.Core.Search
             get
             {
                 string indexPath = GetIndexPath();
-                return System.IO.Directory.Exists(indexPath) && IndexWriter.IsLocked(indexPath);
+                return System.IO.Directory.Exists(indexPath) && IndexWriter.IsLocked(FSDirectory.Open(indexPath));
             }
         }
 
@@ -220,7 +220,7 @@ namespace Lormezo.Core.Search
                 try
                 {
                     string indexPath = GetIndexPath();
-                    IndexWriter.Unlock(FSDirectory.GetDirectory(indexPath));
+                    IndexWriter.Unlock(FSDirectory.Open(indexPath));
                 }
                 catch (Exception ex)
                 {
@@ -267,7 +267,7 @@ namespace Lormezo.Core.Search
             // rebuilt from scratch below, because indexExists stays false.
             try
             {
-                indexExists = IndexReader.IndexExists(indexPath);
+                indexExists = DirectoryReader.IndexExists(FSDirectory.Open(indexPath));
             }
             catch (Exception ex)
             {
@@ -288,8 +288,7 @@ namespace Lormezo.Core.Search
                     {
                         // create = true starts an empty index and replaces any segments left in
                         // the directory.
-                        IndexWriter writer = new IndexWriter(indexPath, new StandardAnalyzer(new Hashtable()), 
-                           true, IndexWriter.MaxFieldLength.UNLIMITED);
+                        IndexWriter writer = OpenWriter(OpenMode.CREATE);
 
                         foreach (TermEntry termEntry in domain.Articles)
                         {
@@ -313,8 +312,8 @@ namespace Lormezo.Core.Search
                         this.OnIndexingFinished();
                         // Optimize merges all segments before Close, leaving the freshly built
                         // index as a single segment.
-                        writer.Optimize();
-                        writer.Close();
+                        writer.ForceMerge(1);
+                        writer.Dispose();
                     }
                 }
                 catch (Exception ex)
@@ -360,11 +359,10 @@ namespace Lormezo.Core.Search
             {
                 try
                 {
-                    writer = new IndexWriter(GetIndexPath(), new Lucene.Net.Analysis.Standard.StandardAnalyzer(new System.Collections.Hashtable()), 
-                        IndexWriter.MaxFieldLength.UNLIMITED);
+                    writer = OpenWriter(OpenMode.CREATE_OR_APPEND);
                     AddReferenceIndex(writer, (Reference)reference);
-                    writer.Optimize();
-                    writer.Close();
+                    writer.ForceMerge(1);
+                    writer.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -422,7 +420,7 @@ namespace Lormezo.Core.Search
                     log.Debug(string.Format("Adding document for reference \"{0}\" ({1})", reference.Title, reference.Id));
                     Field titleField = new Field("title", reference.LongTitle, Field.Store.YES, Field.Index.ANALYZED);
                     // Title matches rank five times higher than body matches.
-                    titleField.SetBoost(5);
+                    titleField.Boost = 5;
                     doc.Add(titleField);
                     StringBuilder sb = new StringBuilder();
                     
@@ -473,9 +471,9 @@ namespace Lormezo.Core.Search
                 try
                 {
                     isBusy = true;
-                    IndexReader reader = Lucene.Net.Index.IndexReader.Open(GetIndexPath());
-                    reader.DeleteDocuments(new Term("id", referenceId.ToString()));
-                    reader.Close();
+                    IndexWriter deleter = OpenWriter(OpenMode.APPEND);
+                    deleter.DeleteDocuments(new Lucene.Net.Index.Term("id", referenceId.ToString()));
+                    deleter.Dispose();
                     isBusy = false;
                 }
                 catch (Exception ex)
@@ -500,11 +498,10 @@ namespace Lormezo.Core.Search
             {
                 try
                 {
-                    writer = new IndexWriter(GetIndexPath(), new Lucene.Net.Analysis.Standard.StandardAnalyzer(new System.Collections.Hashtable()), 
-                        IndexWriter.MaxFieldLength.UNLIMITED);
+                    writer = OpenWriter(OpenMode.CREATE_OR_APPEND);
                     this.AddFileIndex(writer, fileId.ToString());
-                    writer.Optimize();
-                    writer.Close();
+                    writer.ForceMerge(1);
+                    writer.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -626,9 +623,9 @@ namespace Lormezo.Core.Search
                 try
                 {
                     isBusy = true;
-                    IndexReader reader = Lucene.Net.Index.IndexReader.Open(GetIndexPath());
-                    reader.DeleteDocuments(new Term("id", fileId.ToString()));
-                    reader.Close();
+                    IndexWriter deleter = OpenWriter(OpenMode.APPEND);
+                    deleter.DeleteDocuments(new Lucene.Net.Index.Term("id", fileId.ToString()));
+                    deleter.Dispose();
                     isBusy = false;
                 }
                 catch (Exception ex)
@@ -669,7 +666,7 @@ namespace Lormezo.Core.Search
                     doc.Add(new Field("sorttitle", term.Title, Field.Store.YES, Field.Index.NOT_ANALYZED));
                     log.Debug(string.Format("Adding document for article \"{0}\" ({1})", term.Title, term.Id));
                     Field titleField = new Field("title", term.Title, Field.Store.YES, Field.Index.ANALYZED);
-                    titleField.SetBoost(5);
+                    titleField.Boost = 5;
                     doc.Add(titleField);
                     
                     string strippedTitle = null;
@@ -797,6 +794,12 @@ namespace Lormezo.Core.Search
         {
             return Path.Combine(projectController.Properties["BaseDirectory"].ToString(), "_index_");
         }
+
+        private IndexWriter OpenWriter(OpenMode mode)
+        {
+            Analyzer analyzer = new StandardAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_48, Lucene.Net.Analysis.Util.CharArraySet.EMPTY_SET);
+            return new IndexWriter(FSDirectory.Open(GetIndexPath()), new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = mode });
+        }
         /// <summary>
         /// Returns an empty result list with count 0 when the query string is empty or any step
         /// throws. Errors are logged, never raised.
@@ -808,14 +811,14 @@ namespace Lormezo.Core.Search
             var results = new List<SearchResultItem>();
             try
             {
-                IndexSearcher searcher = new IndexSearcher(GetIndexPath());
-                Lucene.Net.Analysis.Analyzer analyzer = new StandardAnalyzer(new Hashtable());
+                IndexSearcher searcher = new IndexSearcher(DirectoryReader.Open(FSDirectory.Open(GetIndexPath())));
+                Lucene.Net.Analysis.Analyzer analyzer = new StandardAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_48, Lucene.Net.Analysis.Util.CharArraySet.EMPTY_SET);
 
                 if (searchQuery.QueryString != null && searchQuery.QueryString != string.Empty)
                 {
                     string[] unscapedFields;
 
-                    IndexReader qreader = Lucene.Net.Index.IndexReader.Open(GetIndexPath());
+                    IndexReader qreader = searcher.IndexReader;
 
                     query = new Lucene.Net.Search.BooleanQuery();
 
@@ -825,28 +828,28 @@ namespace Lormezo.Core.Search
                     if (searchQuery.DocumentType == DocumentType.All || searchQuery.DocumentType == DocumentType.Article || searchQuery.DocumentType == DocumentType.Reference)
                     {
                         unscapedFields = new string[] { "title", "search", "searchtags" };
-                        Lucene.Net.QueryParsers.MultiFieldQueryParser queryParser = new MultiFieldQueryParser(unscapedFields, analyzer);
-                        queryParser.SetAllowLeadingWildcard(searchQuery.AllowLeadingWildcards);
+                        Lucene.Net.QueryParsers.Classic.MultiFieldQueryParser queryParser = new MultiFieldQueryParser(Lucene.Net.Util.LuceneVersion.LUCENE_48, unscapedFields, analyzer);
+                        queryParser.AllowLeadingWildcard = searchQuery.AllowLeadingWildcards;
                         Lucene.Net.Search.Query q_searchString = queryParser.Parse(searchQuery.QueryString);
                         // Rewriting against the reader expands wildcard and prefix terms into
                         // concrete terms before they are combined.
                         q_searchString = q_searchString.Rewrite(qreader);
-                        query.Add(q_searchString, BooleanClause.Occur.MUST);
+                        query.Add(q_searchString, Occur.MUST);
                     }
                     else if (searchQuery.DocumentType == DocumentType.Tag)
                     {
-                        Lucene.Net.QueryParsers.QueryParser queryParser = new Lucene.Net.QueryParsers.QueryParser("tags", analyzer);
+                        Lucene.Net.QueryParsers.Classic.QueryParser queryParser = new Lucene.Net.QueryParsers.Classic.QueryParser(Lucene.Net.Util.LuceneVersion.LUCENE_48, "tags", analyzer);
                         Lucene.Net.Search.Query q_searchString = queryParser.Parse(searchQuery.QueryString);
                         q_searchString = q_searchString.Rewrite(qreader);
-                        query.Add(q_searchString, BooleanClause.Occur.MUST);
+                        query.Add(q_searchString, Occur.MUST);
                     }
                     else
                     {
-                        Lucene.Net.QueryParsers.QueryParser queryParser = new Lucene.Net.QueryParsers.QueryParser("search", analyzer);
-                        queryParser.SetAllowLeadingWildcard(searchQuery.AllowLeadingWildcards);
+                        Lucene.Net.QueryParsers.Classic.QueryParser queryParser = new Lucene.Net.QueryParsers.Classic.QueryParser(Lucene.Net.Util.LuceneVersion.LUCENE_48, "search", analyzer);
+                        queryParser.AllowLeadingWildcard = searchQuery.AllowLeadingWildcards;
                         Lucene.Net.Search.Query q_searchString = queryParser.Parse(searchQuery.QueryString);
                         q_searchString = q_searchString.Rewrite(qreader);
-                        query.Add(q_searchString, BooleanClause.Occur.MUST);
+                        query.Add(q_searchString, Occur.MUST);
                     }
 
                     if (searchQuery.FileExtension != null)
@@ -854,11 +857,11 @@ namespace Lormezo.Core.Search
                         // TermQuery is not analyzed, so the requested extension must match the
                         // stored form exactly: no dot, same case.
                         Lucene.Net.Search.TermQuery fileExtQuery = new Lucene.Net.Search.TermQuery(new Lucene.Net.Index.Term("extension", searchQuery.FileExtension));
-                        query.Add(fileExtQuery, BooleanClause.Occur.MUST);
+                        query.Add(fileExtQuery, Occur.MUST);
                     }
 
                     // apply search filter: filter for articles/file/all
-                    Lucene.Net.Search.QueryFilter queryFilter = null;
+                    Lucene.Net.Search.QueryWrapperFilter queryFilter = null;
                     // The type filter is parsed through the same analyzer used at index time, so
                     // case folding agrees on both sides. Any type other than File is filtered as
                     // Article, including Reference.
@@ -869,8 +872,8 @@ namespace Lormezo.Core.Search
                         {
                             filterString = FileDocument;
                         }
-                        QueryParser typeparser = new Lucene.Net.QueryParsers.QueryParser("type", analyzer);
-                        queryFilter = new QueryFilter(typeparser.Parse(filterString));
+                        QueryParser typeparser = new Lucene.Net.QueryParsers.Classic.QueryParser(Lucene.Net.Util.LuceneVersion.LUCENE_48, "type", analyzer);
+                        queryFilter = new QueryWrapperFilter(typeparser.Parse(filterString));
                     }
 
                     // apply range filter
@@ -938,12 +941,12 @@ namespace Lormezo.Core.Search
                             toDate = fromDate.AddYears(1).AddSeconds(-1);
                         }
 
-                        Term fromDateTerm = new Term(luceneField, DateToLuceneRangeString( fromDate));
-                        Term toDateTerm = new Term(luceneField, DateToLuceneRangeString(toDate));
+                        Lucene.Net.Index.Term fromDateTerm = new Lucene.Net.Index.Term(luceneField, DateToLuceneRangeString( fromDate));
+                        Lucene.Net.Index.Term toDateTerm = new Lucene.Net.Index.Term(luceneField, DateToLuceneRangeString(toDate));
                         // The final true makes both bounds inclusive. The bounds use the same
                         // 14-digit format as the stored dates.
-                        RangeQuery rangeQuery = new RangeQuery(fromDateTerm, toDateTerm, true);
-                        query.Add(rangeQuery, BooleanClause.Occur.MUST);
+                        TermRangeQuery rangeQuery = new TermRangeQuery(luceneField, fromDateTerm.Bytes, toDateTerm.Bytes, true, true);
+                        query.Add(rangeQuery, Occur.MUST);
                     }
 
                     // Rewrite query to avoid "number of terms exceed boolean query limit" exception
@@ -956,7 +959,7 @@ namespace Lormezo.Core.Search
                     // searches use a default Sort.
                     if (searchQuery.DocumentType == DocumentType.Tag)
                     {
-                        sortCriterion = new Sort("sorttitle");
+                        sortCriterion = new Sort(new SortField("sorttitle", SortFieldType.STRING));
                     }
 
                     if (sortCriterion != null)
@@ -970,7 +973,7 @@ namespace Lormezo.Core.Search
                         hits = searcher.Search(query2, searchQuery.Last);
                     }
 
-                    count = hits.totalHits;
+                    count = hits.TotalHits;
                     // Last is clamped to the total hit count so the loop never reads past the
                     // returned hits. This changes the caller's SearchQuery object.
                     if (searchQuery.Last > count)
@@ -980,13 +983,13 @@ namespace Lormezo.Core.Search
 
                     Highlighter highlighter = new Highlighter(new SimpleHTMLFormatter(), new QueryScorer(query2));
 
-                    var hitsDocs = hits.scoreDocs;
+                    var hitsDocs = hits.ScoreDocs;
                     // Pages from First up to Last, with Last exclusive. Hits below First are
                     // fetched but skipped.
                     for (int i = searchQuery.First; i < searchQuery.Last; i++)
                     {
                         Lucene.Net.Search.ScoreDoc result = hitsDocs[i];
-                        Document doc = searcher.Doc(result.doc);
+                        Document doc = searcher.Doc(result.Doc);
                         string context = doc.Get("search");
                         if (string.IsNullOrEmpty(context))
                         {
@@ -997,14 +1000,14 @@ namespace Lormezo.Core.Search
                         string title = doc.Get("title");
 
                         // highlight matches
-                        Lucene.Net.Analysis.TokenStream tokenStream = analyzer.TokenStream("search", new StringReader(context));
+                        Lucene.Net.Analysis.TokenStream tokenStream = analyzer.GetTokenStream("search", new StringReader(context));
                         try
                         {
                             // Up to three best fragments, joined with "...", with matches wrapped
                             // by SimpleHTMLFormatter. If highlighting fails, the unhighlighted
                             // text is kept.
                             context = highlighter.GetBestFragments(tokenStream, context, 3, "...");
-                            tokenStream = analyzer.TokenStream("title", new StringReader(title));
+                            tokenStream = analyzer.GetTokenStream("title", new StringReader(title));
                         }
                         catch (Exception)
                         {
@@ -1140,9 +1143,9 @@ namespace Lormezo.Core.Search
                 try
                 {
                     isBusy = true;
-                    IndexReader reader = Lucene.Net.Index.IndexReader.Open(GetIndexPath());
-                    reader.DeleteDocuments(new Term("id", termId.ToString()));
-                    reader.Close();
+                    IndexWriter deleter = OpenWriter(OpenMode.APPEND);
+                    deleter.DeleteDocuments(new Lucene.Net.Index.Term("id", termId.ToString()));
+                    deleter.Dispose();
                     isBusy = false;
                 }
                 catch (Exception ex)
@@ -1170,19 +1173,18 @@ namespace Lormezo.Core.Search
                 string indexPath = GetIndexPath();
 
                 // Both values are read but not used afterwards.
-                bool indexExists = Lucene.Net.Index.IndexReader.IndexExists(indexPath);
-                bool isLocked = Lucene.Net.Index.IndexWriter.IsLocked(indexPath);
+                bool indexExists = Lucene.Net.Index.DirectoryReader.IndexExists(FSDirectory.Open(indexPath));
+                bool isLocked = Lucene.Net.Index.IndexWriter.IsLocked(FSDirectory.Open(indexPath));
                 
                 try
                 {
-                    IndexReader reader = Lucene.Net.Index.IndexReader.Open(indexPath);
-                    reader.DeleteDocuments(new Term("id", termId.ToString()));
-                    reader.Close();
-                    IndexWriter writer = new IndexWriter(GetIndexPath(), new Lucene.Net.Analysis.Standard.StandardAnalyzer(new System.Collections.Hashtable()),
-                        IndexWriter.MaxFieldLength.UNLIMITED);
+                    IndexWriter deleter = OpenWriter(OpenMode.APPEND);
+                    deleter.DeleteDocuments(new Lucene.Net.Index.Term("id", termId.ToString()));
+                    deleter.Dispose();
+                    IndexWriter writer = OpenWriter(OpenMode.CREATE_OR_APPEND);
                     this.AddArticleIndex(writer, termId.ToString());
-                    writer.Optimize();
-                    writer.Close();
+                    writer.ForceMerge(1);
+                    writer.Dispose();
                 }
                 catch (Exception ex)
                 {
@@ -1208,11 +1210,10 @@ namespace Lormezo.Core.Search
             {
                 try
                 {
-                    writer = new IndexWriter(GetIndexPath(), new Lucene.Net.Analysis.Standard.StandardAnalyzer(new System.Collections.Hashtable()),
-                        IndexWriter.MaxFieldLength.UNLIMITED);
+                    writer = OpenWriter(OpenMode.CREATE_OR_APPEND);
                     this.AddArticleIndex(writer, termId.ToString());
-                    writer.Optimize();
-                    writer.Close();
+                    writer.ForceMerge(1);
+                    writer.Dispose();
                 }
                 catch (Exception ex)
                 {

@@ -19,7 +19,8 @@ namespace Lormezo.Core.Search
         ThisMonth,
         LastMonth,
         ThisYear,
-        LastYear
+        LastYear,
+        ExactDate
     }
 
     /// <summary>

@@ -9,6 +9,7 @@ namespace Lormezo.Core.Serialization
         Article,
         File,
         Reference,
-        Image
+        Image,
+        Term
     }
 }

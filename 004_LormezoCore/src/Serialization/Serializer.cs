@@ -284,11 +284,11 @@ namespace Lormezo.Core.Serialization {
 						var query = from e in root.Element("References").Elements()
 									where !e.IsEmpty
 									select e.Value;
-						article.References = query.ToList();
+						article.References = new ArrayList(query.ToList());
 					} else { //deprecated
 						var query = from e in root.Elements("References")
 									select e.Value;
-						article.References = query.ToList();
+						article.References = new ArrayList(query.ToList());
 					}
 				}
 
@@ -301,7 +301,7 @@ namespace Lormezo.Core.Serialization {
 				if (root.Elements("Images") != null) {
 					var query = from e in root.Elements("Images")
 								select e.Value;
-					article.Images = query.ToList();
+					article.Images = new ArrayList(query.ToList());
 				}
 
 				if (root.Element("Attachments") != null) {
@@ -419,7 +419,7 @@ namespace Lormezo.Core.Serialization {
 				if (element.Element("Authors") != null && element.Element("Authors").HasElements) {
 					var query = from e in element.Element("Authors").Elements()
 								select e.Value;
-					reference.Authors = query.ToList();
+					reference.Authors = new ArrayList(query.ToList());
 				}
 				if (element.Element("Tags") != null && element.Element("Tags").HasElements) {
 					var query = from e in element.Element("Tags").Elements()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Lormezo.Serialization;
 using Lormezo.Core.Properties;
 
 namespace Lormezo.Core.Serialization

@@ -366,7 +366,7 @@ namespace Lormezo.Core.Updater
 
                         if (article.References != null && article.References.Count > 0)
                         {
-                            foreach (var refId in article.References)
+                            foreach (string refId in article.References)
                             {
                                 fpc.AddReferenceEntity(refId, EntityType.Article, article.Id);
                             }

@@ -37,6 +37,9 @@ namespace Lormezo.Core.Utilities
 
 		public void Fetch()
 		{
+			// The page is drawn by the Windows browser control; elsewhere it never completes.
+			if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT)
+				throw new System.PlatformNotSupportedException();
 			string css=null;
 			string articleHtml=HTMLRenderer.GenerateHtmlForArticle(article,controller,false,out css);
 

@@ -6,6 +6,7 @@ using Lormezo.Core.Properties;
 using Lormezo.Utilities;
 using log4net;
 using Lormezo.Core.Serialization;
+using Image = System.Drawing.Image;
 
 namespace Lormezo.Core.Utilities
 {

@@ -68,5 +68,21 @@ namespace Lormezo.Core.Utilities
             }
             return documentBuilder.ToString();           
         }
+
+        public string GetTextFromHtml(string html)
+        {
+            parser.LoadFromString(html);
+            HTMLchunk chunk = null;
+            StringBuilder documentBuilder = new StringBuilder();
+            while ((chunk = parser.ParseNext()) != null)
+            {
+                if (chunk.oType == HTMLchunkType.Text && chunk.oHTML.Trim().Length != 0)
+                {
+                    documentBuilder.Append(chunk.oHTML);
+                    documentBuilder.Append(" ");
+                }
+            }
+            return documentBuilder.ToString();
+        }
     }
 }

@@ -6,9 +6,10 @@ using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Documents;
 using Lucene.Net.Index;
-using Lucene.Net.Highlight;
+using Lucene.Net.Search.Highlight;
 using Lucene.Net.Search;
-using Lucene.Net.QueryParsers;
+using Lucene.Net.QueryParsers.Classic;
+using Lucene.Net.Store;
 using System.IO;
 using Lormezo.Core.Utilities.IFilter;
 
@@ -31,7 +32,7 @@ namespace Lormezo.Core.Utilities
         private DomainController _domainController;
 
         /// <summary>
-        /// Serialises all background index work of this instance, so a reader deleting and a writer
+        /// Serialises all background index work of this instance, so a writer deleting and a writer
         /// adding never overlap.
         /// </summary>
         private object lockvar = "";
@@ -54,13 +55,13 @@ namespace Lormezo.Core.Utilities
 
         /// <summary>
         /// Builds the index only when none exists at the index path; an existing index is kept as
-        /// is. Passing true to IndexWriter creates a new, empty index.
+        /// is. OpenMode.CREATE starts a new, empty index.
         /// </summary>
         public void CreateFullIndex()
         {
-            if (!IndexReader.IndexExists(GetIndexPath()))
+            if (!DirectoryReader.IndexExists(FSDirectory.Open(GetIndexPath())))
             {
-                IndexWriter writer = new IndexWriter(GetIndexPath(), new StandardAnalyzer(GERMAN_STOP_WORDS), true);
+                IndexWriter writer = OpenWriter(OpenMode.CREATE);
 
                 // index domain
                 AddDomainIndex(writer, _domain);
@@ -72,8 +73,8 @@ namespace Lormezo.Core.Utilities
                     AddTermIndex(writer, entry.Id);
                 }
 
-                writer.Optimize();
-                writer.Close();
+                writer.ForceMerge(1);
+                writer.Dispose();
             }
         }
 
@@ -90,19 +91,19 @@ namespace Lormezo.Core.Utilities
             if (term != null)
             {
                 Document doc = new Document();
-                doc.Add(new Field("id", term.Id, Field.Store.YES, Field.Index.UN_TOKENIZED));
-                doc.Add(new Field("url", Constants.TERM_PROTOCOL + term.Id, Field.Store.YES, Field.Index.UN_TOKENIZED));
-                Field titleField = new Field("title", term.Title, Field.Store.YES, Field.Index.TOKENIZED);
-                titleField.SetBoost(5.0f);
+                doc.Add(new Field("id", term.Id, Field.Store.YES, Field.Index.NOT_ANALYZED));
+                doc.Add(new Field("url", Constants.TERM_PROTOCOL + term.Id, Field.Store.YES, Field.Index.NOT_ANALYZED));
+                Field titleField = new Field("title", term.Title, Field.Store.YES, Field.Index.ANALYZED);
+                titleField.Boost = 5.0f;
                 doc.Add(titleField);
 
                 string filename = Path.Combine(_domainController.BaseDirectory, term.Id + ".html");
                 // A missing or unreadable HTML file gives an empty "search" field instead of a
                 // null value.
-                string text = CheckNull(HtmlParser.HtmlParser.GetInstance().GetTextFromFile(filename));
+                string text = CheckNull(HtmlParser.GetInstance().GetTextFromFile(filename));
                 // Stored as well as tokenized, because GetSearchResults highlights from the stored
                 // text.
-                doc.Add(new Field("search", text, Field.Store.YES, Field.Index.TOKENIZED));
+                doc.Add(new Field("search", text, Field.Store.YES, Field.Index.ANALYZED));
 
                 writer.AddDocument(doc);
 
@@ -124,16 +125,16 @@ namespace Lormezo.Core.Utilities
                                 if (text != null && text != string.Empty)
                                 {
                                     doc = new Document();
-                                    doc.Add(new Field("id", term.Id, Field.Store.YES, Field.Index.UN_TOKENIZED));
-                                    doc.Add(new Field("url", "file:///" + fi.FullName, Field.Store.YES, Field.Index.UN_TOKENIZED));
-                                    doc.Add(new Field("title", term.Title, Field.Store.YES, Field.Index.TOKENIZED));
-                                    doc.Add(new Field("filename", fi.Name, Field.Store.YES, Field.Index.UN_TOKENIZED));
+                                    doc.Add(new Field("id", term.Id, Field.Store.YES, Field.Index.NOT_ANALYZED));
+                                    doc.Add(new Field("url", "file:///" + fi.FullName, Field.Store.YES, Field.Index.NOT_ANALYZED));
+                                    doc.Add(new Field("title", term.Title, Field.Store.YES, Field.Index.ANALYZED));
+                                    doc.Add(new Field("filename", fi.Name, Field.Store.YES, Field.Index.NOT_ANALYZED));
                                     // Drops the leading dot, so ".pdf" becomes "pdf". A file
                                     // without an extension makes Substring throw, and the catch
                                     // below then skips that attachment.
-                                    doc.Add(new Field("extension", fi.Extension.Substring(1), Field.Store.YES, Field.Index.UN_TOKENIZED));
+                                    doc.Add(new Field("extension", fi.Extension.Substring(1), Field.Store.YES, Field.Index.NOT_ANALYZED));
                                     doc.Add(
-                                        new Field("search", text, Field.Store.YES, Field.Index.TOKENIZED));
+                                        new Field("search", text, Field.Store.YES, Field.Index.ANALYZED));
                                     writer.AddDocument(doc);
                                 }
                             }
@@ -154,15 +155,15 @@ namespace Lormezo.Core.Utilities
         private void AddDomainIndex(IndexWriter writer, DomainArticle domain)
         {
             Document doc = new Document();
-            doc.Add(new Field("id", domain.Id, Field.Store.YES, Field.Index.UN_TOKENIZED));
-            doc.Add(new Field("url", Constants.DOMAIN_PROTOCOL + domain.Id, Field.Store.YES, Field.Index.UN_TOKENIZED));
-            Field titleField = new Field("title", domain.Title, Field.Store.YES, Field.Index.TOKENIZED);
-            titleField.SetBoost(5.0f);
+            doc.Add(new Field("id", domain.Id, Field.Store.YES, Field.Index.NOT_ANALYZED));
+            doc.Add(new Field("url", Constants.DOMAIN_PROTOCOL + domain.Id, Field.Store.YES, Field.Index.NOT_ANALYZED));
+            Field titleField = new Field("title", domain.Title, Field.Store.YES, Field.Index.ANALYZED);
+            titleField.Boost = 5.0f;
             doc.Add(titleField);
 
             string filename = Path.Combine(_domainController.BaseDirectory, "index.html");
-            string text = CheckNull(HtmlParser.HtmlParser.GetInstance().GetTextFromFile(filename));
-            doc.Add(new Field("search", text, Field.Store.YES, Field.Index.TOKENIZED));
+            string text = CheckNull(HtmlParser.GetInstance().GetTextFromFile(filename));
+            doc.Add(new Field("search", text, Field.Store.YES, Field.Index.ANALYZED));
 
             writer.AddDocument(doc);
 
@@ -181,13 +182,13 @@ namespace Lormezo.Core.Utilities
                             if (text != null && text != string.Empty)
                             {
                                 doc = new Document();
-                                doc.Add(new Field("id", domain.Id, Field.Store.YES, Field.Index.UN_TOKENIZED));
-                                doc.Add(new Field("url", "file:///" + fi.FullName, Field.Store.YES, Field.Index.UN_TOKENIZED));
-                                doc.Add(new Field("title", domain.Title, Field.Store.YES, Field.Index.TOKENIZED));
-                                doc.Add(new Field("filename", fi.Name, Field.Store.YES, Field.Index.UN_TOKENIZED));
-                                doc.Add(new Field("extension", fi.Extension.Substring(1), Field.Store.YES, Field.Index.UN_TOKENIZED));
+                                doc.Add(new Field("id", domain.Id, Field.Store.YES, Field.Index.NOT_ANALYZED));
+                                doc.Add(new Field("url", "file:///" + fi.FullName, Field.Store.YES, Field.Index.NOT_ANALYZED));
+                                doc.Add(new Field("title", domain.Title, Field.Store.YES, Field.Index.ANALYZED));
+                                doc.Add(new Field("filename", fi.Name, Field.Store.YES, Field.Index.NOT_ANALYZED));
+                                doc.Add(new Field("extension", fi.Extension.Substring(1), Field.Store.YES, Field.Index.NOT_ANALYZED));
                                 doc.Add(
-                                    new Field("search", text, Field.Store.YES, Field.Index.TOKENIZED));
+                                    new Field("search", text, Field.Store.YES, Field.Index.ANALYZED));
                                 writer.AddDocument(doc);
                             }
                         }
@@ -205,7 +206,13 @@ namespace Lormezo.Core.Utilities
         /// </summary>
         private string GetIndexPath()
         {
-            return _domainController.BaseDirectory + "\\_index_";
+            return Path.Combine(_domainController.BaseDirectory, "_index_");
+        }
+
+        private IndexWriter OpenWriter(OpenMode mode)
+        {
+            Analyzer analyzer = new StandardAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_48, new Lucene.Net.Analysis.Util.CharArraySet(Lucene.Net.Util.LuceneVersion.LUCENE_48, GERMAN_STOP_WORDS, true));
+            return new IndexWriter(FSDirectory.Open(GetIndexPath()), new IndexWriterConfig(Lucene.Net.Util.LuceneVersion.LUCENE_48, analyzer) { OpenMode = mode });
         }
 
         /// <summary>
@@ -217,38 +224,39 @@ namespace Lormezo.Core.Utilities
             ArrayList result = new ArrayList();
             try
             {
-                IndexSearcher searcher = new IndexSearcher(GetIndexPath());
-                Analyzer analyzer = new StandardAnalyzer(GERMAN_STOP_WORDS);
+                IndexSearcher searcher = new IndexSearcher(DirectoryReader.Open(FSDirectory.Open(GetIndexPath())));
+                Analyzer analyzer = new StandardAnalyzer(Lucene.Net.Util.LuceneVersion.LUCENE_48, new Lucene.Net.Analysis.Util.CharArraySet(Lucene.Net.Util.LuceneVersion.LUCENE_48, GERMAN_STOP_WORDS, true));
                 if (queryString != null && queryString != string.Empty)
                 {
                     // Rewrite needs a reader to expand wildcard, prefix and fuzzy queries into
                     // concrete terms; without that, QueryScorer finds nothing to highlight.
-                    IndexReader indexReader = IndexReader.Open(GetIndexPath());
+                    IndexReader indexReader = searcher.IndexReader;
                     string[] s = { "title", "search" };
                     // Each query term is matched against both the title and the body text.
-                    MultiFieldQueryParser parser = new MultiFieldQueryParser(s, analyzer);
+                    MultiFieldQueryParser parser = new MultiFieldQueryParser(Lucene.Net.Util.LuceneVersion.LUCENE_48, s, analyzer);
+                    parser.MultiTermRewriteMethod = MultiTermQuery.SCORING_BOOLEAN_QUERY_REWRITE;
                     Query query = parser.Parse(queryString);
                     query = query.Rewrite(indexReader);
                     
-                    Hits hits = searcher.Search(query);
+                    TopDocs hits = searcher.Search(query, int.MaxValue);
 
                     Highlighter highlighter =
                     new Highlighter(new SimpleHTMLFormatter(), new QueryScorer(query));
 
-                    for (int i = 0; i < hits.Length(); i++)
+                    for (int i = 0; i < hits.ScoreDocs.Length; i++)
                     {
-                        Document doc = hits.Doc(i);
+                        Document doc = searcher.Doc(hits.ScoreDocs[i].Doc);
                         string text = doc.Get("search");
                         string title = doc.Get("title");
                         // Re-analysed with the same analyzer so the tokens line up with the query
                         // terms.
-                        TokenStream stream = analyzer.TokenStream("search", new StringReader(text));
+                        TokenStream stream = analyzer.GetTokenStream("search", new StringReader(text));
                         try
                         {
                             // Up to three fragments joined by "..."; the title gets a single
                             // fragment with no separator.
                             text = highlighter.GetBestFragments(stream, text, 3, "...");
-                            stream = analyzer.TokenStream("title", new StringReader(title));
+                            stream = analyzer.GetTokenStream("title", new StringReader(title));
                             title = highlighter.GetBestFragments(stream, title, 1, "");
                         }
                         catch (Exception)
@@ -300,12 +308,12 @@ namespace Lormezo.Core.Utilities
             {
                 try
                 {
-                    // open an IndexReader and delete the term
-                    IndexReader reader = IndexReader.Open(GetIndexPath());
+                    // open an IndexWriter and delete the term
+                    IndexWriter deleter = OpenWriter(OpenMode.APPEND);
                     // Removes the article together with all of its attachment documents, since
                     // they share the id.
-                    reader.DeleteDocuments(new Term("id", termId.ToString()));
-                    reader.Close();
+                    deleter.DeleteDocuments(new Lucene.Net.Index.Term("id", termId.ToString()));
+                    deleter.Dispose();
                 }
                 catch (Exception)
                 {
@@ -319,25 +327,25 @@ namespace Lormezo.Core.Utilities
         }
 
         /// <summary>
-        /// Delete, then re-add. The reader must be closed before the writer opens, because both
+        /// Delete, then re-add. The deleting writer must be closed before the next one opens, because both
         /// take the index write lock.
         /// </summary>
         private void UpdateTermIndex(object termId)
         {
             lock (lockvar)
             {
-                // open an IndexReader and delete the term
-                IndexReader reader = IndexReader.Open(GetIndexPath());
-                reader.DeleteDocuments(new Term("id", termId.ToString()));
-                reader.Close();
+                // open an IndexWriter and delete the term
+                IndexWriter deleter = OpenWriter(OpenMode.APPEND);
+                deleter.DeleteDocuments(new Lucene.Net.Index.Term("id", termId.ToString()));
+                deleter.Dispose();
 
                 // open an IndexWriter and add the term
-                IndexWriter writer = new IndexWriter(GetIndexPath(), new StandardAnalyzer(GERMAN_STOP_WORDS), false);
+                IndexWriter writer = OpenWriter(OpenMode.APPEND);
                 AddTermIndex(writer, termId.ToString());
 
                 // Merges segments after each single change.
-                writer.Optimize();
-                writer.Close();
+                writer.ForceMerge(1);
+                writer.Dispose();
             }
         }
 
@@ -352,18 +360,18 @@ namespace Lormezo.Core.Utilities
         {
             lock (lockvar)
             {
-                // open an IndexReader and delete the domain
-                IndexReader reader = IndexReader.Open(GetIndexPath());
+                // open an IndexWriter and delete the domain
+                IndexWriter deleter = OpenWriter(OpenMode.APPEND);
                 // Also removes the domain's attachment documents, which carry the same id.
-                reader.DeleteDocuments(new Term("id", _domain.Id));
-                reader.Close();
+                deleter.DeleteDocuments(new Lucene.Net.Index.Term("id", _domain.Id));
+                deleter.Dispose();
 
                 // open an IndexWriter and add the domain
-                IndexWriter writer = new IndexWriter(GetIndexPath(), new StandardAnalyzer(GERMAN_STOP_WORDS), false);
+                IndexWriter writer = OpenWriter(OpenMode.APPEND);
                 AddDomainIndex(writer, _domain);
 
-                writer.Optimize();
-                writer.Close();
+                writer.ForceMerge(1);
+                writer.Dispose();
             }
         }
 
@@ -379,10 +387,10 @@ namespace Lormezo.Core.Utilities
             {
                 try
                 {
-                    IndexWriter writer = new IndexWriter(GetIndexPath(), new StandardAnalyzer(GERMAN_STOP_WORDS), false);
+                    IndexWriter writer = OpenWriter(OpenMode.APPEND);
                     AddTermIndex(writer, termId.ToString());
-                    writer.Optimize();
-                    writer.Close();
+                    writer.ForceMerge(1);
+                    writer.Dispose();
                 }
                 catch (Exception)
                 {

@@ -32,6 +32,9 @@ namespace Lormezo.Core.Search.IFilter
         {
             Object pUnk = null;
             global::Lormezo.Core.Search.IFilter.IFilter ifilter = null;
+            // query.dll and the registered filters exist only on Windows; elsewhere no file is parseable.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return null;
             int hr = LoadIFilter(filename, pUnk, ref ifilter);
 
             // Any non-zero HRESULT, including when no filter is registered for the type, gives

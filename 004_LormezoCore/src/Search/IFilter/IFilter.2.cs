@@ -129,6 +129,15 @@ namespace Lormezo.Core.Search.IFilter
     }
 
     /// <summary>
+    /// IFilter results (from IFilter.cs, which stays out of the build)
+    /// </summary>
+    internal enum IFilterReturnCodes : uint
+    {
+        S_OK = 0,
+        FILTER_S_LAST_TEXT = 0x41709
+    }
+
+    /// <summary>
     /// lpwstr stays a raw pointer; marshalling does not turn it into a string.
     /// </summary>
     public struct PROPSPEC

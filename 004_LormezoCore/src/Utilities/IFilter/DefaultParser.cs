@@ -22,6 +22,9 @@ namespace Lormezo.Core.Utilities.IFilter {
         private static IFilter loadIFilter(string filename) {
             object unknown = null;
             IFilter filter = null;
+            // query.dll and the registered filters exist only on Windows; elsewhere no file is parseable.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return null;
             int scode = LoadIFilter(filename, unknown, ref filter);
 
             if (scode != 0)

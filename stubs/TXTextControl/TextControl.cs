@@ -1,0 +1,678 @@
+// Stand-in for TX Text Control (TXTextControl): the editor, a RichTextBox that keeps links, targets, images, tables and styles as fields over its text.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
+namespace TXTextControl
+{
+	public delegate void HypertextLinkEventHandler(object sender, HypertextLinkEventArgs e);
+	public delegate void DocumentLinkEventHandler(object sender, DocumentLinkEventArgs e);
+	public delegate void ImageEventHandler(object sender, ImageEventArgs e);
+	public delegate void HeaderFooterEventHandler(object sender, HeaderFooterEventArgs e);
+	public delegate void TextContextMenuEventHandler(object sender, TextContextMenuEventArgs e);
+
+	public class HypertextLinkEventArgs : EventArgs
+	{
+		public HypertextLinkEventArgs(HypertextLink link) { HypertextLink = link; }
+		public HypertextLink HypertextLink { get; private set; }
+	}
+
+	public class DocumentLinkEventArgs : EventArgs
+	{
+		public DocumentLinkEventArgs(DocumentLink link) { DocumentLink = link; }
+		public DocumentLink DocumentLink { get; private set; }
+	}
+
+	public class ImageEventArgs : EventArgs
+	{
+		public ImageEventArgs(Image image) { Image = image; }
+		public Image Image { get; private set; }
+	}
+
+	public class HeaderFooterEventArgs : EventArgs
+	{
+	}
+
+	public class TextContextMenuEventArgs : EventArgs
+	{
+		public bool Cancel { get; set; }
+	}
+
+	public class TextControl : RichTextBox
+	{
+		internal const int Twips = 15;
+		// An image stands in the text as one square character.
+		internal const char ObjectChar = '\u25A3';
+		internal readonly List<TextField> Fields = new List<TextField>();
+		internal int Busy;
+		internal Color DefaultBack { get; private set; }
+		private int lastLength;
+		private EditMode editMode = EditMode.Edit;
+		private StatusBar statusBar;
+
+		public event EventHandler InputPositionChanged;
+		public event EventHandler Changed;
+		public event EventHandler PageChanged;
+		public event HypertextLinkEventHandler HypertextLinkClicked;
+		public event DocumentLinkEventHandler DocumentLinkClicked;
+		public event ImageEventHandler ImageDoubleClicked;
+		public event ImageEventHandler ImageRightClicked;
+		public event HeaderFooterEventHandler HeaderFooterActivated;
+		public event HeaderFooterEventHandler HeaderFooterDeactivated;
+		public event TextContextMenuEventHandler TextContextMenuOpening;
+
+		public TextControl()
+		{
+			HideSelection = false;
+			DetectUrls = false;
+			DefaultBack = SelectionBackColor;
+			Selection = new Selection(this);
+			InputFormat = new InputFormat(this);
+			ParagraphStyles = new ParagraphStyleCollection(this);
+			InlineStyles = new InlineStyleCollection(this);
+			HypertextLinks = new HypertextLinkCollection(this);
+			DocumentLinks = new DocumentLinkCollection(this);
+			DocumentTargets = new DocumentTargetCollection(this);
+			Images = new ImageCollection(this);
+			Tables = new TableCollection(this);
+			Sections = new SectionCollection(this);
+			TextChars = new TextCharCollection(this);
+			Paragraphs = new ParagraphCollection(this);
+			MisspelledWords = new MisspelledWordCollection(this);
+			ParagraphStyles.Add(new ParagraphStyle("[Normal]") { FontName = Font.Name, FontSize = (int)(Font.SizeInPoints * 20) });
+		}
+
+		public Selection Selection { get; private set; }
+		public InputFormat InputFormat { get; private set; }
+		public ParagraphStyleCollection ParagraphStyles { get; private set; }
+		public InlineStyleCollection InlineStyles { get; private set; }
+		public HypertextLinkCollection HypertextLinks { get; private set; }
+		public DocumentLinkCollection DocumentLinks { get; private set; }
+		public DocumentTargetCollection DocumentTargets { get; private set; }
+		public ImageCollection Images { get; private set; }
+		public TableCollection Tables { get; private set; }
+		public SectionCollection Sections { get; private set; }
+		public TextCharCollection TextChars { get; private set; }
+		public ParagraphCollection Paragraphs { get; private set; }
+		public MisspelledWordCollection MisspelledWords { get; private set; }
+		public TXSpell.TXSpellChecker SpellChecker { get; set; }
+		public RulerBar RulerBar { get; set; }
+		public bool IsSpellCheckingEnabled { get; set; }
+		public bool IsHyphenationEnabled { get; set; }
+		public bool ControlChars { get; set; }
+		public bool DocumentTargetMarkers { get; set; }
+		public bool AllowDrag { get; set; }
+		public bool AllowUndo { get; set; } = true;
+		public ViewMode ViewMode { get; set; }
+		public HeaderFooterActivationStyle HeaderFooterActivationStyle { get; set; }
+		public string FormattingPrinter { get; set; }
+
+		public StatusBar StatusBar
+		{
+			get { return statusBar; }
+			set { statusBar = value; UpdateStatusBar(); }
+		}
+
+		public EditMode EditMode
+		{
+			get { return editMode; }
+			set { editMode = value; ReadOnly = value != EditMode.Edit; }
+		}
+
+		public new BorderStyle BorderStyle
+		{
+			get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyle.None : BorderStyle.FixedSingle; }
+			set { base.BorderStyle = value == BorderStyle.None ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+		}
+
+		public new ScrollBars ScrollBars
+		{
+			get { return (ScrollBars)((int)base.ScrollBars & 3); }
+			set { base.ScrollBars = (RichTextBoxScrollBars)value; }
+		}
+
+		public override string Text
+		{
+			get { return base.Text; }
+			set
+			{
+				Fields.Clear();
+				Busy++;
+				base.Text = value;
+				Busy--;
+				lastLength = TextLength;
+			}
+		}
+
+		public bool CanCopy { get { return SelectionLength > 0; } }
+		public new bool CanPaste { get { return !ReadOnly && Clipboard.ContainsText(); } }
+
+		public new int ZoomFactor
+		{
+			get { return (int)Math.Round(base.ZoomFactor * 100); }
+			set { base.ZoomFactor = value / 100f; }
+		}
+
+		public InputPosition InputPosition
+		{
+			get { return new InputPosition(SelectionStart) { Owner = this }; }
+			set { Select(value.At.HasValue ? CharAt(value.At.Value) : value.TextPosition, 0); }
+		}
+
+		// Scroll offset in twips from the document origin.
+		public Point ScrollLocation
+		{
+			get
+			{
+				Point origin = GetPositionFromCharIndex(0);
+				return new Point(-origin.X * Twips, -origin.Y * Twips);
+			}
+			set
+			{
+				Busy++;
+				int start = SelectionStart, length = SelectionLength;
+				Select(CharAt(new Point(value.X, value.Y + ClientSize.Height * Twips)), 0);
+				ScrollToCaret();
+				Select(start, length);
+				Busy--;
+			}
+		}
+
+		public int Pages { get { return Layout().Count; } }
+
+		public new void Clear()
+		{
+			Text = "";
+		}
+
+		public void Create()
+		{
+		}
+
+		// Character index under a point given in twips from the document origin.
+		internal int CharAt(Point twips)
+		{
+			Point origin = ScrollLocation;
+			return GetCharIndexFromPosition(new Point((twips.X - origin.X) / Twips, (twips.Y - origin.Y) / Twips));
+		}
+
+		internal int CharAtClient(Point pixel)
+		{
+			int index = GetCharIndexFromPosition(pixel);
+			return index < TextLength && GetPositionFromCharIndex(index).X > pixel.X && index > 0 ? index - 1 : index;
+		}
+
+		#region Editing
+
+		// Replaces a range of the text and moves the fields after it; the caret ends after the new text.
+		internal void Replace(int start, int length, string text)
+		{
+			text = text.Replace("\r\n", "\n");
+			Busy++;
+			bool readOnly = ReadOnly;
+			base.ReadOnly = false;
+			Select(start, length);
+			SelectedText = text;
+			base.ReadOnly = readOnly;
+			Busy--;
+			Shift(start, length, text.Length);
+			Select(start + text.Length, 0);
+			lastLength = TextLength;
+			OnChanged();
+		}
+
+		internal void Shift(int at, int removed, int inserted)
+		{
+			foreach (TextField field in Fields.ToList())
+			{
+				int end = field.Pos + field.Len;
+				if (removed > 0 && end > at)
+				{
+					int cut = Math.Min(end, at + removed) - Math.Max(field.Pos, at);
+					if (field.Pos >= at + removed)
+						field.Pos -= removed;
+					else
+					{
+						field.Pos = Math.Min(field.Pos, at);
+						field.Len -= Math.Max(cut, 0);
+						if (field.Len <= 0 && !(field is DocumentTarget))
+							Fields.Remove(field);
+					}
+				}
+				bool grows = field is Table || field is StyleRange && ((StyleRange)field).Paragraph;
+				if (inserted > 0)
+				{
+					if (field.Pos > at || field.Pos == at && !grows)
+						field.Pos += inserted;
+					else if (at < field.Pos + field.Len || grows && at == field.Pos + field.Len)
+						field.Len += inserted;
+				}
+			}
+		}
+
+		internal void Synced()
+		{
+			lastLength = TextLength;
+		}
+
+		internal void AddField(TextField field, int pos, string text)
+		{
+			Replace(pos, 0, text);
+			field.Owner = this;
+			field.Pos = pos;
+			field.Len = text.Length;
+			Fields.Add(field);
+		}
+
+		internal void RemoveField(TextField field)
+		{
+			Fields.Remove(field);
+			if (field.Len > 0)
+				Replace(field.Pos, field.Len, "");
+		}
+
+		// Applies a font change to each run of equal font in the range, or to the typing font when the range is empty.
+		internal void FormatRange(int start, int length, Func<Font, Font> change, Action apply = null)
+		{
+			Busy++;
+			int s0 = SelectionStart, l0 = SelectionLength;
+			if (length == 0)
+			{
+				Select(start, 0);
+				if (change != null)
+					SelectionFont = change(SelectionFont ?? Font);
+				apply?.Invoke();
+			}
+			for (int i = start; i < start + length;)
+			{
+				Select(i, 1);
+				Font font = SelectionFont ?? Font;
+				int j = i + 1;
+				if (change != null)
+					for (; j < start + length; j++)
+					{
+						Select(j, 1);
+						if (!font.Equals(SelectionFont))
+							break;
+					}
+				else
+					j = start + length;
+				Select(i, j - i);
+				if (change != null)
+					SelectionFont = change(font);
+				apply?.Invoke();
+				i = j;
+			}
+			Select(s0, l0);
+			Busy--;
+		}
+
+		// The box forgets the formatting it was given before it had a window: it is put back.
+		protected override void CreateHandle()
+		{
+			Content before = TextLength > 0 ? Content.From(this) : null;
+			int start = SelectionStart, length = SelectionLength;
+			base.CreateHandle();
+			if (before == null)
+				return;
+			Busy++;
+			before.Format(this, 0);
+			Select(start, length);
+			Busy--;
+		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			if (Busy == 0)
+			{
+				int delta = TextLength - lastLength;
+				if (delta > 0)
+					Shift(SelectionStart - delta, 0, delta);
+				else if (delta < 0)
+					Shift(SelectionStart, -delta, 0);
+				lastLength = TextLength;
+			}
+			if (!AllowUndo)
+				ClearUndo();
+			base.OnTextChanged(e);
+			if (Busy == 0)
+				OnChanged();
+		}
+
+		internal void OnChanged()
+		{
+			if (Changed != null)
+				Changed(this, EventArgs.Empty);
+		}
+
+		protected override void OnSelectionChanged(EventArgs e)
+		{
+			base.OnSelectionChanged(e);
+			if (Busy > 0)
+				return;
+			UpdateStatusBar();
+			if (InputPositionChanged != null)
+				InputPositionChanged(this, EventArgs.Empty);
+		}
+
+		private int lastPage;
+
+		private void UpdateStatusBar()
+		{
+			if (statusBar == null && PageChanged == null)
+				return;
+			// Estimated from the caret's line, as a full layout on every caret move would be slow.
+			SectionFormat f = Sections.GetItem().Format;
+			int page = 1 + (int)((InputPosition.Line - 1) * Font.GetHeight(100) / (f.PageSize.Height - f.PageMargins.Top - f.PageMargins.Bottom));
+			if (page != lastPage && PageChanged != null)
+				PageChanged(this, EventArgs.Empty);
+			lastPage = page;
+			if (statusBar != null)
+				statusBar.Show(InputPosition.Line, InputPosition.Column, page);
+		}
+
+		#endregion
+
+		#region Mouse
+
+		private TextField FieldAt(Point pixel)
+		{
+			if (TextLength == 0)
+				return null;
+			int index = CharAtClient(pixel);
+			return Fields.FirstOrDefault(f => f.Len > 0 && !(f is Table) && !(f is StyleRange) && index >= f.Pos && index < f.Pos + f.Len);
+		}
+
+		protected override void OnMouseMove(MouseEventArgs e)
+		{
+			TextField field = FieldAt(e.Location);
+			Cursor = field is HypertextLink || field is DocumentLink ? Cursors.Hand : Cursors.IBeam;
+			base.OnMouseMove(e);
+		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			TextField field = FieldAt(e.Location);
+			if (e.Button == MouseButtons.Left && field is HypertextLink && HypertextLinkClicked != null)
+				HypertextLinkClicked(this, new HypertextLinkEventArgs((HypertextLink)field));
+			if (e.Button == MouseButtons.Left && field is DocumentLink && DocumentLinkClicked != null)
+				DocumentLinkClicked(this, new DocumentLinkEventArgs((DocumentLink)field));
+			if (e.Button == MouseButtons.Right && field is Image && ImageRightClicked != null)
+				ImageRightClicked(this, new ImageEventArgs((Image)field));
+			base.OnMouseDown(e);
+		}
+
+		protected override void OnMouseDoubleClick(MouseEventArgs e)
+		{
+			TextField field = FieldAt(e.Location);
+			if (field is Image && ImageDoubleClicked != null)
+				ImageDoubleClicked(this, new ImageEventArgs((Image)field));
+			base.OnMouseDoubleClick(e);
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			if (e.Button == MouseButtons.Right && ContextMenuStrip != null && TextContextMenuOpening != null)
+			{
+				TextContextMenuEventArgs args = new TextContextMenuEventArgs();
+				TextContextMenuOpening(this, args);
+				if (!args.Cancel)
+					ContextMenuStrip.Show(this, e.Location);
+			}
+			base.OnMouseUp(e);
+		}
+
+		#endregion
+
+		#region Load and save
+
+		public void Load(byte[] data, BinaryStreamType type)
+		{
+			Load(Formats.Read(data, (StreamType)type, null), true);
+		}
+
+		public void Load(string text, StringStreamType type, LoadSettings settings = null)
+		{
+			Load(Formats.Read(text, (StreamType)type, settings), true);
+		}
+
+		internal void Load(Content content, bool whole)
+		{
+			if (whole)
+			{
+				Clear();
+				ParagraphStyles.Clear();
+				InlineStyles.Clear();
+			}
+			content.Insert(this, whole);
+		}
+
+		public void Save(out byte[] data, BinaryStreamType type)
+		{
+			data = Formats.Write(this, (StreamType)type);
+		}
+
+		public void Save(string filename, StreamType type)
+		{
+			File.WriteAllBytes(filename, Formats.Write(this, type));
+		}
+
+		// Asks for a file name among the given formats and saves the document in the chosen one.
+		public void Save(StreamType types, SaveSettings settings)
+		{
+			StreamType[] offered = Enum.GetValues(typeof(StreamType)).Cast<StreamType>().Where(t => t != StreamType.All && (types & t) == t && Formats.Extension(t) != null).ToArray();
+			using (SaveFileDialog dialog = new SaveFileDialog())
+			{
+				dialog.Filter = string.Join("|", offered.Select(t => t + "|*." + Formats.Extension(t)));
+				if (dialog.ShowDialog(this) == DialogResult.OK)
+					Save(dialog.FileName, offered[dialog.FilterIndex - 1]);
+			}
+		}
+
+		#endregion
+
+		#region Pages and printing
+
+		internal List<Page> Layout()
+		{
+			return Page.Layout(this);
+		}
+
+		public Page[] GetPages()
+		{
+			List<Page> pages = Layout();
+			pages.Insert(0, null);
+			return pages.ToArray();
+		}
+
+		public void Print(PrintDocument document)
+		{
+			Print(document, false);
+		}
+
+		public void Print(string documentName)
+		{
+			using (PrintDocument document = new PrintDocument { DocumentName = documentName })
+				Print(document, false);
+		}
+
+		public void PrintPreview(string documentName)
+		{
+			using (PrintDocument document = new PrintDocument { DocumentName = documentName })
+				Print(document, true);
+		}
+
+		private void Print(PrintDocument document, bool preview)
+		{
+			List<Page> pages = null;
+			int index = 0;
+			PrintEventHandler begin = (s, e) => { pages = Layout(); index = 0; };
+			PrintPageEventHandler handler = (s, e) =>
+			{
+				if (index < pages.Count)
+					pages[index].Draw(e.Graphics);
+				e.HasMorePages = ++index < pages.Count;
+			};
+			document.BeginPrint += begin;
+			document.PrintPage += handler;
+			try
+			{
+				if (preview)
+					using (PrintPreviewDialog dialog = new PrintPreviewDialog { Document = document })
+						dialog.ShowDialog(this);
+				else
+					document.Print();
+			}
+			finally
+			{
+				document.BeginPrint -= begin;
+				document.PrintPage -= handler;
+			}
+		}
+
+		#endregion
+
+		#region Find
+
+		public int Find(string text, int start, FindOptions options)
+		{
+			StringComparison comparison = (options & FindOptions.MatchCase) != 0 ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+			string all = base.Text;
+			if ((options & FindOptions.Reverse) != 0)
+				return start <= 0 ? -1 : all.LastIndexOf(text, Math.Min(start, all.Length) - 1, comparison);
+			return start > all.Length ? -1 : all.IndexOf(text, start, comparison);
+		}
+
+		public void Find()
+		{
+			string text = Dialogs.Prompt(this, "Find", SelectedText, null);
+			if (string.IsNullOrEmpty(text))
+				return;
+			int pos = Find(text, SelectionStart + SelectionLength, FindOptions.None);
+			if (pos < 0)
+				pos = Find(text, 0, FindOptions.None);
+			if (pos >= 0)
+				Select(pos, text.Length);
+		}
+
+		public void Replace()
+		{
+			string replacement = null;
+			string text = Dialogs.Prompt(this, "Replace", SelectedText, r => replacement = r);
+			if (string.IsNullOrEmpty(text) || replacement == null)
+				return;
+			for (int pos = Find(text, 0, FindOptions.None); pos >= 0; pos = Find(text, pos + replacement.Length, FindOptions.None))
+				Replace(pos, text.Length, replacement);
+		}
+
+		#endregion
+
+		#region Dialogs
+
+		public DialogResult FontDialog()
+		{
+			using (FontDialog dialog = new FontDialog { Font = SelectionFont ?? Font, Color = SelectionColor, ShowColor = true })
+			{
+				DialogResult result = dialog.ShowDialog(this);
+				if (result == DialogResult.OK)
+				{
+					Selection.FontName = dialog.Font.Name;
+					Selection.FontSize = (int)(dialog.Font.SizeInPoints * 20);
+					Selection.Bold = dialog.Font.Bold;
+					Selection.Italic = dialog.Font.Italic;
+					Selection.ForeColor = dialog.Color;
+				}
+				return result;
+			}
+		}
+
+		public DialogResult ParagraphFormatDialog()
+		{
+			return Dialogs.Edit(this, "Paragraph", Selection.ParagraphFormat);
+		}
+
+		public DialogResult TabDialog()
+		{
+			return Dialogs.Edit(this, "Tabs", Selection.ParagraphFormat);
+		}
+
+		public DialogResult ListFormatDialog()
+		{
+			return Dialogs.Edit(this, "List", Selection.ListFormat);
+		}
+
+		public DialogResult TableFormatDialog()
+		{
+			Table table = Tables.GetItem();
+			return table == null ? DialogResult.Cancel : Dialogs.Edit(this, "Table", table);
+		}
+
+		public DialogResult SectionFormatDialog(int page)
+		{
+			return Dialogs.Edit(this, "Page", Sections.GetItem().Format);
+		}
+
+		public DialogResult ImageAttributesDialog()
+		{
+			Image image = Images.Cast<Image>().FirstOrDefault(i => i.Pos == SelectionStart || i.Pos == SelectionStart - 1);
+			return image == null ? DialogResult.Cancel : Dialogs.Edit(this, "Image", image);
+		}
+
+		public DialogResult FormattingStylesDialog()
+		{
+			FormattingStyle[] styles = ParagraphStyles.Cast<FormattingStyle>().Concat(InlineStyles.Cast<FormattingStyle>()).ToArray();
+			DialogResult result = Dialogs.Edit(this, "Styles", styles);
+			if (result == DialogResult.OK)
+				foreach (FormattingStyle style in styles)
+					style.Apply();
+			return result;
+		}
+
+		public DialogResult LanguageDialog()
+		{
+			CultureInfo culture = Selection.Culture;
+			DialogResult result = Dialogs.Choose(this, "Language", CultureInfo.GetCultures(CultureTypes.SpecificCultures).OrderBy(c => c.DisplayName).ToArray(), ref culture);
+			if (result == DialogResult.OK)
+				Selection.Culture = culture;
+			return result;
+		}
+
+		// Walks the misspelled words; each one is selected and may be replaced by a suggestion.
+		public DialogResult SpellCheckDialog()
+		{
+			for (MisspelledWord word = MisspelledWords.Next(0); word != null; word = MisspelledWords.Next(word.Pos + word.Len))
+			{
+				Select(word.Pos, word.Len);
+				ScrollToCaret();
+				string choice = word.Text;
+				if (Dialogs.Choose(this, word.Text, SpellChecker.Suggest(word.Text, 10).DefaultIfEmpty(word.Text).ToArray(), ref choice) != DialogResult.OK)
+					return DialogResult.Cancel;
+				if (choice != word.Text)
+					Replace(word.Pos, word.Len, choice);
+			}
+			return DialogResult.OK;
+		}
+
+		#endregion
+	}
+
+	public class ServerTextControl : TextControl
+	{
+	}
+
+	public class LoadSettings
+	{
+		public string DocumentBasePath { get; set; }
+		public PDFImportSettings PDFImportSettings { get; set; }
+	}
+
+	public class SaveSettings
+	{
+	}
+}

@@ -1,0 +1,250 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Security.Cryptography;
+using System.Xml.Serialization;
+using Lormezo.Core;
+using Lormezo.Core.Generic;
+using Serializer = Lormezo.Core.Serialization.Serializer;
+using Xunit;
+
+namespace Lormezo.Tests
+{
+	public class CoreTests
+	{
+		// What NewDomainWizard writes and MainForm.InitDomain reads back.
+		static DomainController NewDomain(string title)
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "lormezo-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			DomainArticle domain = new DomainArticle { Title = title, CreateDate = DateTime.Now, CreateUser = "test" };
+			using (Stream s = File.Open(Path.Combine(dir, "index.lex"), FileMode.Create))
+				new XmlSerializer(typeof(DomainArticle)).Serialize(s, domain);
+			return Open(dir);
+		}
+
+		static DomainController Open(string dir)
+		{
+			DomainArticle domain;
+			using (Stream s = File.OpenRead(Path.Combine(dir, "index.lex")))
+				domain = (DomainArticle)new XmlSerializer(typeof(DomainArticle)).Deserialize(s);
+			DomainController dc = new DomainController(domain, dir);
+			string outline = Path.Combine(dir, "outline.lcf");
+			if (File.Exists(outline))
+				dc.OpenGenericOutline(outline);
+			else
+				dc.InitOutline();
+			return dc;
+		}
+
+		static void Save(DomainController dc)
+		{
+			dc.UpdateDomain(dc.Domain.Title);
+			dc.SaveOutline(Path.Combine(dc.BaseDirectory, "outline.lcf"));
+		}
+
+		static INode<TermEntry> Node(DomainController dc, string id)
+		{
+			return dc.Outline.Root.AllChildren.Nodes.First(n => n.Data.Id == id);
+		}
+
+		[Fact]
+		public void TermsAndOutlineSurviveSaveAndReopen()
+		{
+			DomainController dc = NewDomain("Seefahrt");
+			string hafen = dc.AddEmptyTerm("Hafen", null, false);
+			string kran = dc.AddEmptyTerm("Kran", hafen, false);
+			Save(dc);
+
+			DomainController re = Open(dc.BaseDirectory);
+			Assert.Equal("Seefahrt", re.Domain.Title);
+			Assert.Equal(new[] { "Hafen", "Kran" }, re.Domain.Terms.Select(t => t.Title).OrderBy(t => t));
+			Assert.Equal("Kran", re.GetTermArticleById(kran).Title);
+			Assert.Contains(hafen, re.GetTermArticleById(kran).Parents.Cast<string>());
+			Assert.Contains(kran, re.GetTermArticleById(hafen).Children.Cast<string>());
+			INode<TermEntry> top = Assert.Single(re.Outline.Root.DirectChildren.Nodes);
+			Assert.Equal(hafen, top.Data.Id);
+			Assert.Equal(kran, Assert.Single(top.DirectChildren.Nodes).Data.Id);
+		}
+
+		[Fact]
+		public void RenameAndDeleteFollowOutlineAndFiles()
+		{
+			DomainController dc = NewDomain("D");
+			string a = dc.AddEmptyTerm("Anker", null, false);
+			string b = dc.AddEmptyTerm("Boje", a, false);
+			File.WriteAllText(Path.Combine(dc.BaseDirectory, a + ".html"), "<p>Siehe <a href=\"term://" + b + "\">Boje</a>.</p>");
+
+			dc.RenameTerm(b, "Tonne");
+			Assert.Equal("Tonne", dc.GetTermNameById(b));
+			Assert.Equal("Tonne", Node(dc, b).Data.Title);
+			Assert.Contains("<h1>Tonne</h1>", File.ReadAllText(Path.Combine(dc.BaseDirectory, b + ".html")));
+			Assert.True(dc.IsLegalTermTitle("Boje"));
+
+			dc.DeleteTerm(b, false, null, false);
+			Assert.Null(dc.GetTermEntryForId(b));
+			Assert.DoesNotContain(dc.Outline.Root.AllChildren.Nodes, n => n.Data.Id == b);
+			Assert.False(File.Exists(Path.Combine(dc.BaseDirectory, b + ".lml")));
+			Assert.False(File.Exists(Path.Combine(dc.BaseDirectory, b + ".html")));
+			Assert.Empty(dc.GetTermArticleById(a).Children);
+			Assert.Equal("<p>Siehe Boje.</p>", File.ReadAllText(Path.Combine(dc.BaseDirectory, a + ".html")));
+		}
+
+		[Fact]
+		public void TermsMoveInTheOutline()
+		{
+			DomainController dc = NewDomain("D");
+			string a = dc.AddEmptyTerm("A", null, false);
+			string b = dc.AddEmptyTerm("B", null, false);
+
+			dc.MoveTermToChild(b, null, a);
+			Assert.Equal(a, Node(dc, b).Parent.Data.Id);
+			Assert.Equal(new[] { a }, dc.GetTermArticleById(b).Parents.Cast<string>());
+
+			dc.MoveTermToParent(b, a, null);
+			Assert.True(Node(dc, b).Parent.IsRoot);
+			Assert.Empty(dc.GetTermArticleById(b).Parents);
+			Assert.Empty(dc.GetTermArticleById(a).Children);
+
+			INode<TermEntry> nb = Node(dc, b);
+			nb.MoveToPrevious();
+			Assert.Equal(new[] { b, a }, dc.Outline.Root.DirectChildren.Values.Select(t => t.Id));
+			nb.MoveToNext();
+			Assert.Equal(new[] { a, b }, dc.Outline.Root.DirectChildren.Values.Select(t => t.Id));
+		}
+
+		[Fact]
+		public void TreeRefusesImpossibleMoves()
+		{
+			ITree<string> tree = NodeTree<string>.NewTree();
+			INode<string> first = tree.AddChild("first");
+			INode<string> second = tree.AddChild("second");
+			INode<string> child = second.AddChild("child");
+
+			Assert.False(first.CanMoveToPrevious || first.CanMoveToChild || first.CanMoveToParent);
+			Assert.False(second.CanMoveToNext);
+			Assert.False(child.CanMoveToPrevious || child.CanMoveToNext || child.CanMoveToChild);
+			Assert.Throws<InvalidOperationException>(() => first.MoveToParent());
+			Assert.Throws<InvalidOperationException>(() => first.MoveToChild());
+			Assert.Throws<InvalidOperationException>(() => second.MoveToNext());
+
+			second.MoveToChild();
+			Assert.Equal(new[] { "second", "child" }, first.AllChildren.Values);
+			Assert.Equal(3, child.Depth);
+			child.MoveToParent();
+			Assert.Equal(new[] { "second", "child" }, first.DirectChildren.Values);
+		}
+
+		[Fact]
+		public void TermTitlesMustBeNewAndNotEmpty()
+		{
+			DomainController dc = NewDomain("D");
+			dc.AddEmptyTerm("Wal", null, false);
+
+			Assert.False(dc.IsLegalTermTitle(""));
+			Assert.False(dc.IsLegalTermTitle(null));
+			Assert.False(dc.IsLegalTermTitle("Wal"));
+			Assert.True(dc.IsLegalTermTitle("Delfin"));
+			Assert.Equal("Delfin", dc.GetLegalTermTitle("Delfin"));
+			Assert.Equal("Wal (1)", dc.GetLegalTermTitle("Wal"));
+			Assert.Equal("Wal (1)", dc.GetTermNameById(dc.AddEmptyTerm("Wal", null, false)));
+			Assert.Equal("Wal (2)", dc.GetLegalTermTitle("Wal"));
+			Assert.Equal("Neuer Begriff", dc.GetLegalTermTitle(""));
+		}
+
+		[Fact]
+		public void LegacyTermFileAndOutlineAreConverted()
+		{
+			DomainController dc = NewDomain("D");
+			TermArticle old = new TermArticle { Id = "OLD00001", Title = "Alt" };
+			using (Stream s = File.Open(Path.Combine(dc.BaseDirectory, old.Id + ".lml"), FileMode.Create))
+				new BinaryFormatter().Serialize(s, old);
+			dc.Domain.Terms.Add(new TermEntry(old.Id, old.Title));
+			ITree legacy = NodeTree.NewTree(typeof(Element));
+			legacy.AddChild(new Element("Alt", old.Id, "Red"));
+			string content = Path.Combine(dc.BaseDirectory, "content.lcf");
+			using (Stream s = File.Open(content, FileMode.Create))
+				new BinaryFormatter().Serialize(s, new TreeXmlAdapter(legacy));
+
+			dc.OpenOutline(content);
+
+			Assert.Equal("Alt", Assert.Single(dc.Outline.Root.DirectChildren.Values).Title);
+			Assert.True(File.Exists(Path.Combine(dc.BaseDirectory, "outline.lcf")));
+			using (Stream s = File.OpenRead(Path.Combine(dc.BaseDirectory, old.Id + ".lml")))
+				Assert.Equal("Alt", ((TermArticle)new XmlSerializer(typeof(TermArticle)).Deserialize(s)).Title);
+		}
+
+		[Fact]
+		public void ReferencesAreStoredWithTheDomain()
+		{
+			DomainController dc = NewDomain("D");
+			ReferenceManager.GetInstance().InitDomain(dc);
+			Reference r = new Reference { Title = "Seekarten", Year = "1999", ReferenceType = ReferenceType.Book };
+			ReferenceManager.GetInstance().AddReference(r);
+
+			ReferenceManager.GetInstance().InitDomain(Open(dc.BaseDirectory));
+			Reference back = ReferenceManager.GetInstance().GetReferenceById(r.Id);
+			Assert.Equal("Seekarten", back.Title);
+			Assert.Equal(ReferenceType.Book, back.ReferenceType);
+			Assert.Equal("Buch", back.ReferenceTypeString());
+			Assert.Equal(r.Tag, back.Tag);
+		}
+
+		// What NewProject writes and a host opens.
+		static FileProjectController OpenProject(string file)
+		{
+			FileProjectController pc = new FileProjectController(Serializer.LoadProject(file), file);
+			pc.LoadIndex();
+			pc.LoadOutline();
+			return pc;
+		}
+
+		[Fact]
+		public void ProjectArticlesSurviveSaveAndReopen()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "lormezo-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			string file = Path.Combine(dir, FileProjectController.GetProjectFilename("Hafen/Kai"));
+			Serializer.SaveOutline(Path.Combine(dir, "outline.lcf"), NodeTree<TermEntry>.NewTree());
+			Serializer.SaveIndex(new System.Collections.Generic.List<TermEntry>(), Path.Combine(dir, "index.xml"));
+			Serializer.SaveProject(new DomainArticle { Title = "Hafen" }, file);
+			FileProjectController pc = OpenProject(file);
+			Article hafen = pc.CreateArticle("Hafen");
+			pc.SaveArticleData(hafen);
+			pc.AddNewArticle(hafen);
+			Article kran = pc.CreateArticle("Kran");
+			kran.Tags = new System.Collections.Generic.List<string> { "Technik" };
+			pc.SaveArticleData(kran);
+			pc.AddNewArticle(kran, hafen.Id);
+			pc.SaveProject();
+			pc.Dispose();
+
+			FileProjectController re = OpenProject(file);
+			Assert.Equal("Hafen_Kai.lex", Path.GetFileName(file));
+			Assert.Equal(new[] { "Hafen", "Kran" }, re.ArticleEntries.Select(e => e.Title).OrderBy(t => t));
+			Assert.Equal("Kran", Assert.Single(re.GetChildArticles(hafen.Id)).Title);
+			Assert.Equal(new[] { hafen.Id }, re.GetTermArticleById(kran.Id).Parents);
+			Assert.Equal(new[] { "Technik" }, re.GetTermArticleById(kran.Id).Tags);
+			Assert.Equal(kran.Id, Assert.Single(Assert.Single(re.Outline.Root.DirectChildren.Nodes).DirectChildren.Values).Id);
+			re.Dispose();
+		}
+
+		[Fact]
+		public void LicenceWithForeignSignatureIsRefused()
+		{
+			string file = Path.GetTempFileName();
+			License issued = new License { UserID = "someone", ValidFrom = DateTime.Today, ValidUntil = DateTime.Today.AddYears(1) };
+			issued.SetFeatureOn(LicenseFeatures.FeatureTeamEdition);
+			using (DSA key = DSA.Create())
+			using (Stream keyStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(key.ToXmlString(true))))
+				issued.SignXML(file, keyStream);
+
+			License licence = new License(file, null);
+
+			Assert.False(licence.IsValid);
+			Assert.False(licence.IsFeatureOn(LicenseFeatures.FeatureTeamEdition));
+			Assert.True(licence.HasExpired);
+		}
+	}
+}
