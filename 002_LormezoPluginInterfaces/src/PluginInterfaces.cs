@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace Lormezo.PluginInterfaces
 {
@@ -6,7 +8,10 @@ namespace Lormezo.PluginInterfaces
 	{
 		Export,
 		Import,
-		Unknown
+		Unknown,
+		Tool,
+		Normal = Export,
+		ImportPlugin = Import
 	}
 
 	/// <summary>
@@ -49,21 +54,39 @@ namespace Lormezo.PluginInterfaces
 		IPluginHost Host { get; set; }
 	}
 
+	/// <summary>
+	/// A plug-in that shows its own options panel in the host.
+	/// </summary>
+	public interface IOptionsPlugin : IPlugin
+	{
+		string Description { get; }
+		bool IsServerControllerSupported { get; }
+		Image Image { get; }
+		Control Options { get; }
+		void InitializeOptions();
+		void RefreshOptions();
+	}
+
 	public interface IExportPlugin : IPlugin
 	{
 		bool Enabled { get; }
 		bool Visible { get; }
-		void DoExport();
+		void DoExport(Form owner);
 	}
 
-	public interface IImportPlugin : IPlugin
+	public interface IImportPlugin : IOptionsPlugin
 	{
-		void DoImport();
+		void DoImport(Form owner);
 	}
 
 	public interface IPluginHost
 	{
 		Lormezo.Core.DomainController DomainController { get; }
 		string ActiveDocumentUrl { get; }
+		Lormezo.Core.IProjectController ProjectController { get; }
+		event EventHandler ProjectControllerChanged;
+		void SuspendViews();
+		void ResumeViews();
+		void OpenArticle(string id, bool openEditMode);
 	}
 }

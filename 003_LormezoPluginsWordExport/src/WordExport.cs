@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Lormezo.PluginInterfaces;
-using Core;
 using Lormezo.Plugins.WordExport.resources;
 
 
@@ -26,7 +25,7 @@ namespace Lormezo.Plugins.WordExport
         }
 
        
-        public void DoExport()
+        public void DoExport(Form owner)
         {
 
             // The options dialog is disposed only after the worker has finished, so its values

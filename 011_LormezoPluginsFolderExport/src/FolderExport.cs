@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using TXTextControl;
+using Image = System.Drawing.Image;
 using lormeZo.Service.Base.Model;
 using Lormezo.PluginInterfaces;
 using Lormezo.Plugins.FolderExport.resources;
@@ -15,7 +16,7 @@ namespace Lormezo.Plugins.FolderExport
     /// Marks this class for the host to load as an export plugin.
     /// </summary>
     [Plugin(PluginType.Export)]
-    public class FolderExport : IExportPlugin
+    public class FolderExport : IExportPlugin, IOptionsPlugin
     {
 
         private FolderExportOptions exportOptions;

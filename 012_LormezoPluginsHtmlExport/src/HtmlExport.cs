@@ -2,7 +2,6 @@ using System;
 using Lormezo.PluginInterfaces;
 using System.Windows.Forms;
 using Lormezo.Plugins.HtmlExport.resources;
-using Core;
 
 namespace Lormezo.Plugins.HtmlExport
 {
@@ -10,7 +9,7 @@ namespace Lormezo.Plugins.HtmlExport
     public class HtmlExport : IExportPlugin
     {
         private IPluginHost host;
-        public void DoExport()
+        public void DoExport(Form owner)
         {
             // DomainController comes from the host, so Host must be assigned before DoExport is
             // called or this line throws.

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using lormeZo.Service.Contracts.Data;
+using Lormezo.Core;
 
 namespace Lormezo.Plugins.HtmlExport
 {
