@@ -8,8 +8,9 @@ using Lormezo.Core.Serialization;
 namespace Lormezo.Core
 {
     /// <summary>
-    /// The members after Type belong to the project model; they are not part of the domain
-    /// files (XmlIgnore), whose terms keep their ArrayList Parents and Children.
+    /// The members after Type belong to the project model, which writes them itself; they are
+    /// not part of the domain's files (XML, or binary in older ones), whose terms keep their own
+    /// ArrayList Parents and Children and MarkColorString.
     /// </summary>
     [Serializable]
     public class Article : IFileContainer, ITagContainer
@@ -31,17 +32,17 @@ namespace Lormezo.Core
         public string ModifyUser;
         public DateTime ModifyDate;
         public ArticleType Type;
-        public string MarkColorString;
-        [XmlIgnore] public string HexColor;
-        [XmlIgnore] public string Version;
-        [XmlIgnore] public ArticleFormat Format;
-        [XmlIgnore] public List<string> Parents;
-        [XmlIgnore] public List<string> Children;
-        [XmlIgnore] public List<string> Targets;
-        [XmlIgnore] public System.Version DraftVersion;
-        [XmlIgnore] public System.Version PublicVersion;
-        [XmlIgnore] public List<string> Tags { get; set; }
-        [XmlIgnore] public List<string> FileIds { get; set; }
+        [XmlIgnore, NonSerialized] public string MarkColorString;
+        [XmlIgnore, NonSerialized] public string HexColor;
+        [XmlIgnore, NonSerialized] public string Version;
+        [XmlIgnore, NonSerialized] public ArticleFormat Format;
+        [XmlIgnore, NonSerialized] public List<string> Parents;
+        [XmlIgnore, NonSerialized] public List<string> Children;
+        [XmlIgnore, NonSerialized] public List<string> Targets;
+        [XmlIgnore, NonSerialized] public System.Version DraftVersion;
+        [XmlIgnore, NonSerialized] public System.Version PublicVersion;
+        [XmlIgnore][field: NonSerialized] public List<string> Tags { get; set; }
+        [XmlIgnore][field: NonSerialized] public List<string> FileIds { get; set; }
 
         public bool HasParents { get { return Parents != null && Parents.Count > 0; } }
         public bool HasChildren { get { return Children != null && Children.Count > 0; } }

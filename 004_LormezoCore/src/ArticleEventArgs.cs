@@ -1,13 +1,18 @@
 using System;
 
 namespace Lormezo.Core {
-    public class ArticleEventArgs : EventArgs {
+    public class ArticleEventArgs : ServerEventArgs {
 
          public readonly Article Article;
          public object Tag;
-         public readonly string Id;
+         public string Id;
+         public string Title;
          public bool OpenEditMode;
+         public bool OpenInNewWindow;
          public string ParentId;
+         public int? Index;
+         public int ScrollToImageNumber;
+         public Version Version;
 
          public ArticleEventArgs() {
          }

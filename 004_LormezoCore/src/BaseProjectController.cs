@@ -159,6 +159,11 @@ namespace Lormezo.Core
         public abstract void FileProperties(File file);
         public abstract void SaveFileAs(File file);
         public abstract void DeleteFile(File file);
+
+        public void DeleteFile(File file, string userId)
+        {
+            DeleteFile(file);
+        }
         public abstract void SetHomeArticleId(string articleId);
         public abstract SearchResult GetSearchResults(SearchQuery searchQuery);
         public abstract void SortChildrenByName(INode<TermEntry> parent, SortOrder sortOrder);
@@ -429,10 +434,16 @@ namespace Lormezo.Core
             return entry != null ? entry.ToArticleEntry() : null;
         }
 
-        public List<ArticleEntry> GetChildArticles(string articleId)
+        public List<ArticleNode> GetChildArticles(string articleId)
         {
+            var children = new List<ArticleNode>();
             var article = GetTermArticleById(articleId);
-            return article != null && article.HasChildren ? article.Children.Select(GetArticleEntryById).Where(e => e != null).ToList() : new List<ArticleEntry>();
+            if (article != null)
+            {
+                foreach (var child in article.Children.Select(id => GetTermArticleById(id)).Where(a => a != null))
+                    children.Add(new ArticleNode { Id = child.Id, Title = child.Title, HexColor = child.HexColor, HasChildren = child.HasChildren });
+            }
+            return children;
         }
 
         public virtual string GetUserArticleTitle(ArticleEntry entry)

@@ -33,6 +33,23 @@ namespace Lormezo.Core
         [XmlIgnore] public bool HideSystemWarning;
         [XmlIgnore] public bool IsVersioningEnabled;
         [XmlIgnore] public bool CreateMajorAndMinorVersionsOnEdit;
+        [XmlIgnore] public bool CreateMajorVersionsOnEdit;
+
+        /// <summary>
+        /// The folder of the spelling dictionaries ("&lt;culture&gt;.dict") beside the program.
+        /// </summary>
+        public static string GetDictionaryPath()
+        {
+            return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dictionaries");
+        }
+
+        /// <summary>
+        /// The project's spelling language, else the language the user works in.
+        /// </summary>
+        public string GetDictionaryLanguage()
+        {
+            return string.IsNullOrEmpty(DictionaryLanguage) ? System.Globalization.CultureInfo.CurrentUICulture.Name : DictionaryLanguage;
+        }
 
         /// <summary>
         /// The project model's name for the index of terms.

@@ -419,6 +419,10 @@ namespace Lormezo.Core
         void FileProperties(File file);
         void SaveFileAs(File file);
         void DeleteFile(File file);
+        /// <summary>
+        /// Deletes on behalf of the given user; a file project has no per-user rights.
+        /// </summary>
+        void DeleteFile(File file, string userId);
 
         /// <summary>
         ///  Add reference to new or edited etities
@@ -471,7 +475,7 @@ namespace Lormezo.Core
         // Index entries as the screens list them
         IEnumerable<ArticleEntry> ArticleEntries { get; }
         ArticleEntry GetArticleEntryById(string id);
-        List<ArticleEntry> GetChildArticles(string articleId);
+        List<ArticleNode> GetChildArticles(string articleId);
         string GetUserArticleTitle(ArticleEntry entry);
         bool HasValidHomeArticle { get; }
         bool IsReadOnly { get; }

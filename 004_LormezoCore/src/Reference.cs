@@ -72,14 +72,14 @@ namespace Lormezo.Core
         public string Custom6;
 
         // Project model (Serializer.SaveReferences); not part of the domain's references.xml
-        [XmlIgnore] public string SecondaryAuthor;
-        [XmlIgnore] public DateTime CreateDate;
-        [XmlIgnore] public DateTime ModifyDate;
-        [XmlIgnore] public string CreateUser;
-        [XmlIgnore] public string ModifyUser;
-        [XmlIgnore] public List<Entity> Entities = new List<Entity>();
-        [XmlIgnore] public List<string> Tags { get; set; }
-        [XmlIgnore] public List<string> FileIds { get; set; }
+        [XmlIgnore, NonSerialized] public string SecondaryAuthor;
+        [XmlIgnore, NonSerialized] public DateTime CreateDate;
+        [XmlIgnore, NonSerialized] public DateTime ModifyDate;
+        [XmlIgnore, NonSerialized] public string CreateUser;
+        [XmlIgnore, NonSerialized] public string ModifyUser;
+        [XmlIgnore, NonSerialized] public List<Entity> Entities = new List<Entity>();
+        [XmlIgnore][field: NonSerialized] public List<string> Tags { get; set; }
+        [XmlIgnore][field: NonSerialized] public List<string> FileIds { get; set; }
 
         public bool HasTags { get { return Tags != null && Tags.Count > 0; } }
         public bool HasFiles { get { return FileIds != null && FileIds.Count > 0; } }
@@ -107,6 +107,22 @@ namespace Lormezo.Core
         public string LongTitle
         {
             get { return string.IsNullOrEmpty(SecondaryTitle) ? Title : string.Format("{0}: {1}", Title, SecondaryTitle); }
+        }
+
+        /// <summary>
+        /// The text a reference filter is matched against.
+        /// </summary>
+        public string FilterTitle
+        {
+            get { return LongTitle ?? string.Empty; }
+        }
+
+        /// <summary>
+        /// The reference as one line of a bibliography: authors, title, place, publisher, year.
+        /// </summary>
+        public string BibliographyText
+        {
+            get { return string.Join(", ", new[] { AuthorsString, LongTitle, PlacePublished, Publisher, Year }.Where(s => !string.IsNullOrEmpty(s))); }
         }
 
         /// <summary>

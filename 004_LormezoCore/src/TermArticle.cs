@@ -10,6 +10,7 @@ namespace Lormezo.Core
     {
         public ArrayList Parents;
         public ArrayList Children;
+        public string MarkColorString;
 
         public TermArticle() {
             Parents = new ArrayList();

@@ -57,6 +57,11 @@ namespace Lormezo.Core
 			set { MarkColor = value; }
 		}
 
+		public static explicit operator lormeZo.Service.Contracts.Data.ArticleEntry(TermEntry entry)
+		{
+			return entry.ToArticleEntry();
+		}
+
 		public lormeZo.Service.Contracts.Data.ArticleEntry ToArticleEntry()
 		{
 			return new lormeZo.Service.Contracts.Data.ArticleEntry { Id = Id, Title = Title, HexColor = MarkColor, CreateDate = CreateDate, ModifyDate = ModifyDate, CreateUser = CreateUser, ModifyUser = ModifyUser };

@@ -7,6 +7,7 @@ using System.Xml.Serialization;
 using Lormezo.Core;
 using Lormezo.Core.Generic;
 using Serializer = Lormezo.Core.Serialization.Serializer;
+using EntityType = Lormezo.Core.Serialization.EntityType;
 using Xunit;
 
 namespace Lormezo.Tests
@@ -66,6 +67,9 @@ namespace Lormezo.Tests
 			INode<TermEntry> top = Assert.Single(re.Outline.Root.DirectChildren.Nodes);
 			Assert.Equal(hafen, top.Data.Id);
 			Assert.Equal(kran, Assert.Single(top.DirectChildren.Nodes).Data.Id);
+			string footer = HTMLRenderer.GetHtmlFooterForTerm(hafen, re, false);
+			Assert.Contains("<h2>Unterbegriffe</h2>", footer);
+			Assert.Contains("Kran", footer);
 		}
 
 		[Fact]
@@ -180,7 +184,7 @@ namespace Lormezo.Tests
 		{
 			DomainController dc = NewDomain("D");
 			ReferenceManager.GetInstance().InitDomain(dc);
-			Reference r = new Reference { Title = "Seekarten", Year = "1999", ReferenceType = ReferenceType.Book };
+			Reference r = new Reference { Title = "Seekarten", Year = "1999", Volume = "2", ReferenceType = ReferenceType.Book };
 			ReferenceManager.GetInstance().AddReference(r);
 
 			ReferenceManager.GetInstance().InitDomain(Open(dc.BaseDirectory));
@@ -188,6 +192,8 @@ namespace Lormezo.Tests
 			Assert.Equal("Seekarten", back.Title);
 			Assert.Equal(ReferenceType.Book, back.ReferenceType);
 			Assert.Equal("Buch", back.ReferenceTypeString());
+			Assert.Contains("Seekarten", ReferenceManager.GetInstance().GetReferenceString(r.Id, false));
+			Assert.Contains("Bd. 2", ReferenceManager.GetInstance().GetReferenceString(r.Id, false));
 			Assert.Equal(r.Tag, back.Tag);
 		}
 
@@ -200,19 +206,31 @@ namespace Lormezo.Tests
 			return pc;
 		}
 
-		[Fact]
-		public void ProjectArticlesSurviveSaveAndReopen()
+		static FileProjectController NewProject(out string file)
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "lormezo-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
-			string file = Path.Combine(dir, FileProjectController.GetProjectFilename("Hafen/Kai"));
+			file = Path.Combine(dir, FileProjectController.GetProjectFilename("Hafen/Kai"));
 			Serializer.SaveOutline(Path.Combine(dir, "outline.lcf"), NodeTree<TermEntry>.NewTree());
 			Serializer.SaveIndex(new System.Collections.Generic.List<TermEntry>(), Path.Combine(dir, "index.xml"));
 			Serializer.SaveProject(new DomainArticle { Title = "Hafen" }, file);
-			FileProjectController pc = OpenProject(file);
-			Article hafen = pc.CreateArticle("Hafen");
-			pc.SaveArticleData(hafen);
-			pc.AddNewArticle(hafen);
+			return OpenProject(file);
+		}
+
+		static Article AddArticle(FileProjectController pc, string title, string parentId)
+		{
+			Article article = pc.CreateArticle(title);
+			pc.SaveArticleData(article);
+			pc.AddNewArticle(article, parentId);
+			return article;
+		}
+
+		[Fact]
+		public void ProjectArticlesSurviveSaveAndReopen()
+		{
+			string file;
+			FileProjectController pc = NewProject(out file);
+			Article hafen = AddArticle(pc, "Hafen", null);
 			Article kran = pc.CreateArticle("Kran");
 			kran.Tags = new System.Collections.Generic.List<string> { "Technik" };
 			pc.SaveArticleData(kran);
@@ -227,6 +245,36 @@ namespace Lormezo.Tests
 			Assert.Equal(new[] { hafen.Id }, re.GetTermArticleById(kran.Id).Parents);
 			Assert.Equal(new[] { "Technik" }, re.GetTermArticleById(kran.Id).Tags);
 			Assert.Equal(kran.Id, Assert.Single(Assert.Single(re.Outline.Root.DirectChildren.Nodes).DirectChildren.Values).Id);
+			re.Dispose();
+		}
+
+		[Fact]
+		public void ProjectReferencesFollowTheirArticles()
+		{
+			string file;
+			FileProjectController pc = NewProject(out file);
+			Reference r = new Reference { Title = "Seekarten" };
+			r.SetAuthors("Kapitän, Anna; Lotse, Ben");
+			pc.AddReference(r, true);
+			Article hafen = pc.CreateArticle("Hafen");
+			hafen.References.Add(r.Id);
+			pc.SaveArticleData(hafen);
+			pc.AddNewArticle(hafen);
+			pc.AddReferenceEntity(r.Id, EntityType.Article, hafen.Id);
+			pc.RenameArticle(hafen.Id, "Kai");
+			pc.SaveProject();
+			pc.Dispose();
+
+			FileProjectController re = OpenProject(file);
+			Reference back = Assert.Single(re.ReferenceController.References);
+			Assert.Equal(new[] { "Kapitän, Anna", "Lotse, Ben" }, back.Authors.Cast<string>());
+			Assert.Equal("Kapitän, Anna; Lotse, Ben", back.AuthorsString);
+			Assert.Equal(hafen.Id, Assert.Single(back.Entities).Id);
+			Assert.Equal("Kai", re.GetArticleEntryById(hafen.Id).Title);
+
+			re.DeleteArticle(hafen.Id, false, null, false);
+			Assert.Null(re.GetArticleEntryById(hafen.Id));
+			Assert.Empty(re.ReferenceController.References[0].Entities);
 			re.Dispose();
 		}
 

@@ -245,7 +245,6 @@ namespace Lormezo.Core.Generic
 			first.InsertBefore(this);
 		}
 
-		[Serializable]
 		private class Collection<TItem> : IEnumerableCollection<TItem>
 		{
 			private readonly List<TItem> items;

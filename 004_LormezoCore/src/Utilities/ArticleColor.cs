@@ -47,7 +47,7 @@ namespace Lormezo.Core.Utilities
         /// </summary>
         /// <param name="hexColor">Color of the hex.</param>
         /// <returns></returns>
-        public static System.Drawing.Color GetColorFromHex(string hexColor)
+        public static System.Drawing.Color GetColorFromHex(this string hexColor)
         {
             try
             {
