@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Divelements.WizardFramework;
 using Lormezo.resources;
 using Lormezo.Core;
+using License = Lormezo.Core.License;
 		
 using Lormezo.Properties;
 	

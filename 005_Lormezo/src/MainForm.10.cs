@@ -16,8 +16,8 @@ using Comzept.Genesis.NetRix;
 using Comzept.Genesis.NetRix.WebEditing;
 using Lormezo.Utilities;
 using Lormezo.Core;
-using Lormezo.DomainProvider;
 using Lormezo.PluginInterfaces;
+using ToolBar = TD.SandBar.ToolBar;
 
 namespace Lormezo
 {

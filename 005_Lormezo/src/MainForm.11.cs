@@ -7,10 +7,7 @@ using System.Windows.Forms;
 
 using Gui = Lormezo;
 using Lormezo.Core;
-using Lormezo.Core.Filters;
 using Lormezo.Core.Generic;
-using Lormezo.Core.MacroLib;
-using Lormezo.LexiGUI;
 using Lormezo.Utilities;
 using Lormezo.PluginInterfaces;
 using Divelements.SandGrid;
@@ -23,7 +20,6 @@ namespace Lormezo
 	public partial class MainForm : Form, IPluginHost
 	{
 		public static readonly int LIGHTVERSION_MAXTERMS = 30;
-		public static bool BETAVERSION = false;
 
 		private static TD.SandBar.Office2007Renderer office2007Renderer = null;
 
@@ -439,6 +435,33 @@ namespace Lormezo
 		DomainController IPluginHost.DomainController
 		{
 			get { return domainController; }
+		}
+
+		/// <summary>
+		/// The main window works on a domain, not on a project, so project plug-ins get none.
+		/// </summary>
+		IProjectController IPluginHost.ProjectController
+		{
+			get { return null; }
+		}
+
+		event EventHandler IPluginHost.ProjectControllerChanged
+		{
+			add { }
+			remove { }
+		}
+
+		void IPluginHost.SuspendViews()
+		{
+		}
+
+		void IPluginHost.ResumeViews()
+		{
+		}
+
+		void IPluginHost.OpenArticle(string id, bool openEditMode)
+		{
+			OpenTerm(id);
 		}
 
 		#endregion

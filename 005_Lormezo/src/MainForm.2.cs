@@ -19,8 +19,6 @@ using Lormezo.Utilities;
 using WebBrowser = System.Windows.Forms.WebBrowser;
 using HtmlElement = System.Windows.Forms.HtmlElement;
 using HtmlDocument = System.Windows.Forms.HtmlDocument;
-using Lormezo.Resources;
-using Comzept.LIB.SMI.Editor;
 using Lormezo.PluginInterfaces;
 using System.Security.Cryptography;
 

@@ -16,6 +16,7 @@ using Lormezo.PluginInterfaces;
 using Lormezo.Core;
 using Lormezo.resources;
 using Lormezo.Utilities;
+using ToolBar = TD.SandBar.ToolBar;
 
 #endregion
 
@@ -28,40 +29,6 @@ public partial class MainForm : Form, IPluginHost
     public static bool BETAVERSION = false;
     private bool addTermAutoEditMode = true;
     private ArrayList expanded = new ArrayList();
-    private string domainFilename = null;
-    private License _license = null;
-    private OpenFileDialog openFileDialog;
-    private DomainController domainController = null;
-    private ToolBarContainer topSandBarDock;
-    private MenuButtonItem closeMenuItem1;
-    private MenuButtonItem updateMenuItem;
-    private ToolBar navigationToolBar;
-    private SandBarManager sandBarManager;
-    private HeaderControl headerControl;
-    private ToolBar searchToolBar;
-    private MenuButtonItem exportMenuButtonItem;
-    private NavigationPane outlineNavigationPane;
-    private NavigationPane indexNavigationPane;
-    private ToolBar wikiToolBar;
-    private NavigationPane imagesNavigationPane;
-    private NavigationBar navigationBar;
-    private MenuButtonItem saveDomainAsMenuButtonItem;
-    private MenuButtonItem fontMenuButtonItem;
-    private Splitter mainSplitter;
-    private NavigationPane historyNavigationPane;
-    private NavigationPane attachmentsNavigationPane;
-    private SandGrid attachmentsSandGrid;
-    private SandGrid imagesSandGrid;
-    private SandGrid indexSandGrid;
-    private ComboBoxItem fontNamesComboBoxItem;
-    private DropDownMenuItem wikiLangDropDownMenuItem;
-    private MenuButtonItem helpContentsMenuButtonItem;
-    private MenuButtonItem helpIndexMenuButtonItem;
-    private MenuButtonItem helpSearchMenuButtonItem;
-    private HelpProvider helpProvider;
-    private List<ToolBar> toolbarItems;
-    private List<ToolBar> editToolbarItems;
-    private List<Plugin> Plugins;
 
     #endregion Fields
 
@@ -444,7 +411,7 @@ public partial class MainForm : Form, IPluginHost
         SaveDomain();
 
         Plugin p = (sender as MenuButtonItem).Tag as Plugin;
-        (p.PluginInterface as IExportPlugin).DoExport();
+        (p.PluginInterface as IExportPlugin).DoExport(this);
     }
 
     private void GetPlugins(string path)

@@ -10,24 +10,12 @@ using TD.SandDock;
 using Divelements.SandGrid;
 using Comzept.Genesis.NetRix;
 using Lormezo.Utilities;
-using Lormezo.Utilities.Wiki;
-using Scripty.Core;
 using Lormezo;
 using Lormezo.Core;
 using Lormezo.Core.Generic;
-using Lormezo.Desktop.Renderer;
-using Lormezo.Desktop.Forms;
-using Lormezo.Desktop.Misc;
 
-using Lormezo.Desktop.Controls;
 using Lormezo.PluginInterfaces;
-using Lormezo.PluginInterfaces.NavigationPane;
-using Lormezo.PluginInterfaces.EditorTools;
-using Lormezo.PluginInterfaces.Importers;
-using Lormezo.PluginInterfaces.Exporters;
 
-using Lormezo.Desktop.Misc.WebServices;
-using Lormezo.Desktop.PluginSystem;
 using System.Collections.Generic;
 
 namespace Lormezo

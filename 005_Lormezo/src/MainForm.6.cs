@@ -22,19 +22,16 @@ using TD.Eyefinder.Rendering;
 
 using Comzept.Genesis.NetRix;
 using Comzept.Genesis.NetRix.Events;
-using Comzept.Genesis.NetRix.EventArgsObjects;
-using Comzept.Genesis.NetRix.DHTML;
 
 using Lormezo.Core;
 using Lormezo.Utilities;
 using Lormezo.Properties;
 using Lormezo.resources;
-using Office = Microsoft.Office.Core;
-using Word = Microsoft.Office.Interop.Word;
 using Lormezo.PluginInterfaces;
 using System.Deployment.Application;
 using System.Deployment;
 using Divelements.SandGrid;
+using lormeZo.Infrastructure;
 
 namespace Lormezo
 {

@@ -16,14 +16,11 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Lormezo.Core;
-using Lormezo.Core.Configuration;
-using Lormezo.Core.Plugin;
 using Lormezo.Core.Utilities;
 using Lormezo.Utilities;
 using Lormezo.PluginInterfaces;
 using Lormezo.resources;
-using Comzept.NetRix.Advanced.Editor;
-using LicenseKey;
+using lormeZo.Infrastructure;
 
 namespace Lormezo
 {

@@ -6,6 +6,7 @@ using System.Diagnostics;
 using TD.SandBar;
 using TD.SandDock;
 using TD.Eyefinder;
+using lormeZo.Infrastructure;
 
 namespace Lormezo
 {
@@ -687,7 +688,7 @@ namespace Lormezo
 		protected void importHandler(Lormezo.WikiImport.WikiImportInfo info)
 		{
 			
-			if (info.ReturnValue == Lormezo.WikiImport.WikiImportReturnValue.okWithoutWarning)
+			if (info.ReturnValue == Lormezo.WikiImport.WikiImportReturnValue.Success)
 			{
 				try
 				{
@@ -759,7 +760,7 @@ namespace Lormezo
 				}
 
 			} 
-			else if (info.ReturnValue == Lormezo.WikiImport.WikiImportReturnValue.cancelled)
+			else if (info.ReturnValue == Lormezo.WikiImport.WikiImportReturnValue.Cancel)
 			{
 				return;
 			}

@@ -15,20 +15,14 @@ using Divelements.SandGrid.Rendering;
 using Divelements.WizardFramework;
 using Lormezo.Core;
 using Lormezo.Core.Generic;
-using Lormezo.Core.Articles.Filters;
-using Lormezo.Core.Articles.Formatters;
-using Lormezo.Core.Articles.Formatters.HtmlFormatters;
-using Lormezo.Core.Editor;
-using Lormezo.Core.Plugins;
-using Lormezo.Core.Utility;
 using Lormezo.Properties;
 using Microsoft.Win32;
-using NetRixEditorControl;
 using TD.Eyefinder;
 using TD.SandBar;
 using TD.SandDock;
 using Lormezo.PluginInterfaces;
 using System.ComponentModel.Design;
+using lormeZo.Infrastructure;
 
 namespace Lormezo {
 	public partial class MainForm : System.Windows.Forms.Form, IPluginHost {

@@ -11,12 +11,10 @@ using Lormezo.Core;
 using Lormezo.Core.Utilities;
 using Lormezo.PluginInterfaces;
 
-using PluginInterfaces;
 
 using System.Resources;
 
 using WordController;
-using HtmlImport;
 
 using ToolBar = TD.SandBar.ToolBar;
 

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 using Lormezo.Core.Utilities;
+using Lormezo.Plugins.HtmlExport;
 
 namespace Lormezo
 {

@@ -18,15 +18,14 @@ using Divelements.SandGrid;
 using TD.SandDock;
 
 using Comzept.Genesis.NetRix;
-using Comzept.Genesis.NetRix.HtmlImportExport;
 using Comzept.Genesis.NetRix.WebEditing.Spellchecker;
 using Comzept.Genesis.NetRix.Events;
-using Comzept.Genesis.NetRix.HTMLConstructed;
 using Comzept.Genesis.NetRix.WebEditing;
 using Comzept.Genesis.NetRix.WebEditing.Behaviors;
 using Comzept.Genesis.NetRix.WebEditing.Behaviors.TableDesigner;
 
 using WordController;
+using lormeZo.Infrastructure;
 #endregion 
 
 

@@ -8,10 +8,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 
 using Comzept.Genesis.NetRix;
-using Comzept.Genesis.NetRix.DHTMLEditing;
-using Comzept.Genesis.NetRix.Utilities;
 using Lormezo.Core;
-using Lormezo.HtmlImport;
+using Lormezo.Core.Utilities;
 using Lormezo.resources;
 using Lormezo.Utilities;
 
@@ -24,6 +22,7 @@ using Comzept.Genesis.NetRix.WebEditing.Formatting;
 using Divelements.SandGrid;
 
 using TD.SandBar;
+using lormeZo.Infrastructure;
 
 namespace Lormezo
 {
@@ -521,33 +520,33 @@ namespace Lormezo
         /* Start article events for the whole framework */
         protected void OnArticleEditSave()
         {
-            if (null != ArticleEditSave)
+            if (null != w)
             {
-                ArticleEditSave(this, new ArticleEventArgs(currentArticle));
+                w(this, new ArticleEventArgs(currentArticle));
             }
         }
 
         protected void OnTermHierarchyChange()
         {
-            if (null != TermHierarchyChange)
+            if (null != ab)
             {
-                TermHierarchyChange(this, new TermHierarchyEventArgs(currentArticle as TermArticle, _parentsChanged, _childrenChanged, _originalParents, _originalChildren));
+                ab(this, new TermHierarchyEventArgs(currentArticle as TermArticle, _parentsChanged, _childrenChanged, _originalParents, _originalChildren));
             }
         }
 
         protected void OnArticleEditCancel()
         {
-            if (null != ArticleEditCancel)
+            if (null != z)
             {
-                ArticleEditCancel(this, new ArticleEventArgs(currentArticle));
+                z(this, new ArticleEventArgs(currentArticle));
             }
         }
 
         protected void OnArticleEdit()
         {
-            if (null != ArticleEdit)
+            if (null != v)
             {
-                ArticleEdit(this, new ArticleEventArgs(currentArticle));
+                v(this, new ArticleEventArgs(currentArticle));
             }
         }
 
@@ -560,9 +559,9 @@ namespace Lormezo
             if (_isEditMode)
             {
                 _isChanged = true;
-                if (null != ArticleChanged)
+                if (null != aa)
                 {
-                    ArticleChanged(this, new ArticleEventArgs(currentArticle));
+                    aa(this, new ArticleEventArgs(currentArticle));
                 }
             }
         }
@@ -996,18 +995,18 @@ namespace Lormezo
         private void openMenuItem_Activate(object sender, System.EventArgs e)
         {
             var menuItem = (MenuButtonItem)sender;
-            if(null != OpenHyperlink)
+            if(null != ad)
             {
-                OpenHyperlink(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, false));
+                ad(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, false));
             }
         }
 
         private void openNewMenuItem_Activate(object sender, System.EventArgs e)
         {
             var menuItem = (MenuButtonItem)sender;
-            if(null != OpenHyperlink)
+            if(null != ad)
             {
-                OpenHyperlink(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, true));
+                ad(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, true));
             }
         }
         #endregion

@@ -13,13 +13,8 @@ namespace Lormezo
 	using System.Text.RegularExpressions;
 	using System.Windows.Forms;
 	using Comzept.Genesis.NetRix;
-	using Comzept.Genesis.NetRix.Core.Event;
-	using Comzept.Genesis.NetRix.Extensions;
-	using Comzept.Genesis.NetRix.WebEditing.Utilities;
 	using Comzept.Genesis.NetRix.WebEditing.Elements;
-	using Comzept.Genesis.NetRix.WebEditing.EditContexts.Elements;
 	using Comzept.Genesis.NetRix.WebEditing.HighLighting;
-	using Comzept.Genesis.NetRix.WebEditing.Primitives.Actions;
 	using Divelements.SandGrid;
 	using Lormezo.Core;
 	using Lormezo.Utilities;

@@ -11,13 +11,12 @@ using Lormezo.Utilities;
 using Comzept.Genesis.NetRix.Events;
 using System.Text.RegularExpressions;
 using System.Web;
-using Comzept.Genesis.NetRix.Core;
 using System.Xml.Serialization;
-using Comzept.Genesis.NetRix.WebEditing.Events;
 using Lormezo.resources;
 using Comzept.Genesis.NetRix.WebEditing;
 using TD.SandBar;
 using WordController;
+using lormeZo.Infrastructure;
 
 namespace Lormezo
 {    
@@ -140,7 +139,7 @@ namespace Lormezo
                             bool exists = (this.domainController.GetTermIdForName(any) != null);
                             try
                             {
-                                if (!isAnchor && !exists && IsWordInstalled && Properties.Settings.Default.UseWordSpellChecker && !SpellChecker.GetInstance().CheckWordSpelling(any))
+                                if (!isAnchor && !exists && IsWordInstalled && Settings.Default.UseWordSpellChecker && !SpellChecker.GetInstance().CheckWordSpelling(any))
                                 {
                                     int index = 0;
                                     ArrayList spr = SpellChecker.GetInstance().Suggest(any);
@@ -276,7 +275,7 @@ namespace Lormezo
                     }
                     else
                     {
-                        int width = Properties.Settings.Default.InsertImageSmallWidth, height = Properties.Settings.Default.InsertImageSmallHeight;
+                        int width = Settings.Default.InsertImageSmallWidth, height = Settings.Default.InsertImageSmallHeight;
                         Size smallSize = this.GetSizeForMaxSize(new Size(width, height));
                         if (smallSize.Equals(s))
                         {
@@ -285,8 +284,8 @@ namespace Lormezo
                         }
                         else
                         {
-                            width = Properties.Settings.Default.InsertImageMediumWidth;
-                            height = Properties.Settings.Default.InsertImageMediumHeight;
+                            width = Settings.Default.InsertImageMediumWidth;
+                            height = Settings.Default.InsertImageMediumHeight;
                             Size mediumSize = this.GetSizeForMaxSize(new Size(width, height));
                             if (mediumSize.Equals(s))
                             {
@@ -295,8 +294,8 @@ namespace Lormezo
                             }
                             else
                             {
-                                width = Properties.Settings.Default.InsertImageLargeWidth;
-                                height = Properties.Settings.Default.InsertImageLargeHeight;
+                                width = Settings.Default.InsertImageLargeWidth;
+                                height = Settings.Default.InsertImageLargeHeight;
                                 Size largeSize = this.GetSizeForMaxSize(new Size(width, height));
                                 if (largeSize.Equals(s))
                                 {
@@ -515,11 +514,11 @@ namespace Lormezo
                     if (anchor is AnchorElement)
                     {
                         _mouseAnchor = anchor as AnchorElement;
-                        if (this.OnHyperlinkEvent != null) OnHyperlinkEvent(this, new HyperlinkEventArgs((string)_mouseAnchor.href, _mouseAnchor.InnerText));
+                        if (this.ac != null) ac(this, new HyperlinkEventArgs((string)_mouseAnchor.href, _mouseAnchor.InnerText));
                     }
                     else
                     {
-                        if (this.OnHyperlinkEvent != null) OnHyperlinkEvent(this, new HyperlinkEventArgs(null, null));
+                        if (this.ac != null) ac(this, new HyperlinkEventArgs(null, null));
                     }
                     _lastMouseElement = e.ElementUnderPointer;
                 }
@@ -528,7 +527,7 @@ namespace Lormezo
             {
                 if (e.ElementUnderPointer != _lastMouseElement)
                 {
-                    if (this.OnHyperlinkEvent != null) OnHyperlinkEvent(this, new HyperlinkEventArgs(null, null));
+                    if (this.ac != null) ac(this, new HyperlinkEventArgs(null, null));
                 }
             }
         }

@@ -8,16 +8,12 @@ using System.Windows.Forms;
 using System.IO;
 
 using Comzept.Genesis.NetRix;
-using Comzept.Genesis.NetRix.Commands;
 using Comzept.Genesis.NetRix.Events;
 using Comzept.Genesis.NetRix.WebEditing;
-using Comzept.Genesis.NetRix.ScriptingObjectModel;
 using Comzept.Genesis.NetRix.WebEditing.Elements;
 using Comzept.Genesis.NetRix.WebEditing.HighLighting;
 using Comzept.Genesis.NetRix.WebEditing.Behaviors;
-using Comzept.Genesis.NetRix.WebEditing.Processing.Html;
 using Comzept.Genesis.NetRix.WebEditing.Behaviors.TableDesigner;
-using Comzept.Genesis.NetRix.WebEditing.Base;
 
 using Divelements.SandGrid;
 using Divelements.SandGrid.Specialized;
@@ -25,6 +21,7 @@ using Divelements.SandGrid.Rendering;
 
 using Lormezo.Core;
 using Lormezo.Utilities;
+using lormeZo.Infrastructure;
 
 namespace Lormezo {
 	public partial class TermBrowser : System.Windows.Forms.UserControl {

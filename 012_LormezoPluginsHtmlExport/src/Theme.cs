@@ -6,6 +6,8 @@ namespace Lormezo.Plugins.HtmlExport
         public string Path { get; set; }
         public string Preview { get; set; }
         public bool HasBackgroundImage { get; set; }
+        public string Author { get; set; }
+        public string Url { get; set; }
 
         /// <summary>
         /// Shown wherever the theme object itself is listed, so the title is what the user sees.

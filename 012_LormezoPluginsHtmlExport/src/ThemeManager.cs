@@ -49,6 +49,10 @@ namespace Lormezo.Plugins.HtmlExport
                                 // Path is the theme's own folder, so files the theme names are
                                 // found relative to it.
                                 Theme theme = new Theme() { Title = title, Preview = preview, HasBackgroundImage = bg_image, Path = theme_dir };
+                                if (theme_element.Element("Author") != null)
+                                    theme.Author = theme_element.Element("Author").Value;
+                                if (theme_element.Element("Url") != null)
+                                    theme.Url = theme_element.Element("Url").Value;
                                 themes.Add(theme);
                             }
                         }
