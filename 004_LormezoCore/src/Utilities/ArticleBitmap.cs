@@ -28,6 +28,9 @@ namespace Lormezo.Core.Utilities
 			this.controller=controller;
 			this.width=width;
 			this.height=height;
+			// The page is drawn by the Windows browser control; elsewhere it never completes, and an unused one crashes when finalized.
+			if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT)
+				throw new System.PlatformNotSupportedException();
 			webBrowser = new System.Windows.Forms.WebBrowser();
             webBrowser.ScriptErrorsSuppressed = true;
 			webBrowser.DocumentCompleted+= new WebBrowserDocumentCompletedEventHandler(this.documentCompletedEventHandler);
@@ -37,9 +40,6 @@ namespace Lormezo.Core.Utilities
 
 		public void Fetch()
 		{
-			// The page is drawn by the Windows browser control; elsewhere it never completes.
-			if (System.Environment.OSVersion.Platform != System.PlatformID.Win32NT)
-				throw new System.PlatformNotSupportedException();
 			string css=null;
 			string articleHtml=HTMLRenderer.GenerateHtmlForArticle(article,controller,false,out css);
 
