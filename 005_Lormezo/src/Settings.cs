@@ -22,7 +22,17 @@ namespace Lormezo
             Reset();
         }
 
+        // Every value is set before saving: Mono's settings provider writes a value still at its
+        // default as empty, and that would come back as "" on the next start.
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+                this[property.Name] = this[property.Name];
+            base.Save();
+        }
+
         [UserScopedSetting]
+        [DefaultSettingValue("")]
         public string CultureName
         {
             get { return (string)this["CultureName"]; }

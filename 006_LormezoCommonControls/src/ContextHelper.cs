@@ -8,6 +8,7 @@ using Lormezo.Core;
 using DevComponents.DotNetBar;
 using Lormezo.CommonControls.Controls;
 using lormeZo.Service.Contracts.Data;
+using File = Lormezo.Core.Serialization.File;
 
 namespace Lormezo.CommonControls
 {
@@ -76,7 +77,7 @@ namespace Lormezo.CommonControls
         /// tags or a null list. Returns true only if at least one tag button was added. Duplicate
         /// tags each get their own button.
         /// </summary>
-        public static bool AddTagsContextItems(lormeZo.Service.Contracts.Interfaces.ITagContainer tagContainer, ItemPanel contextItemPanel, string header, System.EventHandler<TagEventArgs> openTag)
+        public static bool AddTagsContextItems(Lormezo.Core.Interfaces.ITagContainer tagContainer, ItemPanel contextItemPanel, string header, System.EventHandler<TagEventArgs> openTag)
         {
             int tagCount = 0;
             if (Lormezo.Core.Settings.Default.ShowContextTags && tagContainer.Tags != null && tagContainer.Tags.Count > 0)
@@ -113,7 +114,7 @@ namespace Lormezo.CommonControls
         /// GetFiles is called even when files are switched off in the settings. That setting is
         /// only checked afterwards.
         /// </summary>
-        public static bool AddFilesContextItems(lormeZo.Service.Contracts.Interfaces.IFileContainer fileContainer, ItemPanel contextItemPanel, string header, IProjectController projectController, System.EventHandler<FileEventArgs> openFile)
+        public static bool AddFilesContextItems(Lormezo.Core.Interfaces.IFileContainer fileContainer, ItemPanel contextItemPanel, string header, IProjectController projectController, System.EventHandler<FileEventArgs> openFile)
         {
             bool fileAdded = false;
             List<File> files = projectController.GetFiles(fileContainer);
@@ -140,29 +141,29 @@ namespace Lormezo.CommonControls
                     // Every action goes to the same projectController.
                     fileLink.OpenFile += (s, e) =>
                     {
-                        global::lormeZo.Service.Contracts.Data.File file = ((FileLink)s).File;
+                        File file = ((FileLink)s).File;
                         projectController.OpenFile(file);
                     };
                     fileLink.OpenFileWith += (s, e) =>
                     {
-                        global::lormeZo.Service.Contracts.Data.File file = ((FileLink)s).File;
+                        File file = ((FileLink)s).File;
                         projectController.OpenFileWith(file);
                     };
                     fileLink.FileProperties += (s, e) =>
                     {
-                        global::lormeZo.Service.Contracts.Data.File file = ((FileLink)s).File;
+                        File file = ((FileLink)s).File;
                         projectController.FileProperties(file);
                     };
                     fileLink.SaveFileAs += (s, e) =>
                     {
-                        global::lormeZo.Service.Contracts.Data.File file = ((FileLink)s).File;
+                        File file = ((FileLink)s).File;
                         projectController.SaveFileAs(file);
                     };
                     // Details is the only file action that goes to the caller's openFile callback.
                     // It passes just the file id and does nothing if openFile is null.
                     fileLink.Details += (s, e) =>
                     {
-                        global::lormeZo.Service.Contracts.Data.File file = ((FileLink)s).File;
+                        File file = ((FileLink)s).File;
                         if (openFile != null)
                         {
                             openFile(s, new FileEventArgs() { Id = file.Id });
@@ -219,7 +220,7 @@ namespace Lormezo.CommonControls
                 foreach (string id in referenceIds)
                 {
                     // Ids with no matching reference are skipped silently.
-                    global::lormeZo.Service.Contracts.Data.Reference reference = projectController.ReferenceController.GetReferenceById(id);
+                    Reference reference = projectController.ReferenceController.GetReferenceById(id);
 
                     if (reference != null)
                     {

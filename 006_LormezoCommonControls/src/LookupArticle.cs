@@ -9,7 +9,7 @@ using DevComponents.DotNetBar;
 using lormeZo.Infrastructure;
 using log4net;
 using lormeZo.Service.Contracts.Data;
-using lormeZo.Service.Contracts.Enums;
+using Lormezo.Core.Serialization;
 using Lormezo.Core;
 using Lormezo.CommonControls.Controls;
 using lormeZo.Service.Contracts;

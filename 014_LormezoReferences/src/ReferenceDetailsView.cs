@@ -16,7 +16,6 @@ namespace Lormezo.References
   using lormeZo.Infrastructure;
   using lormeZo.Infrastructure.Interfaces;
   using lormeZo.Service.Contracts.Data;
-  using lormeZo.Service.Contracts.Enums;
   using Lormezo.Core;
   using Lormezo.References.resources;
   using Utilities;
@@ -355,9 +354,9 @@ namespace Lormezo.References
       editTagsGrid.Save();
       editFilesGrid.Save();
       if (IsCreating)
-        projectController.AddReference(reference, projectController.CurrentUserId);
+        projectController.AddReference(reference);
       else
-        projectController.UpdateReference(reference, projectController.CurrentUserId);
+        projectController.UpdateReference(reference);
 
       IsDirty = false;
     }
@@ -790,7 +789,7 @@ namespace Lormezo.References
         resources.ReferencesStrings.Tags, OpenTag);
       bool fileContextVisible = ContextHelper.AddFilesContextItems(reference, contextItemPanel, 
         resources.ReferenceDetailsViewStrings.Files, projectController, OpenFile);
-      List<ArticleEntry> articles = projectController.GetArticlesWithReference(reference.Id);
+      List<ArticleEntry> articles = projectController.GetArticlesWithReference(reference.Id).ConvertAll(a => a.ToArticleEntry());
       bool articleContextVisible = ContextHelper.AddArticlesContextItems(articles, contextItemPanel, 
         resources.ReferenceDetailsViewStrings.ReferenceArticles, OpenArticle);
 

@@ -1,7 +1,5 @@
 using DevComponents.DotNetBar;
 using lormeZo.Service.Contracts.Data;
-using lormeZo.Service.Contracts.Enums;
-using lormeZo.Service.Contracts.Messages.References;
 using Lormezo.Core;
 using Lormezo.CommonControls;
 using Lormezo.Utilities;
@@ -587,7 +585,7 @@ namespace Lormezo.References
                 {
                     try
                     {
-                        projectController.DeleteReference(SelectedReference.Id, projectController.CurrentUserId);
+                        projectController.DeleteReference(SelectedReference.Id);
                         projectController.SaveReferences();
                     }
                     catch(ItemLockedException ex)

@@ -14,6 +14,7 @@ namespace Lormezo.References {
         IsbnImage,
         WebScreenshot,
         WebTitle,
+        Reference,
     }
     #endregion Public Enumerations
 }

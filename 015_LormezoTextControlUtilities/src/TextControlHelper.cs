@@ -289,7 +289,7 @@ namespace Lormezo.TextControlUtilities
 
             // Only RTF-format articles with non-empty content are loaded. Any other article leaves
             // the control empty, with only the template styles applied.
-            if (rtf != null && rtf.Length > 0 && article.Format == lormeZo.Service.Contracts.Enums.ArticleFormat.RTF)
+            if (rtf != null && rtf.Length > 0 && article.Format == ArticleFormat.RTF)
             {
                 // Although the variable is named rtf and the format is RTF, the bytes are loaded
                 // as WordprocessingML.
@@ -307,7 +307,7 @@ namespace Lormezo.TextControlUtilities
             TemplateStyles styles = LoadTemplateStyles(serverTextControl, projectController);
             byte[] rtf = projectController.GetArticleContent(article.Id, article.Format);
 
-            if (rtf != null && rtf.Length > 0 && article.Format == lormeZo.Service.Contracts.Enums.ArticleFormat.RTF)
+            if (rtf != null && rtf.Length > 0 && article.Format == ArticleFormat.RTF)
             {
                 serverTextControl.Load(rtf, TXTextControl.BinaryStreamType.WordprocessingML);
             }

@@ -205,6 +205,12 @@ namespace DevComponents.DotNetBar
 			item.RaiseDoubleClick();
 		}
 
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			item.RaiseMouseDown(e);
+		}
+
 		protected override void OnCheckedChanged(EventArgs e)
 		{
 			BackColor = Checked ? Color.LightSteelBlue : Color.Empty;
@@ -232,6 +238,9 @@ namespace DevComponents.DotNetBar
 		public int ImagePaddingHorizontal { get; set; }
 
 		public event EventHandler CheckedChanged;
+		public event MouseEventHandler MouseDown;
+
+		internal void RaiseMouseDown(MouseEventArgs e) { MouseDown?.Invoke(this, e); }
 
 		public Image Image
 		{

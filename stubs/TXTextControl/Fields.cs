@@ -18,6 +18,8 @@ namespace TXTextControl
 		public int Length { get { return Len; } }
 		public bool DoubledInputPosition { get; set; }
 
+		public int ID { get; protected set; }
+
 		public string Text
 		{
 			get
@@ -27,6 +29,21 @@ namespace TXTextControl
 				string text = Owner.Text;
 				int pos = Math.Min(Pos, text.Length);
 				return text.Substring(pos, Math.Min(Len, text.Length - pos));
+			}
+			// Replaces the field's text in the document; the field then spans the new text.
+			set
+			{
+				if (Owner == null)
+				{
+					InitialText = value;
+					return;
+				}
+				int pos = Pos, length = Owner.TextLength;
+				Owner.Replace(pos, Len, value ?? "");
+				if (!Owner.Fields.Contains(this))
+					Owner.Fields.Add(this);
+				Len = Owner.TextLength - length + Len;
+				Pos = pos;
 			}
 		}
 	}
@@ -65,7 +82,6 @@ namespace TXTextControl
 		}
 
 		public string TargetName { get; private set; }
-		public int ID { get; private set; }
 
 		public void ScrollTo()
 		{

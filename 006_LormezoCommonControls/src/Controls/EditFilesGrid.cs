@@ -10,9 +10,10 @@ using Lormezo.Core.Utilities;
 using Lormezo.Utilities;
 using System.Collections;
 using Lormezo.Core;
-using lormeZo.Service.Contracts.Interfaces;
+using Lormezo.Core.Interfaces;
+using Lormezo.Core.Serialization;
 using lormeZo.Service.Contracts.Data;
-using File = lormeZo.Service.Contracts.Data.File;
+using File = Lormezo.Core.Serialization.File;
 
 namespace Lormezo.CommonControls.Controls
 {

@@ -1,5 +1,5 @@
 using DevComponents.DotNetBar.Controls;
-using lormeZo.Service.Contracts.Interfaces;
+using Lormezo.Core.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;

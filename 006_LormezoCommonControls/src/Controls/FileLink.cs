@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using lormeZo.Service.Contracts.Data;
 using Lormezo.Core;
+using File = Lormezo.Core.Serialization.File;
 
 namespace Lormezo.CommonControls.Controls
 {

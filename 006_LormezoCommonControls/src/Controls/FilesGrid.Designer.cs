@@ -34,7 +34,7 @@ namespace Lormezo.CommonControls.Controls
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
             this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
             this.filterPanel = new DevComponents.DotNetBar.PanelEx();
-            this.filterTextBox = new Lormezo.CommonControls.Controls.FilterTextBoxX();
+            this.filterTextBox = new Lormezo.CommonControls.FilterTextBoxX();
             this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openWithToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();

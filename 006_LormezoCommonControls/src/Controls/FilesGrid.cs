@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using SortOrder = System.Windows.Forms.SortOrder;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using lormeZo.Infrastructure;
@@ -10,7 +11,7 @@ using lormeZo.Service.Contracts.Data;
 using Lormezo.Core;
 using Lormezo.Core.Utilities;
 using Lormezo.CommonControls.resources;
-using File=lormeZo.Service.Contracts.Data.File;
+using File=Lormezo.Core.Serialization.File;
 using log4net;
 using Microsoft.WindowsAPICodePack.Dialogs;
 

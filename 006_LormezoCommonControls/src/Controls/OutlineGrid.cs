@@ -9,7 +9,6 @@ using Lormezo.CommonControls.resources;
 using Lormezo.Core;
 using lormeZo.Infrastructure;
 using lormeZo.Service.Contracts.Data;
-using lormeZo.Service.Contracts.Faults;
 using DevComponents.DotNetBar;
 using Lormezo.Core.Generic;
 using log4net;

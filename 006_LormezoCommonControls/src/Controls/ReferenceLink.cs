@@ -6,7 +6,6 @@ using DevComponents.DotNetBar;
 using Lormezo.Core;
 
 using lormeZo.Service.Contracts.Data;
-using lormeZo.Service.Contracts.Enums;
 
 
 namespace Lormezo.CommonControls.Controls

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using SortOrder = System.Windows.Forms.SortOrder;
 using DevComponents.DotNetBar;
 using Lormezo.Core;
 using lormeZo.Infrastructure;
