@@ -300,9 +300,8 @@ namespace Lormezo.Core
         System.IO.File.Delete(filename);
       }
 
-      // The string overload always names the .docx file, so only that content file is removed
-      // here.
-      filename = GetArticleContentFullname(articleId);
+      // The content file is named for the article's format (.docx or .html).
+      filename = (articleToDelete != null) ? GetArticleContentFullname(articleToDelete) : GetArticleContentFullname(articleId);
 
       if (System.IO.File.Exists(filename))
       {
@@ -319,6 +318,8 @@ namespace Lormezo.Core
 
       DeleteTagsForContainer(articleToDelete);
 
+      // Removing it from the outline read it into the cache again.
+      RemoveArticleFromCache(articleId);
       OnArticleDelete(articleToDelete);
     }
 
@@ -1844,7 +1845,7 @@ namespace Lormezo.Core
 
     public override byte[] GetArticleContent(string articleId, ArticleFormat format)
     {
-      string file = GetArticleContentFullname(articleId);
+      string file = Path.Combine(ContentDirectory, GetArticleContentFilename(articleId, format));
       if (System.IO.File.Exists(file))
       {
         return System.IO.File.ReadAllBytes(file);
@@ -2529,7 +2530,8 @@ namespace Lormezo.Core
       foreach (var entry in list)
       {
         var termEntry = entry;
-        var node = nodes.FirstOrDefault(n => ((INode<TermEntry>)n).Child.Data.Id == termEntry.Id);
+        // A subtree already put back has handed its node on and is empty.
+        var node = nodes.FirstOrDefault(n => ((INode<TermEntry>)n).HasChild && ((INode<TermEntry>)n).Child.Data.Id == termEntry.Id);
         if (node != null)
         {
           parent.AddChild(node);

@@ -8,24 +8,16 @@ using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.Editors;
 using lormeZo.Service.Contracts.Data;
-using lormeZo.Service.Contracts.Version1;
 using log4net;
 using lormeZo.Infrastructure;
 using System.Collections;
 using Lormezo.ContentControl.resources;
 using Lormezo.Core;
 using lormeZo.Infrastructure.Interfaces;
-using TXTextControl.DocumentServer.Spell;
-using ScreenCapture;
 using Lormezo.Utilities;
-using TXTextControl.DocumentServer;
 using Lormezo.CommonControls.Controls;
-using Lormezo.CommonControls.Grids;
-using Lormezo.CommonControls.Data;
 using Lormezo.ContentControl.Editors;
-using Lormezo.ContentControl.Printing;
-using lormeZo.Service.Contracts.Data.Search;
-using lormeZo.Service.Contracts.Interfaces;
+using File = Lormezo.Core.Serialization.File;
 using System.Drawing;
 
 namespace Lormezo.ContentControl
@@ -402,7 +394,7 @@ namespace Lormezo.ContentControl
 
 
 
-        public List<ArticleAttachment> ArticleAttachments
+        public List<Lormezo.Core.Serialization.ArticleAttachment> ArticleAttachments
         {
             get { return null; }
         }
@@ -452,7 +444,7 @@ namespace Lormezo.ContentControl
             {
                 // Edit mode can only change while an article is shown in the term browser
                 // protocol; otherwise the setter does nothing and isEditing keeps its value.
-                if (currentArticle == null || currentProtocol != lormeZo.Infrastructure.BrowserProtocol.TermBrowser)
+                if (currentArticle == null || currentProtocol != lormeZo.Infrastructure.BrowserProtocol.Term)
                     return;
 
                 log.Debug("IsEditing set to " + value.ToString());
@@ -490,7 +482,7 @@ namespace Lormezo.ContentControl
                         // holds the lock, the user is told who holds it and the exception is
                         // rethrown, so callers must be ready for ItemLockedException; isEditing
                         // stays false.
-                        projectController.BeginEditingArticle(currentArticle, this.IsCreating);
+                        projectController.BeginEditingArticle(currentArticle.Id);
                     }
                     catch (Lormezo.Core.ItemLockedException ex)
                     {
@@ -643,7 +635,7 @@ namespace Lormezo.ContentControl
                     currentEditor.CheckAsYouType = false;
                     // Leaving edit mode ends the session with the version notes typed so far; the
                     // last argument is always false here.
-                    projectController.EndEditingArticle(currentArticle, versionNotesTextBox.Text, false);
+                    projectController.EndEditingArticle(currentArticle.Id);
                 }
             }
         }
@@ -711,13 +703,13 @@ namespace Lormezo.ContentControl
             // earlier text.
             if (currentArticle.ModifyDate != null)
             {
-                modifyDateLabel.Text = currentArticle.ModifyDate.Value.ToString("ddd, dd MMM yyyy HH:mm:ss");
+                modifyDateLabel.Text = currentArticle.ModifyDate.ToString("ddd, dd MMM yyyy HH:mm:ss");
                 modifyUserLabel.Text = projectController.GetUsernameById(currentArticle.ModifyUser);
             }
 
             if (currentArticle.CreateDate != null)
             {
-                createDateLabel.Text = currentArticle.CreateDate.Value.ToString("ddd, dd MMM yyyy HH:mm:ss");
+                createDateLabel.Text = currentArticle.CreateDate.ToString("ddd, dd MMM yyyy HH:mm:ss");
                 createUserLabel.Text = projectController.GetUsernameById(currentArticle.CreateUser);
             }
         }

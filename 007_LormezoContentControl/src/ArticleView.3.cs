@@ -8,22 +8,18 @@ using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.Controls.TextBoxX;
 using DevComponents.DotNetBar.Rendering;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.SuperGrid.Style;
 using lormeZo.Infrastructure;
 using lormeZo.Infrastructure.Interfaces;
 using lormeZo.Service.Contracts.Data;
-using lormeZo.Service.Contracts.Enums;
-using lormeZo.Service.Contracts.Exceptions;
+using Lormezo.Core.Serialization;
 using Lormezo.CommonControls;
 using Lormezo.ContentControl.resources;
 using Lormezo.Core;
 using Lormezo.Core.Utilities;
-using Lormezo.Core.Windows;
 using Lormezo.References;
-using Lormezo.Services;
 using Lormezo.TextControlUtilities;
 using Lormezo.Utilities;
 using Microsoft.WindowsAPICodePack.Shell;
@@ -102,9 +98,9 @@ namespace Lormezo.ContentControl
                     // the stored article title.
                     if (title == null) title = currentArticle.Title;
 
-                    if (Navigated != null)
+                    if (Navigation != null)
                     {
-                        Navigated(this, new NavigationEventArgs(BrowserProtocol.Term, title, currentArticle));
+                        Navigation(this, new NavigationEventArgs(BrowserProtocol.Term, title, currentArticle));
                     }
 
                     LoadArticle(title, version);
@@ -244,6 +240,28 @@ namespace Lormezo.ContentControl
 
                 expandableSplitter.Visible = contextPanel.Visible = parentsVisible || childrenVisible || tagsVisible || attachmentsVisible || referencesVisible;
             });
+        }
+
+        // The context panel's tag, file and source buttons are passed on to the view's listeners.
+        private void TagButton_Click(object sender, TagEventArgs e)
+        {
+            if (OpenTag != null)
+            {
+                OpenTag(this, e);
+            }
+        }
+
+        private void FileButton_Click(object sender, FileEventArgs e)
+        {
+            if (OpenFile != null)
+            {
+                OpenFile(this, e);
+            }
+        }
+
+        private void ReferenceButton_Click(object sender, ReferenceEventArgs e)
+        {
+            handleOpenReference(sender, e);
         }
 
         /// <summary>
@@ -419,9 +437,9 @@ namespace Lormezo.ContentControl
                 if (referenceIds != null && referenceIds.Count > 0)
                 {
                     var invalidRefs = new List<string>();
-                    // References is assigned the same list as referenceIds. Removing invalid ids
-                    // below therefore also removes them from referenceIds.
-                    currentArticle.References = referenceIds;
+                    // References gets a copy of referenceIds; invalid ids are removed from that copy
+                    // below.
+                    currentArticle.References = new System.Collections.ArrayList(referenceIds);
                     foreach (var s in referenceIds)
                     {
                         var r = projectController.ReferenceController.GetReferenceById(s);
@@ -443,7 +461,7 @@ namespace Lormezo.ContentControl
                 }
                 else
                 {
-                    currentArticle.References = new List<string>();
+                    currentArticle.References = new System.Collections.ArrayList();
                 }
 
                 foreach (var refId in referencesToRemoveFrom)
@@ -465,7 +483,7 @@ namespace Lormezo.ContentControl
                 if (currentArticle.Title != titleTextBox.Text)
                 {
                     currentArticle.Title = titleTextBox.Text;
-                    projectController.RenameArticle(currentArticle.Id, titleTextBox.Text, projectController.CurrentUserId);
+                    projectController.RenameArticle(currentArticle.Id, titleTextBox.Text);
                 }
 
                 editTagsGrid.Save();
@@ -512,14 +530,13 @@ namespace Lormezo.ContentControl
                 {
                     titleTextBox.Text = originalTitle;
                     currentArticle.Title = originalTitle;
-                    projectController.RenameArticle(currentArticle.Id, originalTitle,
-                        projectController.CurrentUserId);
+                    projectController.RenameArticle(currentArticle.Id, originalTitle);
                 }
-                projectController.EndEditingArticle(currentArticle, null, true);
+                projectController.EndEditingArticle(currentArticle.Id);
                 UpdateVersioningWarnings(null);
                 if (IsCreating)
                 {
-                    projectController.DeleteArticle(currentArticle.Id, true, null, false, false, false);
+                    projectController.DeleteArticle(currentArticle.Id, true, null, false, false);
                 }
                 else
                 {
@@ -579,21 +596,21 @@ namespace Lormezo.ContentControl
 
         protected void OnArticleEditSave()
         {
-            if (ArticleEditSaved != null)
+            if (ArticleEditSave != null)
             {
-                ArticleEditSaved(this, new ArticleEventArgs(currentArticle));
+                ArticleEditSave(this, new ArticleEventArgs(currentArticle));
             }
         }
 
         protected void OnArticleEditCancel()
         {
-            if (ArticleEditCanceled != null)
+            if (ArticleEditCancel != null)
             {
                 var ae = new ArticleEventArgs(currentArticle);
                 // Tag carries whether this was a creation, as "True" or "False", for handlers of
                 // the cancel event.
                 ae.Tag = createArticle.ToString();
-                ArticleEditCanceled(this, ae);
+                ArticleEditCancel(this, ae);
             }
         }
 
@@ -606,9 +623,9 @@ namespace Lormezo.ContentControl
         }
         public void OnArticleDelete()
         {
-            if (ArticleDeleted != null)
+            if (ArticleDelete != null)
             {
-                ArticleDeleted(this, new ArticleEventArgs(currentArticle));
+                ArticleDelete(this, new ArticleEventArgs(currentArticle));
             }
         }
 
@@ -636,8 +653,6 @@ namespace Lormezo.ContentControl
         {
             AddExistingReferences();
         }
-
-        private LookupReference lookupReference;
 
         private LookupReference LookupReference
         {

@@ -9,10 +9,9 @@ using DevComponents.DotNetBar;
 using lormeZo.Infrastructure;
 using lormeZo.Infrastructure.Interfaces;
 using lormeZo.Service.Contracts.Data;
-using lormeZo.Service.Contracts.Enums;
+using File = Lormezo.Core.Serialization.File;
 using log4net;
 using Lormezo.Core;
-using Lormezo.Infrastructure;
 
 namespace Lormezo.ContentControl
 {
@@ -40,7 +39,7 @@ namespace Lormezo.ContentControl
                     // in Tag.
                     ArticleEntry parent = row.Tag as ArticleEntry;
                     parentsDataGridView.Rows.Remove(row);
-                    projectController.MoveArticleToParent(currentArticle.Id, parent.Id);
+                    projectController.MoveArticleToParent(currentArticle.Id, parent.Id, null);
                 }
                 // Recompute the button state from whatever selection is left after the removals,
                 // rather than simply disabling the button.
@@ -74,7 +73,7 @@ namespace Lormezo.ContentControl
                     // current article fill the roles of child and parent. The grid is updated
                     // before the controller is called, so if the controller throws, the row is
                     // already gone.
-                    projectController.MoveArticleToParent(child.Id, currentArticle.Id);
+                    projectController.MoveArticleToParent(child.Id, currentArticle.Id, null);
                 }
                 removeChildButtonItem.Enabled = childrenDataGridView.SelectedRows.Count > 0;
                 OnArticleChanged();
@@ -299,7 +298,7 @@ namespace Lormezo.ContentControl
         /// </summary>
         private void OnAddArticle(string title)
         {
-            if (at != null)
+            if (AddArticle != null)
             {
                 if (isEditing)
                 {
@@ -324,7 +323,7 @@ namespace Lormezo.ContentControl
                 }
                 ArticleEventArgs newArticleEventArgs = new ArticleEventArgs(null, title);
                 newArticleEventArgs.OpenInNewWindow = true;
-                at(this, newArticleEventArgs);
+                AddArticle(this, newArticleEventArgs);
             }
         }
 
@@ -533,7 +532,7 @@ namespace Lormezo.ContentControl
         public void InsertExistingReferenceLink()
         {
             var newReferencesList = AddExistingReferences();
-            foreach (lormeZo.Service.Contracts.Data.Reference reference in newReferencesList)
+            foreach (Reference reference in newReferencesList)
             {
                 currentEditor.InsertReferenceLink(reference);
             }            
@@ -609,17 +608,17 @@ namespace Lormezo.ContentControl
 
         public void OnSelectionChanged()
         {
-            if (ay != null)
+            if (SelectionChanged != null)
             {
-                ay(this, new EventArgs());
+                SelectionChanged(this, new EventArgs());
             }
         }
 
         public void OnFormatChanged()
         {
-            if (az != null)
+            if (FormatChanged != null)
             {
-                az(this, new EventArgs());
+                FormatChanged(this, new EventArgs());
             }
         }
 

@@ -13,25 +13,19 @@ using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using lormeZo;
-using lormeZo.Data;
-using Lormezo.Core.Files;
 using lormeZo.Infrastructure;
-using lormeZo.Infrastructure.Files;
 using lormeZo.Infrastructure.Interfaces;
-using lormeZo.Office.Outlook;
 using lormeZo.Service.Contracts.Data;
-using lormeZo.Service.Contracts.Enums;
 using Lormezo.CommonControls;
 using Lormezo.Core;
 using Lormezo.Core.Generic;
-using Lormezo.Core.Thesaurus;
 using Lormezo.Core.Utilities;
 using Lormezo.References;
 using Lormezo.TextControlUtilities;
 using Lormezo.Utilities;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using TXTextControl;
-using TXTextControl.DocumentServer.Spell;
+using Image = System.Drawing.Image;
 
 
 namespace Lormezo.ContentControl
@@ -302,7 +296,7 @@ namespace Lormezo.ContentControl
 						// The tag must be generated after the authors and year are set, since both
 						// are available to GenerateTag.
 						reference.Tag = this.projectController.ReferenceController.GenerateTag(reference);
-						projectController.AddReference(reference, projectController.CurrentUserId);
+						projectController.AddReference(reference);
 						AddReference(reference);
 					}
 				}
@@ -324,7 +318,7 @@ namespace Lormezo.ContentControl
 			if (url.StartsWith(Constants.LormeZoFileProtocol))
 			{
 				string id = url.Substring(Constants.LormeZoFileProtocol.Length);
-				lormeZo.Service.Contracts.Data.File file = projectController.GetFileById(id);
+				Lormezo.Core.Serialization.File file = projectController.GetFileById(id);
 				if (file != null)
 				{
 					return file.Filename;
@@ -367,7 +361,7 @@ namespace Lormezo.ContentControl
 		}
 
 		/// <summary>
-		/// IsDirtyChanged fires only on an actual change, so setting the same value again raises
+		/// DirtyChanged fires only on an actual change, so setting the same value again raises
 		/// nothing.
 		/// </summary>
 		public bool IsDirty
@@ -381,9 +375,9 @@ namespace Lormezo.ContentControl
 				if (isDirty != value)
 				{
 					isDirty = value;
-					if (IsDirtyChanged != null)
+					if (DirtyChanged != null)
 					{
-						IsDirtyChanged(this, EventArgs.Empty);
+						DirtyChanged(this, EventArgs.Empty);
 					}
 				}
 			}
@@ -597,9 +591,9 @@ namespace Lormezo.ContentControl
 			if (isEditing && titleTextBox.Text != titleEnter)
 			{
 				string title = titleTextBox.Text;
-				if (!projectController.IsLegalArticleTitle(title, currentArticle.Id))
+				if (!projectController.IsLegalArticleTitle(title))
 				{
-					title = projectController.GetLegalArticleTitle(title, currentArticle.Id);
+					title = projectController.GetLegalArticleTitle(title);
 					titleTextBox.Text = title;
 				}
 				currentArticle.Title = title;
@@ -607,7 +601,7 @@ namespace Lormezo.ContentControl
 				// closure reads currentArticle when the thread runs, so if the article has been
 				// switched by then, the wrong id could be used. No error from the rename is
 				// reported back.
-				Thread thread = new Thread(() => { projectController.RenameArticle(currentArticle.Id, title, projectController.CurrentUserId); });
+				Thread thread = new Thread(() => { projectController.RenameArticle(currentArticle.Id, title); });
 				thread.Start();
 			}
 		}
@@ -760,27 +754,27 @@ namespace Lormezo.ContentControl
 		}
 		#endregion
 		#region editFilesGrid Events
-		public lormeZo.Service.Contracts.Data.File AddOutlookAttachmentFile(IDataObject data)
+		public Lormezo.Core.Serialization.File AddOutlookAttachmentFile(IDataObject data)
 		{
 			return editFilesGrid.AddOutlookAttachmentFile(data);
 		}
 
-		public lormeZo.Service.Contracts.Data.File AddThunderbirdMessage(IDataObject data)
+		public Lormezo.Core.Serialization.File AddThunderbirdMessage(IDataObject data)
 		{
 			return editFilesGrid.AddThunderbirdMessage(data);
 		}
 
-		public List<lormeZo.Service.Contracts.Data.File> AddSelectedOutlookMessagesAsAttachment()
+		public List<Lormezo.Core.Serialization.File> AddSelectedOutlookMessagesAsAttachment()
 		{
 			return editFilesGrid.AddSelectedOutlookMessages();
 		}
 
-		public lormeZo.Service.Contracts.Data.File AddFile(string filename, AddFileMode mode, bool autoRefresh)
+		public Lormezo.Core.Serialization.File AddFile(string filename, AddFileMode mode, bool autoRefresh)
 		{
 			return editFilesGrid.AddNewFile(filename, mode, autoRefresh);
 		}
 
-		public void AddProjectFile(lormeZo.Service.Contracts.Data.File file)
+		public void AddProjectFile(Lormezo.Core.Serialization.File file)
 		{
 			editFilesGrid.AddProjectFile(file);
 		}
@@ -889,18 +883,18 @@ namespace Lormezo.ContentControl
 		private void openToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
-			if(HyperlinkClicked != null)
+			if(OpenLink != null)
 			{
-				HyperlinkClicked(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, false));
+				OpenLink(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, false));
 			}
 		}
 
 		private void openInNewTabToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ToolStripMenuItem menuItem = sender as ToolStripMenuItem;
-			if(HyperlinkClicked != null)
+			if(OpenLink != null)
 			{
-				HyperlinkClicked(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, true));
+				OpenLink(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, true));
 			}
 		}
 	}

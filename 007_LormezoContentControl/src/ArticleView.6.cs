@@ -5,10 +5,9 @@ using Lormezo.Core;
 using Lormezo.Utilities;
 using Lormezo.CommonControls;
 using lormeZo.Service.Contracts.Data;
-using File = lormeZo.Service.Contracts.Data.File;
+using File = Lormezo.Core.Serialization.File;
 using MessageBox = DevComponents.DotNetBar.MessageBoxEx;
 using Drawing = System.Drawing;
-using DotNetBarService = Lormezo.DotNetBarService;
 using lormeZo.Infrastructure.Interfaces;
 using System.Drawing;
 using DevComponents.DotNetBar.SuperGrid;
@@ -299,7 +298,7 @@ namespace Lormezo.ContentControl
             {
                 // Inserting each item at index 0 in reverse order keeps the proofing order. For A,
                 // B, C the inserts are C, then B, then A, which gives A, B, C.
-                foreach (TXTextControl.Proofing.MenuItem item in items.Reverse())
+                foreach (TXTextControl.Proofing.MenuItem item in Enumerable.Reverse(items))
                 {
                     contextMenuStrip.Items.Insert(0, item);
                 }
@@ -452,9 +451,9 @@ namespace Lormezo.ContentControl
             ArticleVersion version = SelectedVersion;
             if (version != null)
             {
-                if (ArticleSelected != null)
+                if (OpenArticleVersion != null)
                 {
-                    ArticleSelected(this, new ArticleEventArgs { Id = version.ArticleId, Title = version.Title, OpenInNewWindow = true, Version = new Version(version.MajorVersion, version.MinorVersion) });
+                    OpenArticleVersion(this, new ArticleEventArgs { Id = version.ArticleId, Title = version.Title, OpenInNewWindow = true, Version = new Version(version.MajorVersion, version.MinorVersion) });
                 }
             }
         }
@@ -510,7 +509,7 @@ namespace Lormezo.ContentControl
                     string newTitle = titleTextBox.Text;
                     // Titles are not versioned, so the restored version's title is applied through
                     // a rename from the current text box title.
-                    projectController.RenameArticle(currentArticle.Id, articleVersion.Title, newTitle);
+                    projectController.RenameArticle(currentArticle.Id, articleVersion.Title);
                 }
             }
         }
@@ -535,6 +534,14 @@ namespace Lormezo.ContentControl
             {
                 versionsGridControl.PrimaryGrid.DataSource = projectController.GetArticleVersions(CurrentArticle.Id);
             }
+        }
+
+        /// <summary>
+        /// The versions tab shows only in projects that keep versions.
+        /// </summary>
+        private void UpdateVersioningControls()
+        {
+            versionsTabItem.Visible = projectController.Project.IsVersioningEnabled;
         }
 
         private void deleteAllMinorToolStripMenuItem_Click(object sender, EventArgs e)
@@ -577,9 +584,9 @@ namespace Lormezo.ContentControl
             // Only the "public" link is handled. It opens the public version in a new window.
             if (e.HRef == "public")
             {
-                if (ArticleSelected != null)
+                if (OpenArticleVersion != null)
                 {
-                    ArticleSelected(this, new ArticleEventArgs { Id = currentArticle.Id, Title = currentArticle.Title, OpenInNewWindow = true, Version = currentArticle.PublicVersion });
+                    OpenArticleVersion(this, new ArticleEventArgs { Id = currentArticle.Id, Title = currentArticle.Title, OpenInNewWindow = true, Version = currentArticle.PublicVersion });
                 }
             }
         }

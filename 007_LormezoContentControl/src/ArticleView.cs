@@ -38,6 +38,7 @@ namespace Lormezo.ContentControl
     public event Lormezo.Core.ArticleEventHandler ArticleDelete;
     public event EventHandler SelectionChanged;
     public event EventHandler FormatChanged;
+    public event EventHandler PropertiesChanged;
     public event EventHandler DirtyChanged;
     public event EventHandler<ReferenceEventArgs> OpenReference;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Lormezo.Core;
 using lormeZo.Infrastructure.Interfaces;
-using lormeZo.Service.Contracts.Interfaces;
 
 namespace Lormezo.ContentControl
 {
@@ -15,8 +14,8 @@ namespace Lormezo.ContentControl
     public class FileDetailsView : UserControl, IEditableView
     {
         IProjectController projectController;
-        lormeZo.Service.Contracts.Data.File file;
-        lormeZo.Service.Contracts.Data.File originalFile;
+        Lormezo.Core.Serialization.File file;
+        Lormezo.Core.Serialization.File originalFile;
         bool fileChanged;
         string originalFilename;
         
@@ -60,7 +59,7 @@ namespace Lormezo.ContentControl
             }
         }
 
-        public lormeZo.Service.Contracts.Data.File File
+        public Lormezo.Core.Serialization.File File
         {
             get
             {
@@ -140,8 +139,8 @@ namespace Lormezo.ContentControl
                         // snapshot that Cancel restores. The new file is the working copy that the
                         // tag grid and browse button change, so the caller's object stays as it
                         // was until Save.
-                        originalFile = (lormeZo.Service.Contracts.Data.File)file.Clone();
-                        file = (lormeZo.Service.Contracts.Data.File)file.Clone();
+                        originalFile = (Lormezo.Core.Serialization.File)file.Clone();
+                        file = (Lormezo.Core.Serialization.File)file.Clone();
                         editTagsGrid.TagContainer = file;
                     }
                     else
@@ -269,18 +268,7 @@ namespace Lormezo.ContentControl
                     {
                         Microsoft.WindowsAPICodePack.Shell.ShellObject shellFile =
                             Microsoft.WindowsAPICodePack.Shell.ShellObject.FromParsingName(filePath);
-                        System.Windows.Media.Imaging.PngBitmapEncoder encoder =
-                            new System.Windows.Media.Imaging.PngBitmapEncoder();
-                        // The WPF thumbnail is encoded to PNG in memory so it can be loaded as a
-                        // System.Drawing image for the PictureBox.
-                        using (System.IO.MemoryStream stream = new System.IO.MemoryStream())
-                        {
-                            encoder.Frames.Add(
-                                System.Windows.Media.Imaging.BitmapFrame.Create(shellFile.Thumbnail.MediumBitmapSource));
-                            encoder.Save(stream);
-                            System.Drawing.Image thumbnailImage = System.Drawing.Image.FromStream(stream);
-                            pictureBox.Image = thumbnailImage;
-                        }
+                        pictureBox.Image = shellFile.Thumbnail.MediumBitmapSource;
                     } catch (Exception)
                     {
                         //do nothing
@@ -357,7 +345,7 @@ namespace Lormezo.ContentControl
             contextItemPanel.BeginUpdate();
             contextItemPanel.Items.Clear();
 
-            var articles = projectController.GetArticlesWithFile(file.Id);
+            var articles = projectController.GetArticlesWithFile(file.Id).ConvertAll(t => t.ToArticleEntry());
             bool hasArticles = Lormezo.CommonControls.ContextHelper.AddArticlesContextItems(articles, contextItemPanel,
                 Lormezo.ContentControl.resources.TermBrowserStrings.FileArticles, OpenArticle);
 

@@ -160,7 +160,7 @@ namespace Lormezo.ContentControl
         /// </summary>
         void LoadArticle(Version version);
         void AddFileLink(string fileId);
-        void AddFileLink(lormeZo.Service.Contracts.Data.File file);
+        void AddFileLink(Lormezo.Core.Serialization.File file);
         void InsertReferenceLink(Reference reference);
 
         /// <summary>

@@ -4,7 +4,6 @@ using Lormezo.ContentControl.resources;
 using Lormezo.Core;
 using Lormezo.Utilities;
 using lormeZo.Service.Contracts.Data;
-using lormeZo.Service.Contracts.Enums;
 using lormeZo.Service;
 using Lormezo.Core.Search;
 using Lormezo.ContentControl.Properties;
@@ -17,9 +16,8 @@ using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 
-using File = lormeZo.Service.Contracts.Data.File;
+using File = Lormezo.Core.Serialization.File;
 using Microsoft.WindowsAPICodePack.Shell;
-using System.Windows.Media.Imaging;
 using System.Drawing;
 using System.IO;
 
@@ -102,7 +100,7 @@ namespace Lormezo.ContentControl
             string[] terms = query.Split(' ');
             StringBuilder builder = new StringBuilder();
 
-            if (this.SearchQueryOptions == SearchQueryOptions.SingleTerms)
+            if (this.SearchQueryOptions == SearchQueryOptions.SingleTerm)
             {
                 foreach (string term in terms)
                 {
@@ -509,16 +507,7 @@ namespace Lormezo.ContentControl
                     {
                         String fullPath = ((FileProjectController)projectController).GetFullPathForFile(file);
                         ShellObject so = ShellObject.FromParsingName(fullPath);
-                        // The WPF BitmapSource is encoded to PNG in memory because System.Drawing
-                        // cannot read it directly.
-                        PngBitmapEncoder pe = new PngBitmapEncoder();
-                        using (MemoryStream ms = new MemoryStream())
-                        {
-                            pe.Frames.Add(BitmapFrame.Create(so.Thumbnail.MediumBitmapSource));
-                            pe.Save(ms);
-                            System.Drawing.Image fileImage = System.Drawing.Image.FromStream(ms);
-                            return fileImage;
-                        }
+                        return so.Thumbnail.MediumBitmapSource;
                     }
                     catch (Exception)
                     {

@@ -58,11 +58,10 @@ namespace Lormezo.Utilities
 			return char.ToUpper(title.Substring(0, 1).Normalize(NormalizationForm.FormD)[0], CultureInfo.CurrentCulture).ToString();
 		}
 
-		// A folder name made of name: every character a path or file name may not hold becomes replacement.
+		// One folder name made of name (a project's or an exported article's): a separator in it would make nested folders, so it loses what a file name loses.
 		public static string GetValidPath(string name, char replacement)
 		{
-			char[] invalid = Path.GetInvalidPathChars().Concat(Path.GetInvalidFileNameChars()).ToArray();
-			return new string(name.Select(c => invalid.Contains(c) ? replacement : c).ToArray());
+			return GetValidFilename(name, replacement);
 		}
 
 		// Shortens text until it fits width pixels in font; a path keeps its file name and loses its middle.

@@ -135,6 +135,8 @@ namespace Lormezo.Utilities
 
 		public static void OpenFile (string file)
 		{
+			// Without the Windows shell the file opens with its default program.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT) { System.Diagnostics.Process.Start(file); return; }
 			ShellExecuteInfo info = new ShellExecuteInfo ();
 
 			// ShellExecuteEx requires Size to hold the marshalled size of the structure.
@@ -151,6 +153,8 @@ namespace Lormezo.Utilities
 
 		public static void OpenFileAs (string file)
 		{
+			// Without the Windows shell there is no "open with" dialog: the file opens with its default program.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT) { System.Diagnostics.Process.Start(file); return; }
 			ShellExecuteInfo info = new ShellExecuteInfo ();
 
 			info.Size = Marshal.SizeOf (info);
@@ -164,6 +168,8 @@ namespace Lormezo.Utilities
 
 		public static void ShowFileProperties (string filename)
 		{
+			// The properties dialog exists only in the Windows shell.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT) return;
 			ShellExecuteInfo info = new ShellExecuteInfo ();
 			
 			info.Size = Marshal.SizeOf(info);

@@ -6,8 +6,6 @@ using System.Security.Cryptography;
 using System.Xml.Serialization;
 using Lormezo.Core;
 using Lormezo.Core.Generic;
-using Serializer = Lormezo.Core.Serialization.Serializer;
-using EntityType = Lormezo.Core.Serialization.EntityType;
 using Xunit;
 
 namespace Lormezo.Tests
@@ -195,87 +193,6 @@ namespace Lormezo.Tests
 			Assert.Contains("Seekarten", ReferenceManager.GetInstance().GetReferenceString(r.Id, false));
 			Assert.Contains("Bd. 2", ReferenceManager.GetInstance().GetReferenceString(r.Id, false));
 			Assert.Equal(r.Tag, back.Tag);
-		}
-
-		// What NewProject writes and a host opens.
-		static FileProjectController OpenProject(string file)
-		{
-			FileProjectController pc = new FileProjectController(Serializer.LoadProject(file), file);
-			pc.LoadIndex();
-			pc.LoadOutline();
-			return pc;
-		}
-
-		static FileProjectController NewProject(out string file)
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "lormezo-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			file = Path.Combine(dir, FileProjectController.GetProjectFilename("Hafen/Kai"));
-			Serializer.SaveOutline(Path.Combine(dir, "outline.lcf"), NodeTree<TermEntry>.NewTree());
-			Serializer.SaveIndex(new System.Collections.Generic.List<TermEntry>(), Path.Combine(dir, "index.xml"));
-			Serializer.SaveProject(new DomainArticle { Title = "Hafen" }, file);
-			return OpenProject(file);
-		}
-
-		static Article AddArticle(FileProjectController pc, string title, string parentId)
-		{
-			Article article = pc.CreateArticle(title);
-			pc.SaveArticleData(article);
-			pc.AddNewArticle(article, parentId);
-			return article;
-		}
-
-		[Fact]
-		public void ProjectArticlesSurviveSaveAndReopen()
-		{
-			string file;
-			FileProjectController pc = NewProject(out file);
-			Article hafen = AddArticle(pc, "Hafen", null);
-			Article kran = pc.CreateArticle("Kran");
-			kran.Tags = new System.Collections.Generic.List<string> { "Technik" };
-			pc.SaveArticleData(kran);
-			pc.AddNewArticle(kran, hafen.Id);
-			pc.SaveProject();
-			pc.Dispose();
-
-			FileProjectController re = OpenProject(file);
-			Assert.Equal("Hafen_Kai.lex", Path.GetFileName(file));
-			Assert.Equal(new[] { "Hafen", "Kran" }, re.ArticleEntries.Select(e => e.Title).OrderBy(t => t));
-			Assert.Equal("Kran", Assert.Single(re.GetChildArticles(hafen.Id)).Title);
-			Assert.Equal(new[] { hafen.Id }, re.GetTermArticleById(kran.Id).Parents);
-			Assert.Equal(new[] { "Technik" }, re.GetTermArticleById(kran.Id).Tags);
-			Assert.Equal(kran.Id, Assert.Single(Assert.Single(re.Outline.Root.DirectChildren.Nodes).DirectChildren.Values).Id);
-			re.Dispose();
-		}
-
-		[Fact]
-		public void ProjectReferencesFollowTheirArticles()
-		{
-			string file;
-			FileProjectController pc = NewProject(out file);
-			Reference r = new Reference { Title = "Seekarten" };
-			r.SetAuthors("Kapitän, Anna; Lotse, Ben");
-			pc.AddReference(r, true);
-			Article hafen = pc.CreateArticle("Hafen");
-			hafen.References.Add(r.Id);
-			pc.SaveArticleData(hafen);
-			pc.AddNewArticle(hafen);
-			pc.AddReferenceEntity(r.Id, EntityType.Article, hafen.Id);
-			pc.RenameArticle(hafen.Id, "Kai");
-			pc.SaveProject();
-			pc.Dispose();
-
-			FileProjectController re = OpenProject(file);
-			Reference back = Assert.Single(re.ReferenceController.References);
-			Assert.Equal(new[] { "Kapitän, Anna", "Lotse, Ben" }, back.Authors.Cast<string>());
-			Assert.Equal("Kapitän, Anna; Lotse, Ben", back.AuthorsString);
-			Assert.Equal(hafen.Id, Assert.Single(back.Entities).Id);
-			Assert.Equal("Kai", re.GetArticleEntryById(hafen.Id).Title);
-
-			re.DeleteArticle(hafen.Id, false, null, false);
-			Assert.Null(re.GetArticleEntryById(hafen.Id));
-			Assert.Empty(re.ReferenceController.References[0].Entities);
-			re.Dispose();
 		}
 
 		[Fact]

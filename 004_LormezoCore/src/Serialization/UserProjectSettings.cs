@@ -28,12 +28,19 @@ namespace Lormezo.Core.Serialization
         public string ProjectId;
         public List<Entity> RecentlyViewed;
         public List<string> RecentlyLookedUpArticleIds { get; set; }
+        public bool SpellAsYouType;
+        public bool EnableHyphenation;
 
         public event EventHandler RecentlyViewedChanged;
 
         public void AddRecentArticle(Article article)
         {
             AddRecentlyViewed(EntityType.Article, article.Id, article.Title);
+        }
+
+        public void AddRecentArticle(lormeZo.Service.Contracts.Data.ArticleEntry entry)
+        {
+            AddRecentlyViewed(EntityType.Article, entry.Id, entry.Title);
         }
 
         public void AddRecentArticle(TermEntry entry)

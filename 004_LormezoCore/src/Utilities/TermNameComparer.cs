@@ -4,9 +4,10 @@ using System.Collections.Generic;
 
 namespace Lormezo.Core.Utilities
 {
-    public class TermNameComparer : IComparer
+    public class TermNameComparer : IComparer, IComparer<string>
     {
         private DomainController domainController;
+        private IProjectController projectController;
         #region IComparer Members
 
         /// <summary>
@@ -19,8 +20,8 @@ namespace Lormezo.Core.Utilities
             if ((x == null)) return -1;
             if ((y == null)) return 1;
 
-            String textX = domainController.GetTermNameById(x.ToString());
-            String textY = domainController.GetTermNameById(y.ToString());
+            String textX = domainController != null ? domainController.GetTermNameById(x.ToString()) : projectController.GetArticleTitleById(x.ToString());
+            String textY = domainController != null ? domainController.GetTermNameById(y.ToString()) : projectController.GetArticleTitleById(y.ToString());
 
 
             System.Collections.CaseInsensitiveComparer comparer = new System.Collections.CaseInsensitiveComparer();
@@ -28,6 +29,16 @@ namespace Lormezo.Core.Utilities
         }
 
         #endregion
+
+        public int Compare(string x, string y)
+        {
+            return ((IComparer)this).Compare(x, y);
+        }
+
+        public TermNameComparer(IProjectController controller)
+        {
+            this.projectController = controller;
+        }
 
         public TermNameComparer(DomainController controller)
         {

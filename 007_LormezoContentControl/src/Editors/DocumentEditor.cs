@@ -30,7 +30,7 @@ using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Runtime.InteropServices;
 using Lormezo.ContentControl.Properties;
 using lormeZo.Infrastructure.Interfaces;
-using File = lormeZo.Service.Contracts.Data.File;
+using File = Lormezo.Core.Serialization.File;
 
 namespace Lormezo.ContentControl.Editors
 {
@@ -1286,7 +1286,7 @@ namespace Lormezo.ContentControl.Editors
                     string fullname = ((FileProjectController)projectController).GetArticleContentFullname(container.CurrentArticle, version);
                     if (System.IO.File.Exists(fullname))
                     {
-                        if (container.CurrentArticle.Format == global::lormeZo.Service.Contracts.Enums.ArticleFormat.Html)
+                        if (container.CurrentArticle.Format == ArticleFormat.Html)
                         {
                             string html = HTMLRenderer.GenerateHtmlForArticle(container.CurrentArticle, projectController);
                             html = HTMLRenderer.ConvertSpecialCharacters(html);
@@ -1318,16 +1318,16 @@ namespace Lormezo.ContentControl.Editors
                             BinaryStreamType stt = BinaryStreamType.InternalUnicodeFormat;
                             switch (container.CurrentArticle.Format)
                             {
-                                case global::lormeZo.Service.Contracts.Enums.ArticleFormat.Image:
+                                case ArticleFormat.Image:
                                     stt = BinaryStreamType.WordprocessingML;
                                     break;
-                                case global::lormeZo.Service.Contracts.Enums.ArticleFormat.RichText:
+                                case ArticleFormat.RichText:
                                     stt = BinaryStreamType.InternalUnicodeFormat;
                                     break;
-                                case global::lormeZo.Service.Contracts.Enums.ArticleFormat.Text:
+                                case ArticleFormat.Text:
                                     stt = BinaryStreamType.RichTextFormat;
                                     break;
-                                case global::lormeZo.Service.Contracts.Enums.ArticleFormat.Word:
+                                case ArticleFormat.Word:
                                     stt = BinaryStreamType.MSWord;
                                     break;
                             }
@@ -1365,11 +1365,11 @@ namespace Lormezo.ContentControl.Editors
                 }
                 else
                 {
-                    byte[] content = projectController.GetArticleContent(container.CurrentArticle.Id, container.CurrentArticle.Format, version);
+                    byte[] content = projectController.GetArticleContent(container.CurrentArticle.Id, container.CurrentArticle.Format);
                     string error = null;
                     if (content != null && content.Length > 0)
                     {
-                        if (container.CurrentArticle.Format == global::lormeZo.Service.Contracts.Enums.ArticleFormat.RichText)
+                        if (container.CurrentArticle.Format == ArticleFormat.RichText)
                         {
                             textControl.Load(content, BinaryStreamType.InternalUnicodeFormat);
                         }
@@ -1416,7 +1416,7 @@ namespace Lormezo.ContentControl.Editors
 
         private void FixOversizedImages()
         {
-            if (container.CurrentArticle.Format == global::lormeZo.Service.Contracts.Enums.ArticleFormat.Html)
+            if (container.CurrentArticle.Format == ArticleFormat.Html)
             {
                 SectionFormat format = textControl.Sections.GetItem().Format;
                 foreach (TXTextControl.Image image in textControl.Images)
@@ -1537,7 +1537,7 @@ namespace Lormezo.ContentControl.Editors
             byte[] content;
             // In some DB configurations the content is too large for nvarchar(max)
             // so we will use RichTextFormat and catch the exception
-            container.CurrentArticle.Format = lormeZo.Service.Contracts.Enums.ArticleFormat.RichText;
+            container.CurrentArticle.Format = ArticleFormat.RichText;
             try
             {
                 textControl.Save(out content, BinaryStreamType.InternalUnicodeFormat);
@@ -1546,7 +1546,7 @@ namespace Lormezo.ContentControl.Editors
             {
                 log.Error("Exception saving document", exc);
                 textControl.Save(out content, BinaryStreamType.RichTextFormat);
-                container.CurrentArticle.Format = lormeZo.Service.Contracts.Enums.ArticleFormat.Text;
+                container.CurrentArticle.Format = ArticleFormat.Text;
             }
             log.Debug("Done. Content length: " + content.LongLength);
             if (string.IsNullOrEmpty(filename))
@@ -1565,7 +1565,7 @@ namespace Lormezo.ContentControl.Editors
             // Image samples are read from the saved bytes, not from the live control, so they
             // match what was stored.
             List<string> imageSamples = DocxPackage.GetImages(new MemoryStream(content));
-            container.CurrentArticle.Images = imageSamples;
+            container.CurrentArticle.Images = new System.Collections.ArrayList(imageSamples);
             List<string> targetNames = new List<string>();
             if (textControl.DocumentTargets != null)
             {
@@ -1574,10 +1574,8 @@ namespace Lormezo.ContentControl.Editors
                     targetNames.Add(dt.TargetName);
                 }
             }
+            // A target list taken from the document, even an empty one, makes HasCheckedTargets true.
             container.CurrentArticle.Targets = targetNames;
-            // HasCheckedTargets marks the target list as taken from the document, even when it is
-            // empty.
-            container.CurrentArticle.HasCheckedTargets = true;
             SavePreview(content);
         }
 
@@ -1699,15 +1697,15 @@ namespace Lormezo.ContentControl.Editors
                 // Drop payloads are checked in priority order. References and project files first,
                 // then serialized objects, tree entries, Thunderbird and Outlook mail, plain file
                 // drops, and last symbolic links.
-                if (e.Data.GetDataPresent(typeof(lormeZo.Service.Contracts.Data.Reference)))
+                if (e.Data.GetDataPresent(typeof(Reference)))
                 {
-                    var reference = e.Data.GetData(typeof(lormeZo.Service.Contracts.Data.Reference)) as lormeZo.Service.Contracts.Data.Reference;
+                    var reference = e.Data.GetData(typeof(Reference)) as Reference;
                     container.AddReference(reference);
                     InsertReferenceLink(reference);
                 }
-                else if (e.Data.GetDataPresent(typeof(lormeZo.Service.Contracts.Data.File)))
+                else if (e.Data.GetDataPresent(typeof(File)))
                 {
-                    var file = e.Data.GetData(typeof(lormeZo.Service.Contracts.Data.File)) as lormeZo.Service.Contracts.Data.File;
+                    var file = e.Data.GetData(typeof(File)) as File;
                     AddFileLink(file);
                     container.AddProjectFile(file);
                 }
@@ -1726,7 +1724,7 @@ namespace Lormezo.ContentControl.Editors
                     }
                     else if (node is Reference)
                     {
-                        var reference = node as lormeZo.Service.Contracts.Data.Reference;
+                        var reference = node as Reference;
                         container.AddReference(reference);
                         InsertReferenceLink(reference);
                     }
@@ -1894,7 +1892,7 @@ namespace Lormezo.ContentControl.Editors
 
         }
 
-        public void InsertReferenceLink(lormeZo.Service.Contracts.Data.Reference reference)
+        public void InsertReferenceLink(Reference reference)
         {
             if (reference != null)
             {
@@ -2434,7 +2432,7 @@ namespace Lormezo.ContentControl.Editors
                     // The attribute TargetName of the DocumentTarget member of the DocumentLink object contains the ID of the target reference.
                     // After updating a reference (which in fact creates a new version with a different ID) the above lookup fails.
                     // To workaround this problem try checking the tags of all references of the current article
-                    foreach (var refId in container.CurrentArticle.References)
+                    foreach (string refId in container.CurrentArticle.References)
                     {
                         var reference = this.projectController.ReferenceController.GetReferenceById(refId);
                         if (reference != null && reference.Tag == e.DocumentLink.DocumentTarget.TargetName)

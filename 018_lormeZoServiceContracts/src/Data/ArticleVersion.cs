@@ -11,6 +11,7 @@ namespace lormeZo.Service.Contracts.Data
         public string ArticleId { get; set; }
         public string Title { get; set; }
         public DateTime Date { get; set; }
+        public string User { get; set; }
         public int MajorVersion { get; set; }
         public int MinorVersion { get; set; }
 
