@@ -78,8 +78,8 @@ namespace Lormezo.Core
         [XmlIgnore, NonSerialized] public string CreateUser;
         [XmlIgnore, NonSerialized] public string ModifyUser;
         [XmlIgnore, NonSerialized] public List<Entity> Entities = new List<Entity>();
-        [XmlIgnore][field: NonSerialized] public List<string> Tags { get; set; }
-        [XmlIgnore][field: NonSerialized] public List<string> FileIds { get; set; }
+        [XmlIgnore][field: NonSerialized] public List<string> Tags { get; set; } = new List<string>();
+        [XmlIgnore][field: NonSerialized] public List<string> FileIds { get; set; } = new List<string>();
 
         public bool HasTags { get { return Tags != null && Tags.Count > 0; } }
         public bool HasFiles { get { return FileIds != null && FileIds.Count > 0; } }

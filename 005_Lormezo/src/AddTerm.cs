@@ -13,6 +13,7 @@ namespace Lormezo
 	{
 		private DomainController domainController;
 		private string parentId;
+		private bool validLicense;
 		private TextBox titleTextBox = new TextBox();
 		private CheckBox childCheckBox = new CheckBox();
 		private CheckBox editCheckBox = new CheckBox();
@@ -28,6 +29,7 @@ namespace Lormezo
 		{
 			this.domainController = domainController;
 			this.parentId = parentId;
+			this.validLicense = validLicense;
 
 			Text = "Add new term";
 			ClientSize = new Size(340, 120);
@@ -65,6 +67,12 @@ namespace Lormezo
 			{
 				MessageBox.Show(this, resources.MainFormStrings.existingTerm, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				titleTextBox.Focus();
+				return;
+			}
+			// Without a valid licence a collection holds at most MainForm.LIGHTVERSION_MAXTERMS terms.
+			if (!validLicense && domainController.Domain.Terms.Count >= MainForm.LIGHTVERSION_MAXTERMS)
+			{
+				MessageBox.Show(this, string.Format("This version holds at most {0} terms.", MainForm.LIGHTVERSION_MAXTERMS), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				return;
 			}
 			DialogResult = DialogResult.OK;

@@ -68,7 +68,7 @@ namespace Lormezo
             // The format tab is shown only for Document projects. The mode choice is shown only
             // while the project is still HTML.
             formatSuperTabItem.Visible = project.ProjectFormat == ProjectFormat.Document;
-            this.htmlRadioButton.Checked = project.ProjectFormat == ProjectFormat.HTML;
+            this.htmlRadioButton.Checked = project.ProjectFormat == ProjectFormat.Html;
             this.documentRadioButton.Checked = !htmlRadioButton.Checked;
 
             this.editFlowLayoutPanel.Visible =
@@ -176,7 +176,7 @@ namespace Lormezo
         {
             try
             {
-                if (documentRadioButton.Checked && originalProjectFormat == ProjectFormat.HTML)
+                if (documentRadioButton.Checked && originalProjectFormat == ProjectFormat.Html)
                 {
                     project.ProjectFormat = ProjectFormat.Document;
                     // The version is taken from the running assembly, not from the project file.
@@ -321,7 +321,7 @@ namespace Lormezo
         {
             get
             {
-                if (project.ProjectFormat == ProjectFormat.HTML)
+                if (project.ProjectFormat == ProjectFormat.Html)
                     return false;
 
                 // For a Document project with no stored colour, the colour always counts as

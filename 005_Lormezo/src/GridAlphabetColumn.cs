@@ -36,10 +36,8 @@ namespace Lormezo
             if (row is TermGridRow)
             {
                 TermGridRow lexRow = (TermGridRow)row;
-                if (lexRow.TermEntry.MarkColor != null)
+                if (lexRow.TermEntry.MarkColor != null && Color.FromName(lexRow.TermEntry.MarkColor).IsKnownColor)
                 {
-                    // An unknown name gives a colour with all components zero, which can leave the
-                    // text invisible rather than raising an error.
                     newColor = Color.FromName(lexRow.TermEntry.MarkColor);
                 }
             }

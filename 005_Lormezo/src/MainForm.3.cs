@@ -284,7 +284,7 @@ public partial class MainForm : Form, IPluginHost
 
         // A non-positive stored position means none was saved, so the designer default is kept.
         if (Settings.Default.SplitterPosition > 0)
-            mainSplitter.SplitPosition = Settings.Default.SplitterPosition;
+            navigationBar.Width = Settings.Default.SplitterPosition;
 
 
         // The stored pane is matched by control name. Unknown names leave the default pane

@@ -52,12 +52,14 @@ namespace Lormezo
                 searchAndReplaceMenuButtonItem.Enabled = true;
 
                 // update paste menu entry
-                pasteMenuItem.Enabled = Clipboard.GetDataObject().GetDataPresent(DataFormats.Html) ||
-                    Clipboard.GetDataObject().GetDataPresent(DataFormats.Text) ||
-                    Clipboard.GetDataObject().GetDataPresent(DataFormats.Bitmap);
+                // Mono answers null for an empty clipboard, Windows an empty data object.
+                IDataObject clipboard = Clipboard.GetDataObject() ?? new DataObject();
+                pasteMenuItem.Enabled = clipboard.GetDataPresent(DataFormats.Html) ||
+                    clipboard.GetDataPresent(DataFormats.Text) ||
+                    clipboard.GetDataPresent(DataFormats.Bitmap);
                 // Paste-as-text is offered only when the clipboard holds HTML. Plain paste also
                 // accepts text or a bitmap.
-                pasteTextMenuButtonItem.Enabled = Clipboard.GetDataObject().GetDataPresent(DataFormats.Html);
+                pasteTextMenuButtonItem.Enabled = clipboard.GetDataPresent(DataFormats.Html);
 
                 cutMenuItem.Enabled = editor.CanCut;
                 // Delete is enabled exactly when cut is.

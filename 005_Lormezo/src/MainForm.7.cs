@@ -63,6 +63,8 @@ namespace Lormezo
                 TermBrowser termBrowser = (TermBrowser)dockControl.Controls[0];
                 if (termBrowser.EditMode)
                 {
+                    // SaveChanges reads the layout editor only while it is visible, so the tab is shown first.
+                    sandDockManager.ActiveTabbedDocument = dockControl;
                     termBrowser.SaveChanges();
                 }
             }
@@ -107,6 +109,9 @@ namespace Lormezo
 
                 domainController.CreateDomainPreview();
 
+                // Mono's form fails to pick a new active control when the one it holds goes with
+                // the last tab (e.g. right after a dialog, before the window has the focus back).
+                this.ActiveControl = navigationBar;
                 foreach (DockControl dockControl in this.sandDockManager.Documents)
                 {                   
                     // Every document is assumed to host a TermBrowser as its first control, and
@@ -201,7 +206,8 @@ namespace Lormezo
             Settings.Default.MainWindowLocation = Location;
             Settings.Default.NavigationBarShowPanes = navigationBar.ShowPanes;
             Settings.Default.MainSandBarManagerLayout = sandBarManager.GetLayout(true);
-            Settings.Default.SplitterPosition = mainSplitter.SplitPosition;
+            // The navigation bar is hidden by now; Mono's Splitter reports -1 for a hidden target, its width stays.
+            Settings.Default.SplitterPosition = navigationBar.Width;
             Settings.Default.SelectedPane = navigationBar.SelectedPane.Name;
             Settings.Default.IndexGroup = indexSandGrid.Group;
             Settings.Default.IndexSandGridState = indexSandGrid.SerializeState();

@@ -901,7 +901,9 @@ namespace Lormezo
 			{
 				// The outline tree is rebuilt on a background thread so the UI stays responsive.
 				// RefreshOutlineTreeView must therefore marshal its own control access back to the
-				// UI thread.
+				// UI thread; its handle is made here first, on the UI thread (Mono answers
+				// InvokeRequired false for a control that has no handle yet).
+				IntPtr outlineHandle = outlineTreeView2.Handle;
 				System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(this.RefreshOutlineTreeView));
 				thread.IsBackground = true;
 				thread.Start();

@@ -11,6 +11,7 @@ using Microsoft.WindowsAPICodePack.Dialogs;
 using Microsoft.WindowsAPICodePack.Shell;
 using Lormezo.Core.Generic;
 using Lormezo.Utilities;
+using File = System.IO.File;
 
 namespace Lormezo
 {
@@ -173,7 +174,7 @@ namespace Lormezo
             proj.CreateUser = proj.ModifyUser = user;
             var ver = Assembly.GetExecutingAssembly().GetName().Version;
             proj.Version = ver.ToString(2);
-            proj.ProjectFormat = ProjectFormat.Rtf;
+            proj.ProjectFormat = ProjectFormat.Document;
             proj.SpellAsYouType = true;
 
             // Settings are saved before any copying, so the folder and checkbox choice are kept

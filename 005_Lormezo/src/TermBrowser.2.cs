@@ -684,6 +684,7 @@ namespace Lormezo
         {
             // Only term and domain pages are re-rendered; images, Wikipedia pages and files are
             // ignored, and the history is left unchanged.
+System.IO.File.AppendAllText("/tmp/tc.log", "REFRESH " + Environment.StackTrace + "\n");
             if (currentArticle == null)
                 return;
 

@@ -420,13 +420,13 @@ namespace Lormezo.ContentControl
                 {
                     // The flags are set before the file is filled from disk, so Save stores the
                     // temporary content and Cancel can restore originalFile. The Copy and
-                    // Reference modes are passed to FillFileFromDisk as two separate flags.
+                    // Link modes are passed to FillFileFromDisk as two separate flags.
                     this.fileChanged = true;
                     IsDirty = true;
 
                     projectController.FillFileFromDisk(file, path,
-                        result.Mode == CommonControls.AddFileMode.Copy,
-                        result.Mode == CommonControls.AddFileMode.Reference);
+                        result.Mode == CommonControls.AddFileMode.Link,
+                        result.Mode == CommonControls.AddFileMode.Copy);
                     // The refresh shows the new file's thumbnail, type, dates and link target
                     // right away.
                     RefreshDetails();

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using TXTextControl;
+using Image = System.Drawing.Image;
 using Lormezo.PluginInterfaces;
 using lormeZo.Service.Contracts;
 using Lormezo.Plugins.DirectoryImport.Resources;

@@ -112,10 +112,10 @@ namespace Lormezo.Plugins.DirectoryImport {
     }
 
     private void ImportWizard_Load(object sender, EventArgs e) {
-      // The system directory's shell icon serves as the generic folder image. The icon is disposed
-      // once it has been turned into a bitmap.
+      // The system directory's shell icon serves as the generic folder image (none without a
+      // shell). The icon is disposed once it has been turned into a bitmap.
       using(Icon icon = ShellServices.GetAssociatedIcon(Environment.SystemDirectory, false, false))
-        directoryImage = icon.ToBitmap();
+        directoryImage = icon?.ToBitmap();
     }
 
     private void browseButton_Click(object sender, EventArgs e) {

@@ -71,12 +71,15 @@ namespace Lormezo.Plugins.DirectoryImport
             int flags = SHGFI_USEFILEATTRIBUTES | SHGFI_TYPENAME;
             // SHGetFileInfo returns zero on failure; callers then get an empty string rather than
             // null.
+            // Without the Windows shell (Mono elsewhere) the type stays unknown.
+            try {
             if (0 != SHGetFileInfo(path
                           ,0
                           ,ref fileinfo
                           ,Marshal.SizeOf(fileinfo)
                           ,flags))
                 return fileinfo.szTypeName.Trim(); ;
+            } catch (Exception) { }
             return "";
         }
 
@@ -97,8 +100,9 @@ namespace Lormezo.Plugins.DirectoryImport
             // icon.
             if (extensionOnly)
                 flags |= SHGFI_USEFILEATTRIBUTES;
-            // Stays null when the shell call fails or hands back no icon handle.
+            // Stays null when the shell call fails or hands back no icon handle, or there is no shell.
             Icon icon = null;
+            try {
             if (0 != SHGetFileInfo(strFilePath
                           , 0x80 //FILE_ATTRIBUTE_NORMAL - A file that does not have other attributes set. This attribute is valid only if used alone. See http://msdn.microsoft.com/en-us/library/aa364404(VS.85).aspx
                           , ref shinfo
@@ -112,6 +116,7 @@ namespace Lormezo.Plugins.DirectoryImport
                 // Icon.FromHandle takes it; the returned Icon still refers to that handle.
                 DeleteObject(hIcon);
             }
+            } catch (Exception) { }
             return icon;
         }
     }

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using TXTextControl;
 using Image = System.Drawing.Image;
-using lormeZo.Service.Base.Model;
 using Lormezo.PluginInterfaces;
 using Lormezo.Plugins.FolderExport.resources;
 using Lormezo.Core;

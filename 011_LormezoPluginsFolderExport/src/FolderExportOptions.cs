@@ -10,7 +10,6 @@ using Lormezo.PluginInterfaces;
 using Lormezo.TextControlUtilities;
 using Lormezo.CommonControls;
 
-using ProjectModel = lormeZo.Service.Base.Model;
 
 namespace Lormezo.Plugins.FolderExport
 {

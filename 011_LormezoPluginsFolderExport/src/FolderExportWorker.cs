@@ -410,7 +410,7 @@ namespace Lormezo.Plugins.FolderExport
                     var content = projectController.GetArticleContent(article.Id, article.Format);
                     // Only RTF content is loaded. For other formats the file still gets saved, but
                     // it holds just the title.
-                    if (content != null && content.Length > 0 && article.Format == lormeZo.Service.Contracts.Enums.ArticleFormat.TextRTF)
+                    if (content != null && content.Length > 0 && article.Format == ArticleFormat.TextRTF)
                     {
                         serverTextControl.Selection.Load(content, BinaryStreamType.RichTextFormat);
                     }

@@ -10,12 +10,13 @@ using Microsoft.WindowsAPICodePack.Taskbar;
 using Lormezo.PluginInterfaces;
 using log4net;
 using lormeZo.Service.Contracts.Data;
-using lormeZo.Service.Contracts.Enums;
+using Lormezo.Core.Serialization;
 using System.Linq;
 using Lormezo.Plugins.ProjectImport.resources;
 using System.Threading;
 using System.Collections;
-using lormeZo.Service.Contracts.Interfaces;
+using Lormezo.Core.Interfaces;
+using File = System.IO.File;
 using Lormezo.CommonControls;
 
 namespace Lormezo.Plugins.ProjectImport
@@ -172,7 +173,7 @@ namespace Lormezo.Plugins.ProjectImport
                         newArticle.Notes = oldArticle.Notes;
 
                         // fix naming conflicts
-                        newArticle.Title = host.ProjectController.GetLegalArticleTitle( oldArticle.Title, newArticleId );
+                        newArticle.Title = host.ProjectController.GetLegalArticleTitle( oldArticle.Title );
 
                         newArticle.HexColor = oldArticle.HexColor;
 
@@ -247,7 +248,7 @@ namespace Lormezo.Plugins.ProjectImport
                                     if ( reference != null )
                                     {
                                         log.Debug( "Importing reference " + reference.Tag );
-                                        host.ProjectController.AddReference( reference, host.ProjectController.CurrentUsername, true );
+                                        host.ProjectController.AddReference( reference, true );
 
                                         ImportFilesFromContainer( reference, EntityType.Reference, reference.Id );
 
@@ -347,7 +348,7 @@ namespace Lormezo.Plugins.ProjectImport
 
                     // Folder persistence is deferred; the outline and index are saved once in
                     // RunWorkerCompleted.
-                    host.ProjectController.AddNewArticle( newArticle, deferFolderPersist: true );
+                    host.ProjectController.AddNewArticle( newArticle, autoSave: false );
                 }
 
 
@@ -420,7 +421,7 @@ namespace Lormezo.Plugins.ProjectImport
 
                             host.ProjectController.SaveArticleData( newParentArticle );
 
-                            host.ProjectController.AddNewArticle( newParentArticle, deferFolderPersist: true );
+                            host.ProjectController.AddNewArticle( newParentArticle, autoSave: false );
 
                             rootArticleId = newParentArticle.Id;
                         }
@@ -478,7 +479,7 @@ namespace Lormezo.Plugins.ProjectImport
                     foreach ( String fileId in fileContainer.FileIds )
                     {
 
-                        lormeZo.Service.Contracts.Data.File file = SourceProjectController.GetFileById( fileId );
+                        Lormezo.Core.Serialization.File file = SourceProjectController.GetFileById( fileId );
 
                         if ( file != null )
                         {

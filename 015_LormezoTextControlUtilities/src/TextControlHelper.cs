@@ -129,6 +129,11 @@ namespace Lormezo.TextControlUtilities
             }
         }
 
+        public static void ApplyTemplateStyles(TextControl textControl, IProjectController projectController)
+        {
+            CloneTemplateStyles(textControl, LoadTemplateStyles(textControl, projectController));
+        }
+
         /// <summary>
         /// Same as the TextControl overload, but for a ServerTextControl.
         /// </summary>

@@ -22,9 +22,14 @@ namespace DevComponents.Editors
 		public bool Visible { get; set; }
 	}
 
-	public class IntegerInput : NumericUpDown
+	public class IntegerInput : NumericUpDown, System.ComponentModel.ISupportInitialize
 	{
 		readonly CheckBox check = new CheckBox { Dock = DockStyle.Left, Width = 16, Checked = true };
+		bool ending;
+
+		// The designer's EndInit shows the value without a text change, as the input it stands for does.
+		void System.ComponentModel.ISupportInitialize.EndInit() { ending = true; EndInit(); ending = false; }
+		protected override void OnTextChanged(EventArgs e) { if (!ending) base.OnTextChanged(e); }
 
 		public IntegerInput()
 		{
