@@ -993,7 +993,7 @@ namespace Lormezo
                 // The last resort is data\wikipedia.xml next to the executing assembly.
                 string dir = Path.GetDirectoryName(
                     Assembly.GetExecutingAssembly().Location);
-                domainsFilePath = Path.Combine(dir, "data\\wikipedia.xml");
+                domainsFilePath = Path.Combine(dir, Path.Combine("data", "wikipedia.xml"));
             }
 
 

@@ -680,12 +680,22 @@ namespace Lormezo
             this.currentArticle = null;
         }
 
+        private bool enabledChanging;
+
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            // Mono's OnEnabledChanged calls Refresh when a modal dialog disables the main window;
+            // that must not reload the page (and drop the edits).
+            enabledChanging = true;
+            base.OnEnabledChanged(e);
+            enabledChanging = false;
+        }
+
         public override void Refresh()
         {
             // Only term and domain pages are re-rendered; images, Wikipedia pages and files are
             // ignored, and the history is left unchanged.
-System.IO.File.AppendAllText("/tmp/tc.log", "REFRESH " + Environment.StackTrace + "\n");
-            if (currentArticle == null)
+            if (currentArticle == null || enabledChanging)
                 return;
 
             if (currentArticle.Type == Core.ArticleType.Term)

@@ -15,6 +15,7 @@ namespace WordApplication
 	public class Application
 	{
 		static HashSet<string> words;
+		static string wordsFile;
 
 		public bool Visible { get; set; }
 		public Documents Documents { get; private set; }
@@ -30,9 +31,10 @@ namespace WordApplication
 		{
 			get
 			{
-				if (words == null)
+				string file = Environment.GetEnvironmentVariable("WORD_DICTIONARY") ?? "/usr/share/dict/words";
+				if (words == null || file != wordsFile)
 				{
-					string file = Environment.GetEnvironmentVariable("WORD_DICTIONARY") ?? "/usr/share/dict/words";
+					wordsFile = file;
 					words = new HashSet<string>(File.Exists(file) ? File.ReadAllLines(file).Select(w => w.Trim()).Where(w => w.Length > 0) : new string[0]);
 				}
 				return words;

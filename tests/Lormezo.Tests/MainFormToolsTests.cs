@@ -140,7 +140,8 @@ namespace Lormezo.Tests
 				form.Dispose();
 			}
 		}
-			static System.Configuration.ApplicationSettingsBase Settings()
+
+		static System.Configuration.ApplicationSettingsBase Settings()
 		{
 			return (System.Configuration.ApplicationSettingsBase)typeof(MainForm).Assembly.GetType("Lormezo.Settings").GetProperty("Default").GetValue(null);
 		}
@@ -216,7 +217,6 @@ namespace Lormezo.Tests
 					Divelements.WizardFramework.InformationBox install = H.Get<Divelements.WizardFramework.InformationBox>(d, "installInformationBox");
 					after = install.Text;
 					icon = install.Icon;
-					H.Pump(300);
 					Find<Button>(wizard, b => b.Text == "Finish").PerformClick();
 				});
 				H.Call(form, "licenseMenuButtonItem_Activate");
@@ -241,7 +241,7 @@ namespace Lormezo.Tests
 		}
 
 		[Fact]
-		public void UpdateOrderHelpAndAboutDoWhatTheCodeSays()
+		public void UpdateHelpAndAboutDoWhatTheCodeSays()
 		{
 			MainForm form = H.Start(H.NewDomain("Seefahrt", "Hafen"));
 			try
@@ -306,7 +306,6 @@ namespace Lormezo.Tests
 					TermDisplaySettings settings = H.Get<TermDisplaySettings>(d, "termDisplaySettings");
 					H.Get<RadioButton>(settings, "flowRadioButton").Checked = true;
 					H.Get<ComboBox>(settings, "separatorComboBox").SelectedIndex = 2;
-					H.Pump(200);
 					Find<Button>(d, b => b.Text == "OK").PerformClick();
 				});
 				H.Call(form, "editDomainMenuItem_Click");

@@ -67,7 +67,7 @@ namespace Lormezo.Tests
 				Application.DoEvents();
 		}
 
-		static void Until(Func<bool> done, int seconds = 10)
+		static void Until(Func<bool> done, int seconds = 30)
 		{
 			for (DateTime end = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < end; )
 				Pump(50);

@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Lormezo.Backstage;
+using Lormezo.CommonControls.Controls;
+using Lormezo.ContentControl;
+using Lormezo.Core;
+using Lormezo.Core.Serialization;
+using Lormezo.PluginInterfaces;
+using Lormezo.References;
+
+namespace Lormezo.Example
+{
+	// The host's part for the newer screens: one project, each screen on it, each newer plug-in's options panel.
+	public class Host : Form, IPluginHost
+	{
+		readonly FileProjectController pc;
+		readonly ListBox list = new ListBox { Dock = DockStyle.Left, Width = 170 };
+		readonly Panel view = new Panel { Dock = DockStyle.Fill };
+		readonly Dictionary<string, Func<Control>> screens = new Dictionary<string, Func<Control>>();
+		readonly Dictionary<string, Control> shown = new Dictionary<string, Control>();
+		readonly OutlineGrid outline = new OutlineGrid();
+		ArticleView articleView;
+		ArticleBreadcrumb crumb;
+		string currentId;
+
+		[STAThread]
+		static void Main(string[] args)
+		{
+			Application.EnableVisualStyles();
+			string file = args.Length > 0 ? args[0] : null;
+			if (file == null)
+				using (NewProject dialog = new NewProject(null))
+				{
+					if (dialog.ShowDialog() != DialogResult.OK)
+						return;
+					file = dialog.Filename;
+				}
+			Application.Run(new Host(file));
+		}
+
+		Host(string file)
+		{
+			pc = new FileProjectController(Serializer.LoadProject(file), file);
+			pc.LoadIndex();
+			pc.LoadOutline();
+			currentId = pc.Project.HomeArticleId ?? pc.Project.Articles.Select(a => a.Id).FirstOrDefault();
+			Text = "Lormezo.Example - " + pc.Project.Title;
+			ClientSize = new System.Drawing.Size(1000, 680);
+			Controls.Add(view);
+			Controls.Add(list);
+
+			outline.ProjectController = pc;
+			outline.DoubleClickOrEnter += (s, e) => OpenArticle(outline.SelectedArticleId, false);
+			outline.EditArticle += (s, e) => OpenArticle(e.Id, true);
+			Add("ArticleView", () =>
+			{
+				articleView = new ArticleView(pc, outline);
+				if (currentId != null)
+					Navigate(currentId);
+				return articleView;
+			});
+			Add("OutlineGrid", () => outline);
+			Add("IndexGrid", () =>
+			{
+				IndexGrid grid = new IndexGrid { ProjectController = pc };
+				grid.DoubleClickOrEnter += (s, e) => OpenArticle(grid.SelectedArticleId, false);
+				grid.EditArticle += (s, e) => OpenArticle(e.Id, true);
+				return grid;
+			});
+			Add("TagsGrid", () => new TagsGrid { ProjectController = pc });
+			Add("FilesGrid", () =>
+			{
+				FilesGrid grid = new FilesGrid { ProjectController = pc };
+				grid.EditFile += (s, e) => OpenFile(e.Id);
+				return grid;
+			});
+			Add("ImagesGrid", () =>
+			{
+				ImagesGrid grid = new ImagesGrid { ProjectController = pc };
+				grid.OpenArticle += (s, e) => OpenArticle(e.Id, false);
+				return grid;
+			});
+			Add("ReferencesGrid", () =>
+			{
+				ReferencesGrid grid = new ReferencesGrid { ProjectController = pc };
+				grid.OpenReference += (s, e) => OpenReference(e.ReferenceId);
+				grid.EditReference += (s, e) => OpenReference(e.ReferenceId);
+				return grid;
+			});
+			Add("ReferenceDetailsView", () => pc.ReferenceController.References.Count > 0 ? new ReferenceDetailsView(pc.ReferenceController.References[0], pc) : new ReferenceDetailsView(pc));
+			Add("SearchResultView", () =>
+			{
+				SearchResultView search = new SearchResultView(pc);
+				search.OpenArticle += (s, e) => OpenArticle(e.Id, false);
+				search.OpenReference += (s, e) => OpenReference(e.ReferenceId);
+				search.OpenFile += (s, e) => OpenFile(e.Id);
+				return search;
+			});
+			Add("FileDetailsView", () => new FileDetailsView(pc) { File = pc.Project.Files.FirstOrDefault() });
+			// Made at the start: it lists what is viewed from then on.
+			RecentlyViewed recent = new RecentlyViewed { ProjectController = pc };
+			recent.OpenArticle += (s, e) => OpenArticle(e.Id, false);
+			recent.OpenReference += (s, e) => OpenReference(e.ReferenceId);
+			recent.OpenFile += (s, e) => OpenFile(e.Id);
+			Add("RecentlyViewed", () => recent);
+			Add("ArticleBreadcrumb", () =>
+			{
+				crumb = new ArticleBreadcrumb { ProjectController = pc, Dock = DockStyle.Top };
+				crumb.SetSelectedPath(null, currentId);
+				crumb.SelectionChanged += (s, e) => OpenArticle(e.Id, false);
+				return crumb;
+			});
+			Add("PrintOptions", () =>
+			{
+				if (articleView == null)
+					shown["ArticleView"] = screens["ArticleView"]();
+				return new PrintOptions { ProjectController = pc, CurrentEditor = articleView.Editor };
+			});
+			Add("EditProject", () => new EditProject(pc));
+			Add("EmptyTab", () => new EmptyTab());
+			Add("LockedProjectTaskDialog", () => { LockedProjectTaskDialog.ShowDialog(pc.Project.Title, Environment.UserName); return null; });
+
+			foreach (string dll in Directory.GetFiles(Application.StartupPath, "Lormezo.Plugins.*.dll"))
+			{
+				IOptionsPlugin plugin = new Plugin(dll).PluginInterface as IOptionsPlugin;
+				if (plugin == null)
+					continue;
+				plugin.Host = this;
+				Add(plugin.MenuTitle, () =>
+				{
+					plugin.InitializeOptions();
+					plugin.RefreshOptions();
+					return plugin.Options;
+				});
+			}
+			list.SelectedIndexChanged += (s, e) => Show((string)list.SelectedItem);
+		}
+
+		void Add(string name, Func<Control> make)
+		{
+			screens[name] = make;
+			list.Items.Add(name);
+		}
+
+		void Show(string name)
+		{
+			Control screen;
+			if (!shown.TryGetValue(name, out screen))
+				shown[name] = screen = screens[name]();
+			if (screen == null || screen is Form)
+			{
+				(screen as Form)?.ShowDialog(this);
+				shown.Remove(name);
+				return;
+			}
+			if (screen.Dock == DockStyle.None)
+				screen.Dock = DockStyle.Fill;
+			view.Controls.Clear();
+			view.Controls.Add(screen);
+			screen.Refresh();
+			if (list.SelectedItem as string != name)
+				list.SelectedItem = name;
+		}
+
+		// What the user opens goes to the recently viewed list and the breadcrumb.
+		void Navigate(string id)
+		{
+			currentId = id;
+			articleView.NavigateArticleId(id);
+			if (articleView.CurrentArticle != null)
+				pc.UserProjectSettings.AddRecentArticle(articleView.CurrentArticle);
+			if (crumb != null)
+				crumb.SetSelectedPath(null, id);
+		}
+
+		void OpenFile(string id)
+		{
+			Show("FileDetailsView");
+			FileDetailsView details = (FileDetailsView)shown["FileDetailsView"];
+			details.File = pc.GetFileById(id);
+			pc.UserProjectSettings.AddRecentFile(details.File);
+		}
+
+		void OpenReference(string id)
+		{
+			Reference reference = pc.ReferenceController.GetReferenceById(id);
+			pc.UserProjectSettings.AddRecentReference(reference);
+			shown["ReferenceDetailsView"] = new ReferenceDetailsView(reference, pc);
+			Show("ReferenceDetailsView");
+		}
+
+		public DomainController DomainController { get { return null; } }
+
+		public string ActiveDocumentUrl { get { return articleView != null && articleView.CurrentArticle != null ? articleView.Uri.ToString() : null; } }
+
+		public IProjectController ProjectController { get { return pc; } }
+
+		public event EventHandler ProjectControllerChanged;
+
+		public void SuspendViews() { view.SuspendLayout(); }
+
+		public void ResumeViews() { view.ResumeLayout(); }
+
+		public void OpenArticle(string id, bool openEditMode)
+		{
+			currentId = id;
+			bool had = shown.ContainsKey("ArticleView");
+			Show("ArticleView");
+			if (had)
+				Navigate(id);
+			articleView.IsEditing = openEditMode;
+		}
+	}
+}
