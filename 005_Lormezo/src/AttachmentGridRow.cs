@@ -43,7 +43,7 @@ namespace Lormezo {
 					fileIcon = associatedIcons[fi.Extension];
 				} else {
 					Icon icon = FileInfoHelper.GetSmallIcon(filename);
-					fileIcon = icon.ToBitmap();
+					fileIcon = icon != null ? icon.ToBitmap() : null; // no shell icon where Windows is absent
 					associatedIcons[fi.Extension] = fileIcon;
 				}
 				// Size is shown in whole kilobytes, rounded down by integer division: a 1,500-byte

@@ -380,5 +380,55 @@ namespace Lormezo.Tests
 				form.Dispose();
 			}
 		}
+
+		/// <summary>Types path into the next file dialog (Mono's own form) and presses its Open button.</summary>
+		static void AnswerFileDialog(string path)
+		{
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					if (f.GetType().FullName.EndsWith("+DialogForm") && f.Visible)
+					{
+						timer.Dispose();
+						Find<ComboBox>(f, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+						Find<Button>(f, b => b.Text.Replace("&", "") == "Open").PerformClick();
+						return;
+					}
+			};
+			timer.Start();
+		}
+
+		[Fact]
+		public void AttachmentsAreAddedAndDeletedInTheTermsPane()
+		{
+			MainForm form = H.Start(H.NewDomain("Seefahrt", "Hafen"));
+			try
+			{
+				EditTerm(form, "Hafen", "<p>Plan</p>");
+				TermBrowser browser = Browser(form);
+				string plan = Path.Combine(Path.GetTempPath(), "plan-" + Guid.NewGuid().ToString("N") + ".txt");
+				File.WriteAllText(plan, "Liegeplatz 4");
+				AnswerFileDialog(plan);
+				H.WhenShown<AddAttachmentDialog>(d => Find<Button>(d, b => b.DialogResult == DialogResult.Yes).PerformClick());
+				H.Call(browser, "addAttachmentButton_Click");
+				SandGrid grid = H.Get<SandGrid>(browser, "attachmentsSandGrid");
+				GridRow row = grid.Rows.Cast<GridRow>().Single();
+				string copy = Directory.GetFiles(H.Get<DomainController>(form, "domainController").BaseDirectory, Path.GetFileName(plan), SearchOption.AllDirectories).Single();
+				Assert.Equal("Liegeplatz 4", File.ReadAllText(copy));
+				Assert.Equal(new[] { Path.GetFileName(plan) }, browser.CurrentArticle.Attachments.Cast<string>());
+
+				row.Selected = true;
+				List<string> said = WhenMessage("Yes");
+				H.Call(browser, "deleteAttachmentButton_Click");
+				Assert.Single(said);
+				Assert.Empty(grid.Rows);
+				Assert.Empty(browser.CurrentArticle.Attachments.Cast<string>());
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
 	}
 }
