@@ -5,7 +5,7 @@ cd "$(dirname "$0")/.."
 dotnet build Lormezo.sln -v q -nologo || exit 1
 passed=0; failed=0
 for class in $(grep -ho "public class [A-Za-z]*Tests\b" tests/Lormezo.Tests/*.cs | awk '{print $3}' | sort); do
-	out=$(timeout 900 dotnet test tests/Lormezo.Tests/Lormezo.Tests.csproj --no-build --filter "FullyQualifiedName~Lormezo.Tests.$class." 2>&1)
+	out=$(timeout 600 dotnet test tests/Lormezo.Tests/Lormezo.Tests.csproj --no-build --filter "FullyQualifiedName~Lormezo.Tests.$class." 2>&1)
 	code=$?
 	echo "$out" | grep -E "^\s+Failed |Error Message|Passed!|Failed!" | head -20
 	p=$(echo "$out" | grep -oE "Passed: +[0-9]+" | grep -oE "[0-9]+" | tail -1)

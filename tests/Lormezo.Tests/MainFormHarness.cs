@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -59,6 +60,7 @@ namespace Lormezo.Tests
 		}
 
 		/// <summary>Runs answer on the first form of type T that opens (e.g. a modal dialog).</summary>
+		static readonly HashSet<Form> answered = new HashSet<Form>();
 		public static void WhenShown<T>(Action<T> answer) where T : Form
 		{
 			Timer timer = new Timer { Interval = 50 };
@@ -67,10 +69,11 @@ namespace Lormezo.Tests
 				foreach (Form f in Application.OpenForms)
 				{
 					T dialog = f as T;
-					if (dialog != null && dialog.Visible)
+					if (dialog != null && dialog.Visible && answered.Add(dialog))
 					{
 						timer.Stop();
 						timer.Dispose();
+						dialog.VisibleChanged += delegate { if (!dialog.Visible) answered.Remove(dialog); };
 						answer(dialog);
 						return;
 					}

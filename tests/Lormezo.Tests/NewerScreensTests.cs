@@ -74,16 +74,20 @@ namespace Lormezo.Tests
 			Assert.True(done());
 		}
 
-		// Answers the next visible window of the given type name (a dialog the handler shows modally).
+		// Answers the next visible window of the given type name (a dialog the handler shows modally),
+		// never one answered while it is still shown: a closing dialog can still be visible when the next one is awaited.
+		static readonly HashSet<Form> answered = new HashSet<Form>();
 		static void WhenShown(string typeName, Action<Form> answer)
 		{
 			Timer timer = new Timer { Interval = 100 };
 			timer.Tick += delegate
 			{
-				Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Visible && o.GetType().Name == typeName);
+				Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Visible && o.GetType().Name == typeName && !answered.Contains(o));
 				if (f == null)
 					return;
 				timer.Dispose();
+				answered.Add(f);
+				f.VisibleChanged += delegate { if (!f.Visible) answered.Remove(f); };
 				answer(f);
 			};
 			timer.Start();
