@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -66,6 +67,7 @@ namespace Lormezo.Tests
 			Timer timer = new Timer { Interval = 50 };
 			timer.Tick += delegate
 			{
+				answered.RemoveWhere(o => !o.Visible || !Application.OpenForms.Cast<Form>().Contains(o));
 				foreach (Form f in Application.OpenForms)
 				{
 					T dialog = f as T;
@@ -73,7 +75,6 @@ namespace Lormezo.Tests
 					{
 						timer.Stop();
 						timer.Dispose();
-						dialog.VisibleChanged += delegate { if (!dialog.Visible) answered.Remove(dialog); };
 						answer(dialog);
 						return;
 					}

@@ -82,12 +82,12 @@ namespace Lormezo.Tests
 			Timer timer = new Timer { Interval = 100 };
 			timer.Tick += delegate
 			{
+				answered.RemoveWhere(o => !o.Visible || !Application.OpenForms.Cast<Form>().Contains(o));
 				Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Visible && o.GetType().Name == typeName && !answered.Contains(o));
 				if (f == null)
 					return;
 				timer.Dispose();
 				answered.Add(f);
-				f.VisibleChanged += delegate { if (!f.Visible) answered.Remove(f); };
 				answer(f);
 			};
 			timer.Start();

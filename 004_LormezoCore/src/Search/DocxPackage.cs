@@ -45,7 +45,7 @@ namespace Lormezo.Core.Search
             {
                 try
                 {
-                    using (Package package = Package.Open(filename, FileMode.Open, FileAccess.Read))
+                    using (Package package = Package.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         PackagePart documentXmlPart = GetDocumentXmlPart(package);
                         if (documentXmlPart != null)
@@ -162,7 +162,7 @@ namespace Lormezo.Core.Search
                 log.Debug("Copying images from " + filename);
                 if (File.Exists(filename))
                 {
-                    using (Package package = Package.Open(filename, FileMode.Open, FileAccess.Read))
+                    using (Package package = Package.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         PackagePart documentXmlPart = GetDocumentXmlPart(package);
                         if (documentXmlPart != null)
@@ -245,7 +245,7 @@ namespace Lormezo.Core.Search
             {
                 if (File.Exists(filename))
                 {
-                    using (Package package = Package.Open(filename, FileMode.Open, FileAccess.Read))
+                    using (Package package = Package.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         PackagePart documentXmlPart = GetDocumentXmlPart(package);
                         if (documentXmlPart != null)
