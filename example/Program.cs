@@ -50,6 +50,9 @@ namespace Lormezo.Example
 			Text = "Lormezo.Example - " + pc.Project.Title;
 			ClientSize = new System.Drawing.Size(1000, 680);
 			Controls.Add(view);
+			// The outline pane stays on the window, behind the screen shown, as in a main window: its refresh names its parent.
+			outline.Dock = DockStyle.Fill;
+			view.Controls.Add(outline);
 			Controls.Add(list);
 
 			outline.ProjectController = pc;
@@ -58,6 +61,7 @@ namespace Lormezo.Example
 			Add("ArticleView", () =>
 			{
 				articleView = new ArticleView(pc, outline);
+				articleView.Navigation += (s, e) => Viewed(articleView.CurrentArticle);
 				if (currentId != null)
 					Navigate(currentId);
 				return articleView;
@@ -108,7 +112,7 @@ namespace Lormezo.Example
 			Add("RecentlyViewed", () => recent);
 			Add("ArticleBreadcrumb", () =>
 			{
-				crumb = new ArticleBreadcrumb { ProjectController = pc, Dock = DockStyle.Top };
+				crumb = new ArticleBreadcrumb { ProjectController = pc, Dock = DockStyle.Top, SynchronizedOutlineControl = outline, PathSeparator = outline.PathSeparator };
 				crumb.SetSelectedPath(null, currentId);
 				crumb.SelectionChanged += (s, e) => OpenArticle(e.Id, false);
 				return crumb;
@@ -160,20 +164,25 @@ namespace Lormezo.Example
 				screen.Dock = DockStyle.Fill;
 			view.Controls.Clear();
 			view.Controls.Add(screen);
+			view.Controls.Add(outline);
 			screen.Refresh();
 			if (list.SelectedItem as string != name)
 				list.SelectedItem = name;
 		}
 
-		// What the user opens goes to the recently viewed list and the breadcrumb.
 		void Navigate(string id)
 		{
 			currentId = id;
 			articleView.NavigateArticleId(id);
-			if (articleView.CurrentArticle != null)
-				pc.UserProjectSettings.AddRecentArticle(articleView.CurrentArticle);
+		}
+
+		// What the user opens, here or by a link in the view, goes to the recently viewed list and the breadcrumb.
+		void Viewed(Article article)
+		{
+			currentId = article.Id;
+			pc.UserProjectSettings.AddRecentArticle(article);
 			if (crumb != null)
-				crumb.SetSelectedPath(null, id);
+				crumb.SetSelectedPath(null, article.Id);
 		}
 
 		void OpenFile(string id)

@@ -731,6 +731,7 @@ namespace Lormezo.Core
 			domain.ModifyDate = DateTime.Now;
 			domain.ModifyUser = user;
 			domain.Theme = theme;
+			domain.Description = description;
 			domain.Separator = separator;
 			domain.SeparatorNewLine = separatorNewline;
 			serializer.Serialize(stream, domain);

@@ -71,8 +71,6 @@ namespace Lormezo
 			themeChanged = (theme != domain.Theme);
 			try
 			{
-				// UpdateDomain takes the description but does not store it, so it is set here.
-				domain.Description = descriptionTextBox.Text;
 				domainController.UpdateDomain(titleTextBox.Text, theme, descriptionTextBox.Text,
 					termDisplaySettings.Separator, termDisplaySettings.SeparatorNewLine, Environment.UserName);
 				DialogResult = DialogResult.OK;

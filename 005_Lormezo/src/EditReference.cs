@@ -956,7 +956,7 @@ namespace Lormezo {
             try {
                 // The text is handed to the shell to open. Any failure, including empty text, is
                 // ignored.
-                System.Diagnostics.Process.Start(this.urlTextBox.Text);
+                Lormezo.Utilities.ShellServices.OpenFile(this.urlTextBox.Text);
             }
             catch (Exception) { // link was unavailable
             }

@@ -604,6 +604,7 @@ namespace Lormezo
 
         private void tablePropertiesButtonItem_Activate(object sender, System.EventArgs e)
         {
+            GetCurrentBrowser().TableProperties();
         }
 
         private void tableAddRowBeforeButtonItem_Activate(object sender, System.EventArgs e)

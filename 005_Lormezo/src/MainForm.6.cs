@@ -627,7 +627,7 @@ namespace Lormezo
 				{
 					try
 					{
-						Process.Start(externalUri.AbsoluteUri);
+						ShellServices.OpenFile(externalUri.AbsoluteUri);
 					}
 					catch (Exception)
 					{
@@ -676,7 +676,7 @@ namespace Lormezo
 			}
 
 			importWikiButtonItem.Enabled = (b != null && b.Protocol == BrowserProtocol.Wikipedia && !domainReadOnly);
-			editCurrentTermMenuItem.Enabled = (b != null && (b.Protocol == BrowserProtocol.Local || b.Protocol == BrowserProtocol.Domain) && !domainReadOnly);
+			editCurrentTermMenuItem.Enabled = (b != null && (b.Protocol == BrowserProtocol.Term || b.Protocol == BrowserProtocol.Domain) && !domainReadOnly);
 
 			toolStripStatusLabel.Text = MainFormStrings.statusReady;
 		}

@@ -787,7 +787,7 @@ namespace Lormezo
 			string googleSearch = "http://www.google.de/search?rls=de&sourceid=lormezo&ie=utf-8&oe=utf-8&lr=lang_de&q=";
 			// The term title is URL-encoded because it is appended directly as the q parameter.
 			string searchString = System.Web.HttpUtility.UrlEncode(((TD.SandBar.MenuButtonItem)sender).Tag.ToString());
-			System.Diagnostics.Process.Start(googleSearch+searchString);
+			Lormezo.Utilities.ShellServices.OpenFile(googleSearch+searchString);
 		}
 
 		private void wikiMenuButtonItem_Activate(object sender, System.EventArgs e)

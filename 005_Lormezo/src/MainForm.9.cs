@@ -173,14 +173,15 @@ namespace Lormezo {
 				TreeNode oNode = new TreeNode(oChild.Data.Title);
 				oNode.Tag = oChild;
 
-				// MarkColor is a color name. The color is applied only when the lookup gives a
-				// value other than Color.Empty. Any exception is ignored, so a bad name leaves the
+				// MarkColor is a color name. The color is applied only when the lookup gives an
+				// opaque one: an unknown name (a new term's "0") gives a transparent color, which
+				// Mono draws invisibly. Any exception is ignored, so a bad name leaves the
 				// default text color.
 				string markColor = oChild.Data.MarkColor;
 				if (markColor != null) {
 					try {
 						Color color = Color.FromName(markColor);
-						if (color != Color.Empty) {
+						if (color.A != 0) {
 							oNode.ForeColor = color;
 						}
 					}
@@ -713,7 +714,7 @@ namespace Lormezo {
 		#region "Help menu"
 
 		private void orderMenuButtonItem_Activate(object sender, System.EventArgs e) {
-			System.Diagnostics.Process.Start("http://www.order-site.example/order.aspx?locale=" + System.Threading.Thread.CurrentThread.CurrentUICulture.ToString());
+			Lormezo.Utilities.ShellServices.OpenFile("http://www.order-site.example/order.aspx?locale=" + System.Threading.Thread.CurrentThread.CurrentUICulture.ToString());
 		}
 		#endregion "Help menu"
 

@@ -274,15 +274,14 @@ namespace Lormezo
                     }
                 }
 
-                // Renaming happens after linked terms are saved and before this article's own
-                // record is saved.
+                // The record is saved before renaming, because RenameTerm re-reads it and the
+                // rename event reloads this browser's article.
+                domainController.SaveTermArticle((TermArticle) currentArticle);
                 if(currentArticle.Title != title)
                 {
                     currentArticle.Title = title;
                     domainController.RenameTerm(currentArticle.Id, title);
                 }
-
-                domainController.SaveTermArticle((TermArticle) currentArticle);
 
                 // Raised before the flags are reset, because the event arguments read
                 // _parentsChanged and _childrenChanged.

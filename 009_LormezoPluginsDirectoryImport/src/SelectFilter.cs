@@ -51,7 +51,7 @@ namespace Lormezo.Plugins.DirectoryImport
             {
                 table.Controls.Add(textBox, 1, table.RowCount);
                 // typing a list chooses it
-                textBox.TextChanged += (s, e) => radioButton.Checked = true;
+                textBox.TextChanged += (s, e) => radioButton.Checked |= textBox.Text.Length > 0;
             }
             table.RowCount++;
             return radioButton;

@@ -408,11 +408,11 @@ namespace Lormezo.Plugins.FolderExport
                 try
                 {
                     var content = projectController.GetArticleContent(article.Id, article.Format);
-                    // Only RTF content is loaded. For other formats the file still gets saved, but
-                    // it holds just the title.
-                    if (content != null && content.Length > 0 && article.Format == ArticleFormat.TextRTF)
+                    // Only the text editor's content (WordprocessingML) is loaded. For other formats
+                    // the file still gets saved, but it holds just the title.
+                    if (content != null && content.Length > 0 && article.Format == ArticleFormat.WordprocessingML)
                     {
-                        serverTextControl.Selection.Load(content, BinaryStreamType.RichTextFormat);
+                        serverTextControl.Selection.Load(content, BinaryStreamType.WordprocessingML);
                     }
                 }
                 catch (Exception ex)

@@ -292,6 +292,13 @@ namespace Lormezo.References
                     .OrderBy(r => r.Tag)
                     .Select(reference => reference);
 
+                if (updateTypes)
+                {
+                    // The type filter is cleared before the rows are filtered, so they match the
+                    // "show all" that the rebuild below selects.
+                    typeFilterComboBox.SelectedIndexChanged -= typeFilterComboBox_SelectedIndexChanged;
+                    typeFilterComboBox.SelectedIndex = -1;
+                }
                 query = FilterReferences(query);
 
                 referenceIds = query.Select(r => r.Id).ToList();

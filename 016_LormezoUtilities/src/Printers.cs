@@ -87,6 +87,10 @@ namespace Lormezo.Utilities
 			}
 			catch (Exception)
 			{
+				// Without WMI (not on Windows) the print system's printers are listed, its default one marked.
+				string defaultPrinter = new System.Drawing.Printing.PrinterSettings().PrinterName;
+				foreach (string name in System.Drawing.Printing.PrinterSettings.InstalledPrinters)
+					printers.Add(new PrinterInfo { Caption = name, DeviceID = name, DriverName = string.Empty, IsDefault = name == defaultPrinter });
 			}
 			// Yielding from a prepared list keeps the try blocks free of yield, which C# forbids
 			// inside try with catch; the query still runs only when enumeration starts.

@@ -135,8 +135,9 @@ namespace Lormezo.Utilities
 
 		public static void OpenFile (string file)
 		{
-			// Without the Windows shell the file opens with its default program.
-			if (Environment.OSVersion.Platform != PlatformID.Win32NT) { System.Diagnostics.Process.Start(file); return; }
+			// Without the Windows shell the file or address opens with its default program. Mono's shell execute
+			// finds xdg-open but does not run it, so xdg-open is started itself.
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT) { System.Diagnostics.Process.Start("xdg-open", "\"" + file + "\""); return; }
 			ShellExecuteInfo info = new ShellExecuteInfo ();
 
 			// ShellExecuteEx requires Size to hold the marshalled size of the structure.
@@ -154,7 +155,7 @@ namespace Lormezo.Utilities
 		public static void OpenFileAs (string file)
 		{
 			// Without the Windows shell there is no "open with" dialog: the file opens with its default program.
-			if (Environment.OSVersion.Platform != PlatformID.Win32NT) { System.Diagnostics.Process.Start(file); return; }
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT) { System.Diagnostics.Process.Start("xdg-open", "\"" + file + "\""); return; }
 			ShellExecuteInfo info = new ShellExecuteInfo ();
 
 			info.Size = Marshal.SizeOf (info);

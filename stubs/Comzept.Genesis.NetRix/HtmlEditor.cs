@@ -486,7 +486,11 @@ namespace Comzept.Genesis.NetRix {
 		}
 
 		public void PrintPageSetup() { using (var d = new PageSetupDialog { Document = Printer() }) d.ShowDialog(); }
-		public void PrintWithPreview() { using (var d = new PrintPreviewDialog { Document = Printer() }) d.ShowDialog(); }
+		public void PrintWithPreview() {
+			var c = Printer().PrintController;
+			using (var d = new PrintPreviewDialog { Document = printDocument }) d.ShowDialog();
+			printDocument.PrintController = c;
+		}
 		public void PrintImmediately() { Printer().Print(); }
 	}
 

@@ -149,6 +149,13 @@ namespace DevComponents.DotNetBar
 	{
 		ToolStripDropDown dropDown;
 
+		// Markup text is shown without its tags.
+		public override string Text
+		{
+			get { return base.Text; }
+			set { base.Text = Markup.Strip(value); }
+		}
+
 		public ButtonX() { SubItems = new SubItemsCollection(null); }
 
 		public SubItemsCollection SubItems { get; }
@@ -449,6 +456,22 @@ namespace DevComponents.DotNetBar.Controls
 	{
 		public eDotNetBarStyle Style { get; set; }
 		public string WatermarkText { get; set; }
+		DrawItemEventHandler drawItem;
+		public new event DrawItemEventHandler DrawItem { add { drawItem += value; } remove { drawItem -= value; } }
+
+		// An owner-drawn item is drawn by the code's handler; without one, the control draws the item's text.
+		protected override void OnDrawItem(DrawItemEventArgs e)
+		{
+			base.OnDrawItem(e);
+			if (drawItem != null)
+				drawItem(this, e);
+			else if (e.Index >= 0 && e.Index < Items.Count)
+			{
+				e.DrawBackground();
+				TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis);
+				e.DrawFocusRectangle();
+			}
+		}
 	}
 
 	public class DataGridViewX : DataGridView
@@ -484,7 +507,36 @@ namespace DevComponents.DotNetBar.Controls
 		public object CheckValueUnchecked { get { return FalseValue; } set { FalseValue = value; } }
 	}
 
-	public class DataGridViewCheckBoxXCell : DataGridViewCheckBoxCell { }
+	// The cell holds its column's check values: a click flips it at once, and it shows checked while it holds the checked value.
+	public class DataGridViewCheckBoxXCell : DataGridViewCheckBoxCell
+	{
+		DataGridViewCheckBoxXColumn Column { get { return OwningColumn as DataGridViewCheckBoxXColumn; } }
+
+		protected override void OnMouseDown(DataGridViewCellMouseEventArgs e)
+		{
+			if (Column == null || ReadOnly || e.Button != MouseButtons.Left)
+				base.OnMouseDown(e);
+			else
+				Value = Equals(Value, Column.CheckValueChecked) ? Column.CheckValueUnchecked : Column.CheckValueChecked;
+		}
+
+		protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates elementState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
+		{
+			if (Column == null)
+			{
+				base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts);
+				return;
+			}
+			base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, paintParts & ~DataGridViewPaintParts.ContentForeground);
+			Rectangle box = new Rectangle(cellBounds.X + (cellBounds.Width - 13) / 2, cellBounds.Y + (cellBounds.Height - 13) / 2, 13, 13);
+			ControlPaint.DrawCheckBox(graphics, box, Equals(value, Column.CheckValueChecked) ? ButtonState.Checked | ButtonState.Flat : ButtonState.Flat);
+		}
+
+		public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+		{
+			return Column == null ? base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter) : Value;
+		}
+	}
 
 	public class GroupPanel : Panel
 	{

@@ -61,12 +61,13 @@ namespace DevComponents.DotNetBar
 		{
 			using (var form = new Form { Text = info.Title, FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, StartPosition = FormStartPosition.CenterScreen, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink })
 			{
-				var flow = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(10) };
+				var flow = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoSize = true, Padding = new Padding(10) };
 				flow.Controls.Add(new Label { Text = info.Header, AutoSize = true, MaximumSize = new Size(420, 0), Font = new Font(form.Font, FontStyle.Bold) });
 				flow.Controls.Add(new Label { Text = info.Text, AutoSize = true, MaximumSize = new Size(420, 0) });
 				foreach (Command c in info.ButtonCommands ?? new Command[0])
 				{
-					var b = new Button { Text = c.Text, Image = c.Image, AutoSize = true, TextImageRelation = TextImageRelation.ImageBeforeText };
+					int h = TextRenderer.MeasureText(c.Text, form.Font, new Size(380, 0), TextFormatFlags.WordBreak).Height;
+					var b = new Button { Text = c.Text, Image = c.Image, Size = new Size(420, Math.Max(h, c.Image == null ? 0 : c.Image.Height) + 12), TextAlign = ContentAlignment.MiddleLeft, ImageAlign = ContentAlignment.MiddleLeft, TextImageRelation = TextImageRelation.ImageBeforeText };
 					b.Click += (s, e) => c.Execute();
 					flow.Controls.Add(b);
 				}
@@ -88,6 +89,8 @@ namespace DevComponents.DotNetBar
 				}
 				flow.Controls.Add(buttons);
 				form.Controls.Add(flow);
+				form.KeyPreview = true;
+				form.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) form.Close(); };
 				Form outer = current;
 				current = form;
 				result = eTaskDialogResult.Cancel;

@@ -159,7 +159,11 @@ namespace DevComponents.DotNetBar
 				else if (item is LabelItem)
 					menu.Items.Add(new ToolStripLabel(Markup.Strip(item.Text)));
 				else
+				{
+					// A panel that sizes itself to its content is laid out only when shown: it gets that size here.
+					item.GetView().Size = item.GetView().PreferredSize;
 					menu.Items.Add(new ToolStripControlHost(item.GetView()) { AutoSize = true });
+				}
 			}
 			return menu;
 		}
@@ -195,6 +199,9 @@ namespace DevComponents.DotNetBar
 
 		protected override void OnClick(EventArgs e)
 		{
+			// Mono sends a mouse click twice, as a standard click (with the mouse's arguments) and as the button's own: the button's counts.
+			if (e is MouseEventArgs)
+				return;
 			base.OnClick(e);
 			item.RaiseClick();
 		}
@@ -521,7 +528,7 @@ namespace DevComponents.DotNetBar
 		{
 			base.RaiseClick();
 			if (view != null && view.Parent == OwnerBar)
-				OwnerBar.SelectedItem = this;
+				OwnerBar.Choose(this);
 		}
 
 		internal CrumbBar OwnerBar
@@ -545,7 +552,7 @@ namespace DevComponents.DotNetBar
 				if (child == null || !child.Visible)
 					continue;
 				var mi = new ToolStripMenuItem(Markup.Strip(child.Text), child.Image);
-				mi.Click += (s, e) => OwnerBar.SelectedItem = child;
+				mi.Click += (s, e) => OwnerBar.Choose(child);
 				menu.Items.Add(mi);
 			}
 			menu.Show(view, new Point(0, view.Height));
@@ -578,8 +585,16 @@ namespace DevComponents.DotNetBar
 					return;
 				selected = value;
 				Rebuild();
-				SelectedItemChanged?.Invoke(this, new CrumbBarSelectionEventArgs(value));
 			}
+		}
+
+		// A crumb chosen by the user raises SelectedItemChanged; one selected by code does not.
+		internal void Choose(CrumbBarItem item)
+		{
+			if (selected == item)
+				return;
+			SelectedItem = item;
+			SelectedItemChanged?.Invoke(this, new CrumbBarSelectionEventArgs(item));
 		}
 
 		// Shows the path from the root item to the selected one, each crumb with a menu of its children.

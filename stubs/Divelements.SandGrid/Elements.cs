@@ -78,9 +78,10 @@ namespace Divelements.SandGrid {
 
 		protected internal virtual void DrawRowForeground(RenderingContext context, Rectangle bounds, GridColumn[] columns, TextFormattingInformation[] textFormats) {
 			Graphics g = context.Graphics;
-			Color fore = Selected && context.ContainsFocus ? SystemColors.HighlightText : grid.ForeColor;
+			bool highlight = Selected && context.ContainsFocus;
 			for (int i = 0; i < columns.Length; i++) {
 				GridColumn c = columns[i];
+				Color fore = highlight ? SystemColors.HighlightText : c.UseCellForeColor ? SystemColors.WindowText : grid.ForeColor;
 				Rectangle cell = new Rectangle(bounds.X + c.left, bounds.Y, c.actualWidth, bounds.Height);
 				System.Drawing.Drawing2D.GraphicsState state = g.Save();
 				g.IntersectClip(cell);

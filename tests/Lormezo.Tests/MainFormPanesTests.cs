@@ -228,6 +228,7 @@ namespace Lormezo.Tests
 				Until(() => tree.Nodes.Count == 1 && tree.Nodes[0].Nodes.Count == 3);
 				TreeNode root = tree.Nodes[0];
 				Assert.Equal(new[] { "Anker", "Boot", "Hafen" }, Children(root));
+				Assert.All(root.Nodes.Cast<TreeNode>(), n => Assert.True(n.ForeColor.IsEmpty || n.ForeColor.A == 255, n.Text + " is drawn in " + n.ForeColor));
 
 				Click(form, root.Nodes[2]);
 				Assert.Equal("Hafen", Current(form).CurrentArticle.Title);
@@ -324,6 +325,89 @@ namespace Lormezo.Tests
 				Assert.Equal(ReferenceType.Buch, book.ReferenceType);
 				ReferenceManager.GetInstance().InitDomain(Domain(form));
 				Assert.Equal("Moby-Dick", ReferenceManager.GetInstance().References.Cast<Reference>().Single().Title);
+			}
+			finally
+			{
+				form.Dispose();
+			}
+		}
+
+		[Fact]
+		public void OrderGoogleAndWebLinksHandTheAddressToXdgOpen()
+		{
+			// The desktop's opener, xdg-open, stands in as a script that notes what it is given.
+			string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lormezo-open-" + Guid.NewGuid().ToString("N"))).FullName, opened = Path.Combine(dir, "opened");
+			File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" >> " + opened + "\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(dir, "xdg-open")).WaitForExit();
+			string path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+			MainForm form = MainFormHarness.Start(MainFormHarness.NewDomain("Seefahrt", "Hafen"));
+			try
+			{
+				MainFormHarness.Call(form, "orderMenuButtonItem_Activate");
+				MainFormHarness.Call(form, "googleMenuButtonItem_Activate", new MenuButtonItem { Tag = "Hafen Kai" }, EventArgs.Empty);
+				MainFormHarness.Call(form, "HtmlEditor_BeforeNavigate", Current(form).HtmlEditor, new Comzept.Genesis.NetRix.Events.BeforeNavigateEventArgs("http://127.0.0.1/seekarte#nord"));
+				Until(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 3);
+				string[] lines = File.ReadAllLines(opened);
+				Assert.Contains(lines, l => l.StartsWith("http://www.order-site.example/order.aspx?locale="));
+				Assert.Contains(lines, l => l.StartsWith("http://www.google.de/search?") && l.EndsWith("&q=Hafen+Kai"));
+				Assert.Contains("http://127.0.0.1/seekarte#nord", lines);
+			}
+			finally
+			{
+				form.Dispose();
+				Environment.SetEnvironmentVariable("PATH", path);
+			}
+		}
+
+		// Runs start (which calls DoDragDrop) and returns the data it drags: Mono's drag loop runs
+		// an invoked call, which reads the drag's data and ends the loop as a release would.
+		static IDataObject Dragged(Control source, Action start)
+		{
+			IDataObject data = null;
+			Action take = delegate
+			{
+				object dnd = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Dnd", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+				object drag = Private<object>(dnd, "drag_data");
+				data = (IDataObject)drag.GetType().GetField("Data").GetValue(drag);
+				dnd.GetType().GetField("tracking", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dnd, false);
+			};
+			new System.Threading.Thread(() => { System.Threading.Thread.Sleep(300); source.BeginInvoke(take); }).Start();
+			start();
+			return data;
+		}
+
+		static void Raise(Control target, string handler, DragEventArgs e)
+		{
+			typeof(Control).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(DragEventArgs) }, null).Invoke(target, new object[] { e });
+		}
+
+		[Fact]
+		public void AnOutlineTermDraggedOntoTheEditedTermsChildrenBecomesItsChild()
+		{
+			MainForm form = MainFormHarness.Start(MainFormHarness.NewDomain("Seefahrt", "Anker", "Hafen"));
+			try
+			{
+				DomainController dc = Domain(form);
+				string anker = dc.GetTermIdForName("Anker"), hafen = dc.GetTermIdForName("Hafen");
+				form.OpenTerm(hafen, true);
+				MainFormHarness.Call(form, "editcurrentTermMenuItem_Click");
+				MainFormHarness.Call(form, "viewOutlineMenuButtonItem_Activate");
+				TreeView tree = Field<TreeView>(form, "outlineTreeView2");
+				Until(() => tree.Nodes.Count == 1 && tree.Nodes[0].Nodes.Count == 2);
+				TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Anker");
+				IDataObject data = Dragged(tree, () => MainFormHarness.Call(form, "outlineTreeView2_ItemDrag", tree, new ItemDragEventArgs(MouseButtons.Left, node)));
+				Assert.NotNull(data);
+
+				SandGrid children = Private<SandGrid>(Current(form), "childrenSandGrid");
+				DragEventArgs over = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+				Raise(children, "OnDragOver", over);
+				Assert.Equal(DragDropEffects.Copy, over.Effect);
+				Raise(children, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+				MainFormHarness.Call(form, "saveMenuItem_Click");
+				Assert.Contains(anker, dc.GetTermArticleById(hafen).Children.Cast<string>());
+				Until(() => tree.Nodes[0].Nodes.Count == 1);
+				Assert.Equal(new[] { "Anker" }, Children(tree.Nodes[0].Nodes[0]));
 			}
 			finally
 			{

@@ -247,14 +247,25 @@ namespace Lormezo.Tests
 			return null;
 		}
 
-		// Answers the next LookupArticle by picking the article in its index tab.
+		// Answers the next LookupArticle by picking the article in its index tab, again until it
+		// closes: the index may still be loading when the dialog first shows.
 		static void Pick(string articleId)
 		{
 			WhenShown("LookupArticle", f =>
 			{
-				Field<SuperTabControl>(f, "superTabControl").SelectedTab = Field<SuperTabItem>(f, "indexSuperTabItem");
-				Field<IndexGrid>(f, "indexGrid").SelectedArticleId = articleId;
-				Call(f, "indexGrid_DoubleClickOrEnter");
+				Timer timer = new Timer { Interval = 100 };
+				timer.Tick += delegate
+				{
+					if (!f.Visible)
+					{
+						timer.Dispose();
+						return;
+					}
+					Field<SuperTabControl>(f, "superTabControl").SelectedTab = Field<SuperTabItem>(f, "indexSuperTabItem");
+					Field<IndexGrid>(f, "indexGrid").SelectedArticleId = articleId;
+					Call(f, "indexGrid_DoubleClickOrEnter");
+				};
+				timer.Start();
 			});
 		}
 
@@ -521,6 +532,10 @@ namespace Lormezo.Tests
 				Field<TextBox>(details, "titleTextBox").Text = "Seehandbuch Nord";
 				details.SaveAndClose();
 				Assert.Equal("Seehandbuch Nord", pc.ReferenceController.GetReferenceById(book.Id).Title);
+				// The edit rebuilds the type filter: it and the rows show all types again.
+				Until(() => rows.RowCount == 2);
+				Assert.Equal(0, types.SelectedIndex);
+				Assert.Equal(3, types.Items.Count);
 
 				grid.SelectedReferenceId = book.Id;
 				Answer("Yes");
@@ -606,6 +621,107 @@ namespace Lormezo.Tests
 				Assert.Equal(3, links.Length);
 				Call(view, "navigationButton_Click", links[0], EventArgs.Empty);
 				Assert.Equal(20, results.Items.Count);
+			}
+			pc.Dispose();
+		}
+
+		// Clicks an item as the mouse does: its own Click handlers run.
+		static void Click(BaseItem item)
+		{
+			typeof(BaseItem).GetMethod("RaiseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, null);
+		}
+
+		static string AddChild(FileProjectController pc, string title, string parentId)
+		{
+			Article article = pc.CreateArticle(title);
+			pc.SaveArticleData(article);
+			pc.AddNewArticle(article, parentId);
+			return article.Id;
+		}
+
+		[Fact]
+		public void RecentlyViewedListsTheViewedArticlesAndOpensOne()
+		{
+			FileProjectController pc = NewProject("Kai", "Kran");
+			var recent = new RecentlyViewed { ProjectController = pc };
+			using (Form form = Show(recent))
+			{
+				string opened = null;
+				recent.OpenArticle += (s, e) => opened = e.Id;
+				foreach (string title in new[] { "Kai", "Kran" })
+					pc.UserProjectSettings.AddRecentArticle(pc.GetTermArticleById(pc.GetArticleIdByName(title)));
+				ButtonItem[] buttons = Field<ItemContainer>(recent, "itemContainer").SubItems.Cast<ButtonItem>().ToArray();
+				Assert.Equal(new[] { "Kran", "Kai" }, buttons.Select(b => b.Text));
+				Click(buttons[1]);
+				Assert.Equal(pc.GetArticleIdByName("Kai"), opened);
+			}
+			pc.Dispose();
+		}
+
+		[Fact]
+		public void BreadcrumbShowsThePathOfTheArticleAndACrumbOpensIt()
+		{
+			FileProjectController pc = NewProject("Becken");
+			string becken = pc.GetArticleIdByName("Becken"), kai = AddChild(pc, "Kai", becken), poller = AddChild(pc, "Poller", kai);
+			var outline = new OutlineGrid { ProjectController = pc };
+			var crumb = new ArticleBreadcrumb { ProjectController = pc, SynchronizedOutlineControl = outline, PathSeparator = outline.PathSeparator, Dock = DockStyle.Top };
+			var panel = new Panel();
+			panel.Controls.Add(outline);
+			panel.Controls.Add(crumb);
+			outline.Dock = DockStyle.Fill;
+			using (Form form = Show(panel))
+			{
+				outline.Refresh();
+				string opened = null;
+				crumb.SelectionChanged += (s, e) => opened = e.Id;
+				crumb.SetSelectedPath(null, poller);
+				Assert.Null(opened);
+				Assert.Equal(string.Join(outline.PathSeparator, becken, kai, poller), crumb.SelectedPath);
+				var path = new List<CrumbBarItem>();
+				for (BaseItem i = Field<CrumbBar>(crumb, "crumbBar").SelectedItem; i != null; i = i.Parent)
+					path.Insert(0, (CrumbBarItem)i);
+				Assert.Equal(new[] { "Hafen", "Becken", "Kai", "Poller" }, path.Select(i => i.Text));
+				// The whole path is in sight.
+				Control last = Field<Control>(path.Last(), "view");
+				Assert.True(crumb.RectangleToClient(last.RectangleToScreen(last.ClientRectangle)).Right <= crumb.ClientSize.Width);
+
+				Click(path[2]);
+				Assert.Equal(kai, opened);
+				Assert.Equal(string.Join(outline.PathSeparator, becken, kai), crumb.SelectedPath);
+				Assert.Equal(crumb.SelectedPath, outline.SelectedPath);
+			}
+			pc.Dispose();
+		}
+
+		[Fact]
+		public void PrintOptionsPreviewsTheArticleTheOutlineAndTheIndexAndPrints()
+		{
+			FileProjectController pc = NewProject("Kai", "Leuchtturm");
+			string kai = pc.GetArticleIdByName("Kai");
+			AddChild(pc, "Poller", kai);
+			var view = new ArticleView(pc, null);
+			using (Form form = Show(view))
+			{
+				view.NavigateArticleId(kai);
+				// The options are not shown: the preview is filled on a worker thread, which a painted text box does not take.
+				var print = new Lormezo.Backstage.PrintOptions { ProjectController = pc, CurrentEditor = view.Editor };
+				var worker = Field<System.ComponentModel.BackgroundWorker>(print, "backgroundWorker");
+				var tc = Field<TXTextControl.TextControl>(print, "textControl");
+				Func<string[]> lines = () => { Until(() => !worker.IsBusy); return tc.Text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToArray(); };
+				Field<DevComponents.DotNetBar.Controls.CheckBoxX>(print, "showPreviewCheckBox").Checked = true;
+				Assert.Equal("Kai", lines()[0]);
+
+				object content = Field<object>(print, "printContent1");
+				Click(Field<ButtonItem>(content, "buttonItem3"));
+				Assert.Equal(new[] { "├── Kai", "├──── Poller", "└── Leuchtturm" }, lines());
+				Click(Field<ButtonItem>(content, "buttonItem4"));
+				Assert.Equal(new[] { "K", "Kai", "L", "Leuchtturm", "P", "Poller" }, lines());
+
+				// Printing the index makes a job for the PDF printer, which writes a file.
+				string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+				int before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
+				Call(print, "printButton_Click");
+				Until(() => !worker.IsBusy && Directory.Exists(pdfs) && Directory.GetFiles(pdfs).Length > before);
 			}
 			pc.Dispose();
 		}

@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.Controls;
 using Lormezo.Core;
 using Lormezo.Core.Generic;
 using Lormezo.PluginInterfaces;
@@ -15,7 +18,7 @@ namespace Lormezo.Tests
 	// The newer plug-ins on a real FileProjectController, through their own worker classes.
 	public class PluginImportExportTests
 	{
-		class Host : IPluginHost
+		class Host : Form, IPluginHost
 		{
 			public IProjectController ProjectController { get; set; }
 			public List<string> Opened = new List<string>();
@@ -84,6 +87,106 @@ namespace Lormezo.Tests
 				tx.Load(pc.GetArticleContent(articleId, article.Format), BinaryStreamType.WordprocessingML);
 				return tx.Text;
 			}
+		}
+
+		static byte[] Docx(string text)
+		{
+			using (ServerTextControl tx = new ServerTextControl())
+			{
+				tx.Create();
+				tx.Text = text;
+				byte[] content;
+				tx.Save(out content, BinaryStreamType.WordprocessingML);
+				return content;
+			}
+		}
+
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+		static T Field<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo field = t.GetField(name, Any | BindingFlags.DeclaredOnly);
+				if (field != null)
+					return (T)field.GetValue(o);
+			}
+			throw new MissingFieldException(name);
+		}
+
+		// Shows the plug-in's options panel on the host, as the host does, and gives back the control behind it.
+		static Control Panel(IOptionsPlugin plugin, Host host, string field)
+		{
+			plugin.Host = host;
+			host.Controls.Add(plugin.Options);
+			host.Show();
+			return Field<Control>(plugin, field);
+		}
+
+		// Clicks the button as the user does, while a timer answers each dialog that opens with the next step
+		// (a step answers when it returns true) and closes message boxes, keeping their texts; waits until done.
+		static List<string> Click(ButtonX button, Func<bool> done, params Func<Form, bool>[] steps)
+		{
+			List<string> messages = new List<string>();
+			int step = 0;
+			bool busy = false;
+			using (Timer timer = new Timer { Interval = 100 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+					if (top != null && top.GetType().Name.Contains("MessageBox"))
+					{
+						messages.Add(string.Join(" ", top.GetType().GetFields(Any).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(top))));
+						top.Close();
+					}
+					else if (top != null && step < steps.Length && !busy)
+					{
+						busy = true;
+						if (steps[step](top))
+							step++;
+						busy = false;
+					}
+				};
+				timer.Start();
+				button.PerformClick();
+				for (DateTime end = DateTime.Now.AddSeconds(60); !(done() && step == steps.Length) && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+					Application.DoEvents();
+			}
+			Assert.Equal(steps.Length, step);
+			return messages;
+		}
+
+		static Func<Form, bool> On<T>(Action<T> answer) where T : Form
+		{
+			return form => { if (!(form is T)) return false; answer((T)form); return true; };
+		}
+
+		// Answers Mono's file or folder dialog with the path, or cancels it.
+		static Func<Form, bool> Pick(string path)
+		{
+			return form =>
+			{
+				object dialog = form.GetType().GetField("owner", Any)?.GetValue(form);
+				if (path == null && dialog is CommonDialog)
+					form.DialogResult = DialogResult.Cancel;
+				else if (dialog is FolderBrowserDialog)
+				{
+					((FolderBrowserDialog)dialog).SelectedPath = path;
+					form.DialogResult = DialogResult.OK;
+				}
+				else if (dialog is FileDialog)
+				{
+					Field<Control>(dialog, "fileNameComboBox").Text = path;
+					Field<Button>(dialog, "openSaveButton").PerformClick();
+				}
+				return dialog is CommonDialog;
+			};
+		}
+
+		static void Wizard(Form form, string wizard, string button)
+		{
+			Field<Button>(Field<Control>(form, wizard), button).PerformClick();
 		}
 
 		[Fact]
@@ -210,10 +313,9 @@ namespace Lormezo.Tests
 			Func<string, string, Article> add = (title, parentId) =>
 			{
 				Article article = pc.CreateArticle(title);
-				article.Format = ArticleFormat.TextRTF;
 				pc.SaveArticleData(article);
 				pc.AddNewArticle(article, parentId);
-				pc.SaveArticleContent(article, System.Text.Encoding.ASCII.GetBytes(@"{\rtf1\ansi Text von " + title + @"\par}"));
+				pc.SaveArticleContent(article, Docx("Text von " + title));
 				return article;
 			};
 			Article hafen = add("Hafen", null);
@@ -240,6 +342,109 @@ namespace Lormezo.Tests
 			Assert.Contains("Text von Poller", File.ReadAllText(poller));
 			Assert.StartsWith("Hafen", File.ReadAllText(Path.Combine(target, "Hafen", "Hafen.txt")));
 			Assert.Equal(5, Directory.GetFiles(target, "*.txt", SearchOption.AllDirectories).Length);
+		}
+
+		[Fact]
+		public void PanelsRunTheirJobsAsTheUserStartsThem()
+		{
+			// File import: the Text type, then the file picked in the dialog.
+			string file;
+			Host host = new Host { ProjectController = NewProject(out file) };
+			string dir = NewDir(), kran = Path.Combine(dir, "Kran.txt");
+			File.WriteAllText(kran, "Der Kran hebt Kisten.");
+			Control fileImport = Panel(new Lormezo.Plugins.FileImport.FileImport(), host, "importOptions");
+			Field<ButtonItem>(fileImport, "txtButtonItem").Checked = true;
+			Click(Field<ButtonX>(fileImport, "importButton"), () => true, Pick(kran));
+			Assert.Equal("Kran", host.ProjectController.GetArticleTitleById(Assert.Single(host.Opened)));
+			Assert.Contains("Der Kran hebt Kisten.", Text(host.ProjectController, host.Opened[0]));
+
+			// Directory import: the folder typed in the wizard, simple mode.
+			string root = Path.Combine(dir, "Akte");
+			Directory.CreateDirectory(Path.Combine(root, "Kai"));
+			File.WriteAllText(Path.Combine(root, "Kisten.txt"), "Kisten");
+			File.WriteAllText(Path.Combine(root, "Kai", "Tau.txt"), "Tau");
+			Control directoryImport = Panel(new Lormezo.Plugins.DirectoryImport.DirectoryImport(), host, "importOptions");
+			Click(Field<ButtonX>(directoryImport, "importButton"), () => host.Opened.Count == 2,
+				On<Lormezo.Plugins.DirectoryImport.ImportWizard>(w => { Field<TextBoxX>(w, "basePathTextBox").Text = root; Wizard(w, "wizard2", "next"); }),
+				On<Lormezo.Plugins.DirectoryImport.ImportWizard>(w => Wizard(w, "wizard2", "finish")));
+			Assert.Equal(new[] { "Kai" }, Children(host.ProjectController, "Akte"));
+			Assert.Equal("Kisten.txt", Assert.Single(host.ProjectController.GetArticleFiles(host.Opened[1])).Filename);
+
+			// Folder export: Text, the articles picked in the selection dialog, their attachments copied.
+			string target = Path.Combine(NewDir(), "Export");
+			Directory.CreateDirectory(target);
+			Control folderExport = Panel(new Lormezo.Plugins.FolderExport.FolderExport(), host, "exportOptions");
+			Field<ButtonItem>(folderExport, "txtButtonItem").Checked = true;
+			Field<CheckBoxX>(folderExport, "selectionCheckBox").Checked = true;
+			Click(Field<ButtonX>(folderExport, "exportButton"), () => true,
+				f =>
+				{
+					DataGridView grid = f is Lormezo.CommonControls.SelectArticles ? Field<DataGridView>(Field<Control>(f, "indexOutlineSelection"), "indexDataGridView") : null;
+					if (grid == null || grid.Rows.Count == 0)
+						return false;
+					foreach (DataGridViewRow row in grid.Rows)
+						if (new[] { "Akte", "Kai", "Kran" }.Contains(((lormeZo.Service.Contracts.Data.ArticleEntry)row.Tag).Title))
+							row.Cells[0].Value = "Y";
+					Field<ButtonX>(f, "okButton").PerformClick();
+					return true;
+				},
+				Pick(target));
+			Assert.Equal(new[] { "Akte", "Kran" }, Directory.GetDirectories(target).Select(Path.GetFileName).OrderBy(n => n));
+			Assert.Equal(new[] { "Akte.txt", "Kisten.txt" }, Directory.GetFiles(Path.Combine(target, "Akte")).Select(Path.GetFileName).OrderBy(n => n));
+			Assert.Contains("Der Kran hebt Kisten.", File.ReadAllText(Path.Combine(target, "Kran", "Kran.txt")));
+			Assert.True(File.Exists(Path.Combine(target, "Akte", "Kai", "Kai.txt")));
+		}
+
+		[Fact]
+		public void HarmlessMistakesGetTheCodesAnswer()
+		{
+			string file;
+			Host host = new Host { ProjectController = NewProject(out file) };
+
+			// File import: a cancelled file dialog imports nothing; a PDF, which cannot be read here, ends with the import error.
+			Control fileImport = Panel(new Lormezo.Plugins.FileImport.FileImport(), host, "importOptions");
+			Click(Field<ButtonX>(fileImport, "importButton"), () => true, Pick(null));
+			string pdf = Path.Combine(NewDir(), "Plan.pdf");
+			File.WriteAllText(pdf, "kein PDF");
+			Field<ButtonItem>(fileImport, "pdfButtonItem").Checked = true;
+			Assert.Contains("could not be imported", Assert.Single(Click(Field<ButtonX>(fileImport, "importButton"), () => true, Pick(pdf))));
+			Assert.Empty(host.Opened);
+			Assert.Empty(host.ProjectController.Project.Articles);
+
+			// Directory import: no folder, a missing one or a root keeps Next off; an empty extension list is no filter.
+			var wizard = new Lormezo.Plugins.DirectoryImport.ImportWizard("Hafen");
+			foreach (string path in new[] { "", Path.Combine(NewDir(), "fehlt"), Path.GetPathRoot(NewDir()) })
+			{
+				Field<TextBoxX>(wizard, "basePathTextBox").Text = path;
+				Assert.Equal(eWizardButtonState.False, Field<WizardPage>(wizard, "introWizardPage").NextButtonEnabled);
+			}
+			bool opensWithNoFilter = false;
+			wizard.Show();
+			Field<TextBoxX>(wizard, "basePathTextBox").Text = NewDir();
+			Field<CheckBoxX>(wizard, "advancedCheckBox").Checked = true;
+			Wizard(wizard, "wizard2", "next");
+			Click(Field<ButtonX>(wizard, "editFilterButton"), () => true, On<Lormezo.Plugins.DirectoryImport.SelectFilter>(d =>
+			{
+				opensWithNoFilter = Field<RadioButton>(d, "noneRadioButton").Checked;
+				Field<RadioButton>(d, "includeRadioButton").Checked = true;
+				Field<TextBox>(d, "includeTextBox").Text = " ";
+				((Button)d.AcceptButton).PerformClick();
+			}));
+			Assert.True(opensWithNoFilter);
+			Assert.Null(wizard.IncludeExtensions);
+			Assert.Equal("All files", Field<LabelX>(wizard, "filterLabel").Text);
+			wizard.Close();
+
+			// Folder export: a cancelled folder dialog, or a cancelled question about a folder that is not empty, writes nothing.
+			Article kai = host.ProjectController.CreateArticle("Kai");
+			host.ProjectController.SaveArticleData(kai);
+			host.ProjectController.AddNewArticle(kai);
+			string target = NewDir();
+			File.WriteAllText(Path.Combine(target, "alt.txt"), "alt");
+			Control folderExport = Panel(new Lormezo.Plugins.FolderExport.FolderExport(), host, "exportOptions");
+			Click(Field<ButtonX>(folderExport, "exportButton"), () => true, Pick(null));
+			Click(Field<ButtonX>(folderExport, "exportButton"), () => true, Pick(target), f => { if (f.GetType() != typeof(Form)) return false; f.Close(); return true; });
+			Assert.Equal(new[] { Path.Combine(target, "alt.txt") }, Directory.GetFileSystemEntries(target));
 		}
 	}
 }

@@ -16,7 +16,7 @@ using DevComponents.Editors;
 
 namespace Lormezo.CommonControls.Controls
 {
-	public partial class OutlineGrid : UserControl
+	public partial class OutlineGrid : UserControl, Interfaces.IOutlineControl
 	{
 		#region Members
 
