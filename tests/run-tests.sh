@@ -7,7 +7,7 @@ passed=0; failed=0
 for class in $(grep -ho "public class [A-Za-z]*Tests\b" tests/Lormezo.Tests/*.cs | awk '{print $3}' | sort); do
 	out=$(timeout 600 dotnet test tests/Lormezo.Tests/Lormezo.Tests.csproj --no-build --filter "FullyQualifiedName~Lormezo.Tests.$class." 2>&1)
 	code=$?
-	echo "$out" | grep -E "^\s+Failed |Error Message|Passed!|Failed!" | head -20
+	echo "$out" | grep -E -A3 "Error Message|Passed!|Failed!" | grep -v "^\s*at " | head -30
 	p=$(echo "$out" | grep -oE "Passed: +[0-9]+" | grep -oE "[0-9]+" | tail -1)
 	f=$(echo "$out" | grep -oE "Failed: +[0-9]+" | grep -oE "[0-9]+" | tail -1)
 	passed=$((passed + ${p:-0}))

@@ -405,7 +405,7 @@ namespace Lormezo.Plugins.WordExport
 			}
 
 			this.DialogResult = DialogResult.OK;
-			System.Diagnostics.Process.Start(this.filename);
+			Lormezo.Utilities.ShellServices.OpenFile(this.filename);
 		}
 
 		private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)

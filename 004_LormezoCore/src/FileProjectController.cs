@@ -2889,7 +2889,7 @@ namespace Lormezo.Core
       {
         try
         {
-          System.Diagnostics.Process.Start(fileInfo.FullName);
+          Lormezo.Utilities.ShellServices.OpenFile(fileInfo.FullName);
         }
         catch (Exception ex)
         {

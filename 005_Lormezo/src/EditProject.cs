@@ -299,7 +299,7 @@ namespace Lormezo
         private void folderButton_Click(object sender, EventArgs e)
         {
             if (Directory.Exists(this.folderTextBox.Text))
-                Process.Start(folderTextBox.Text);
+                Lormezo.Utilities.ShellServices.OpenFile(folderTextBox.Text);
         }
 
         private void EditDomain_Shown(object sender, EventArgs e)

@@ -807,7 +807,7 @@ namespace Lormezo
 
 			if (System.IO.File.Exists(manualIndex) == true)
 			{
-				System.Diagnostics.Process.Start(manualIndex);
+				Lormezo.Utilities.ShellServices.OpenFile(manualIndex);
 			}
 			else
 			{

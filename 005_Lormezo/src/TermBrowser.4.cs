@@ -253,7 +253,7 @@ namespace Lormezo
 		{
 			string url = "http://www.google.de/search?rls=de&sourceid=lormezo&ie=utf-8&oe=utf-8&lr=lang_de&q=";
 			string queryArg = HttpUtility.UrlEncode(this.HtmlEditor.Selection.Text);
-			System.Diagnostics.Process.Start(url+queryArg);
+			Lormezo.Utilities.ShellServices.OpenFile(url+queryArg);
 		}
 
 		private void wikiMenuButtonItem_Activate(object sender, System.EventArgs e)
@@ -917,7 +917,7 @@ namespace Lormezo
 			AnchorElement anchor = GetActiveAnchorElement();
 			if (anchor != null)
 			{
-				Process.Start(anchor.href);
+				Lormezo.Utilities.ShellServices.OpenFile(anchor.href);
 			}
 		}
 

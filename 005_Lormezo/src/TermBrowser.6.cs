@@ -567,21 +567,21 @@ namespace Lormezo
                     }
                     if (!found)
                     {
-                        Process.Start(targetUrl);
+                        Lormezo.Utilities.ShellServices.OpenFile(targetUrl);
                         e.Cancel = true;
                         return;
                     }
                 }
                 else if (File.Exists(targetUrl))
                 {
-                    Process.Start(targetUrl);
+                    Lormezo.Utilities.ShellServices.OpenFile(targetUrl);
                     e.Cancel = true;
                     return;
                 }
                 else if (System.IO.Directory.Exists(anchor.InnerText) || System.IO.File.Exists(anchor.InnerText))
                 {
 
-                    Process.Start(anchor.InnerText);
+                    Lormezo.Utilities.ShellServices.OpenFile(anchor.InnerText);
                     e.Cancel = true;
                 }
             }

@@ -369,7 +369,7 @@ namespace Lormezo.Plugins.DirectoryImport {
     private void filesDataGridView_DoubleClick(object sender, EventArgs e) {
       if(filesDataGridView.SelectedRows.Count == 1) {
         DataGridViewRow row = filesDataGridView.SelectedRows[0];
-        Process.Start(row.Tag.ToString());
+        Lormezo.Utilities.ShellServices.OpenFile(row.Tag.ToString());
       }
     }
 

@@ -349,7 +349,7 @@ namespace Lormezo.Plugins.FolderExport
                 windowsTaskbar.SetProgressState(TaskbarProgressBarState.NoProgress);
             }
             // This runs even after a cancel or an error, and it opens the folder in the shell.
-            Process.Start(TargetPath);
+            Lormezo.Utilities.ShellServices.OpenFile(TargetPath);
         }
 
         private void ExportArticle(string articleId, string filename)

@@ -528,7 +528,7 @@ namespace Lormezo.Plugins.HtmlExport
             }
 
             // open the newly created homepage (index.html)
-            System.Diagnostics.Process.Start(terminalPageName);
+            Lormezo.Utilities.ShellServices.OpenFile(terminalPageName);
 
             DialogResult = DialogResult.OK;
         }

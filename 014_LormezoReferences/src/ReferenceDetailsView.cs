@@ -1129,7 +1129,7 @@ namespace Lormezo.References
       try
       {
         // A failure to start the browser is swallowed, so a broken URL never surfaces as an error.
-        System.Diagnostics.Process.Start(uri.AbsoluteUri);
+        Lormezo.Utilities.ShellServices.OpenFile(uri.AbsoluteUri);
       }
       catch (Exception)
       {

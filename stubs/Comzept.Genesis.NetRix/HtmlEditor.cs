@@ -179,6 +179,9 @@ namespace Comzept.Genesis.NetRix {
 			return hit;
 		}
 
+		// Mono's text box counts each soft line wrap into SelectionLength; the selected text has the true length.
+		public override int SelectionLength { get { return SelectedText.Length; } set { base.SelectionLength = value; } }
+
 		internal int Anchor { get { return SelectionLength > 0 ? SelectionStart : Math.Max(0, SelectionStart - 1); } }
 
 		internal Hap.HtmlNode Ancestor(params string[] names) {
@@ -327,6 +330,12 @@ namespace Comzept.Genesis.NetRix {
 		public bool CanCut { get { return DesignModeEnabled && SelectionLength > 0; } }
 		public bool CanDelete { get { return CanCut; } }
 		public bool CanPaste { get { return DesignModeEnabled && Clipboard.ContainsText(); } }
+		// Pasted text is text of the document: it is encoded as ReplaceSelection encodes it, and the caret goes after it.
+		public new void Paste() {
+			if (!CanPaste) return;
+			string html = WebUtility.HtmlEncode(Clipboard.GetText());
+			Splice(SelectionStart, SelectionLength, html, SelectionStart + html.Length, 0);
+		}
 		public void Delete() { if (CanDelete) Splice(SelectionStart, SelectionLength, "", SelectionStart, 0); }
 
 		public void ReplaceSelection(string text) {

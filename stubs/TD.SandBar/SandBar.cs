@@ -68,7 +68,8 @@ namespace TD.SandBar
 
         public ToolbarItemBaseCollection<MenuButtonItem> Items { get { return new ToolbarItemBaseCollection<MenuButtonItem>(ItemList); } }
         public bool BeginGroup { get; set; }
-        public new bool Visible { get { return Available; } set { Available = value; } }
+        // The bar and its container lay out again, so a shown item gets its place at once.
+        public new bool Visible { get { return Available; } set { Available = value; Owner?.Parent?.PerformLayout(); } }
 
         protected virtual ToolStripItemCollection ItemList { get { return DropDownItems; } }
 
@@ -217,6 +218,15 @@ namespace TD.SandBar
 
     public class ToolBar : ToolStrip
     {
+        // A bar is docked only where its designer docks it, and stays a row of its items there.
+        public ToolBar() { Dock = DockStyle.None; }
+
+        public override DockStyle Dock
+        {
+            get { return base.Dock; }
+            set { base.Dock = value; LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow; }
+        }
+
         public new ToolbarItemBaseCollection<ToolbarItemBase> Items { get { return new ToolbarItemBaseCollection<ToolbarItemBase>(base.Items); } }
         public Guid Guid { get; set; }
         public bool Resizable { get; set; }

@@ -74,12 +74,16 @@ namespace Lormezo.Tests
 		[Fact]
 		public void ATermIsSetUpPreviewedAndPrinted()
 		{
-			MainForm form = H.Start(H.NewDomain("Seefahrt", "Hafen"));
+			// The term's page is written before the start, which may open the term by itself.
+			string domain = H.NewDomain("Seefahrt", "Hafen");
+			string page = Directory.GetFiles(Path.GetDirectoryName(domain), "*.html").Single(f => Path.GetFileName(f) != "index.html");
+			File.WriteAllText(page, "<html><body><p>" + string.Join(" ", Enumerable.Repeat("Kaimauer Poller Tide", 400)) + "</p></body></html>");
+			MainForm form = H.Start(domain);
 			try
 			{
 				DomainController dc = H.Get<DomainController>(form, "domainController");
 				string hafen = dc.GetTermIdForName("Hafen");
-				File.WriteAllText(Path.Combine(dc.BaseDirectory, hafen + ".html"), "<html><body><p>" + string.Join(" ", Enumerable.Repeat("Kaimauer Poller Tide", 400)) + "</p></body></html>");
+				Assert.Equal(hafen + ".html", Path.GetFileName(page));
 				form.OpenTerm(hafen);
 				H.Pump(300);
 

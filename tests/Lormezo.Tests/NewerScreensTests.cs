@@ -69,9 +69,11 @@ namespace Lormezo.Tests
 
 		static void Until(Func<bool> done, int seconds = 30)
 		{
-			for (DateTime end = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < end; )
+			// The state that ended the wait is the one judged: a grid refilling may not hold it a moment later.
+			bool reached = false;
+			for (DateTime end = DateTime.Now.AddSeconds(seconds); !(reached = done()) && DateTime.Now < end; )
 				Pump(50);
-			Assert.True(done());
+			Assert.True(reached);
 		}
 
 		// Answers the next visible window of the given type name (a dialog the handler shows modally),
@@ -248,25 +250,27 @@ namespace Lormezo.Tests
 		}
 
 		// Answers the next LookupArticle by picking the article in its index tab, again until it
-		// closes: the index may still be loading when the dialog first shows.
+		// is picked: the index may still be loading when the dialog first shows. An article view
+		// shows one dialog again and again, which Mono lists among the open forms only the first time.
+		static Form lookup;
 		static void Pick(string articleId)
 		{
-			WhenShown("LookupArticle", f =>
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
 			{
-				Timer timer = new Timer { Interval = 100 };
-				timer.Tick += delegate
-				{
-					if (!f.Visible)
-					{
-						timer.Dispose();
-						return;
-					}
-					Field<SuperTabControl>(f, "superTabControl").SelectedTab = Field<SuperTabItem>(f, "indexSuperTabItem");
-					Field<IndexGrid>(f, "indexGrid").SelectedArticleId = articleId;
-					Call(f, "indexGrid_DoubleClickOrEnter");
-				};
-				timer.Start();
-			});
+				Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Visible && o.GetType().Name == "LookupArticle") ?? lookup;
+				if (f == null || !f.Visible)
+					return;
+				lookup = f;
+				Field<SuperTabControl>(f, "superTabControl").SelectedTab = Field<SuperTabItem>(f, "indexSuperTabItem");
+				IndexGrid grid = Field<IndexGrid>(f, "indexGrid");
+				grid.SelectedArticleId = articleId;
+				if (grid.SelectedArticleId != articleId)
+					return;
+				timer.Dispose();
+				Call(f, "indexGrid_DoubleClickOrEnter");
+			};
+			timer.Start();
 		}
 
 		[Fact]

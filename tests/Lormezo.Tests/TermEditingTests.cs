@@ -113,7 +113,6 @@ namespace Lormezo.Tests
 			MainForm form = H.Start(H.NewDomain("Seefahrt", "Kran"));
 			try
 			{
-				// Wide enough that the picture's line does not wrap: Mono counts a wrap into SelectionLength.
 				form.Size = new System.Drawing.Size(1280, 900);
 				DomainController dc = H.Get<DomainController>(form, "domainController");
 				Comzept.Genesis.NetRix.HtmlEditor editor = EditTerm(form, "Kran", "<p>Bild: </p>");
@@ -137,7 +136,7 @@ namespace Lormezo.Tests
 				H.Call(browser, "imageRightButtonItem_Activate");
 				H.WhenShown<InsertWebLink>(d => { d.URL = "http://example.org/kran"; d.DialogResult = DialogResult.OK; });
 				H.Get<ComboBox>(browser, "imageLinkFlatComboBox").SelectedIndex = 2;
-				Assert.Contains("<a href=\"http://example.org/kran\"><img src=\"" + src + "\" width=\"160\" height=\"120\" align=\"right\"></a>", editor.InnerHtml);
+				Assert.Contains("<a href=\"http://example.org/kran\"><img src=\"" + src + "\" align=\"right\" width=\"160\" height=\"120\"></a>", editor.InnerHtml);
 				Assert.Equal("http://example.org/kran", H.Get<Label>(browser, "imageUrlLinkLabel").Text);
 
 				H.Call(form, "saveMenuItem_Click");

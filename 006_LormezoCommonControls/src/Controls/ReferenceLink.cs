@@ -142,7 +142,7 @@ namespace Lormezo.CommonControls.Controls
 							Uri webUri;
 							if (TryGetWebUri(reference.URL, out webUri))
 							{
-								System.Diagnostics.Process.Start(webUri.AbsoluteUri);
+								Lormezo.Utilities.ShellServices.OpenFile(webUri.AbsoluteUri);
 							}
 						}
 						catch (Exception)
