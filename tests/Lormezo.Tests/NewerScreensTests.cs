@@ -67,13 +67,13 @@ namespace Lormezo.Tests
 				Application.DoEvents();
 		}
 
-		static void Until(Func<bool> done, int seconds = 30)
+		static void Until(Func<bool> done, int seconds = 30, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
 		{
 			// The state that ended the wait is the one judged: a grid refilling may not hold it a moment later.
 			bool reached = false;
 			for (DateTime end = DateTime.Now.AddSeconds(seconds); !(reached = done()) && DateTime.Now < end; )
 				Pump(50);
-			Assert.True(reached);
+			Assert.True(reached, "Until at line " + line);
 		}
 
 		// Answers the next visible window of the given type name (a dialog the handler shows modally),
@@ -397,6 +397,8 @@ namespace Lormezo.Tests
 		{
 			FileProjectController pc = NewProject("Kai", "Kran");
 			string kai = pc.GetArticleIdByName("Kai");
+			// The new articles are indexed on pool threads; an update indexed before them would be indexed twice.
+			Until(() => !pc.IsSearchEngineBusy && new[] { "Kai", "Kran" }.All(t => pc.GetSearchResults(new Lormezo.Core.Search.SearchQuery { QueryString = t, Last = 100 }).Items.Count == 1));
 			foreach (string id in new[] { kai, pc.GetArticleIdByName("Kran") })
 			{
 				Article a = pc.GetTermArticleById(id);
