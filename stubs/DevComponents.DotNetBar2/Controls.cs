@@ -456,16 +456,11 @@ namespace DevComponents.DotNetBar.Controls
 	{
 		public eDotNetBarStyle Style { get; set; }
 		public string WatermarkText { get; set; }
-		DrawItemEventHandler drawItem;
-		public new event DrawItemEventHandler DrawItem { add { drawItem += value; } remove { drawItem -= value; } }
-
-		// An owner-drawn item is drawn by the code's handler; without one, the control draws the item's text.
+		// The project's code draws no owner-drawn items itself: the control draws the item's text.
 		protected override void OnDrawItem(DrawItemEventArgs e)
 		{
 			base.OnDrawItem(e);
-			if (drawItem != null)
-				drawItem(this, e);
-			else if (e.Index >= 0 && e.Index < Items.Count)
+			if (e.Index >= 0 && e.Index < Items.Count)
 			{
 				e.DrawBackground();
 				TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix | TextFormatFlags.EndEllipsis);

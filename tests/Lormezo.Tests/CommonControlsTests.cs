@@ -12,6 +12,7 @@ using Lormezo.Core;
 using Lormezo.Core.Generic;
 using Serializer = Lormezo.Core.Serialization.Serializer;
 using Xunit;
+using static Lormezo.Tests.MainFormHarness;
 
 namespace Lormezo.Tests
 {
@@ -38,20 +39,9 @@ namespace Lormezo.Tests
 			return pc;
 		}
 
-		static T Field<T>(object o, string name)
-		{
-			return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-		}
-
 		static void Call(object o, string name)
 		{
 			o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
-		}
-
-		static void Pump(int ms)
-		{
-			for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; System.Threading.Thread.Sleep(10))
-				Application.DoEvents();
 		}
 
 		[Fact]

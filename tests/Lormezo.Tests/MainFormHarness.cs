@@ -83,6 +83,37 @@ namespace Lormezo.Tests
 			timer.Start();
 		}
 
+		/// <summary>The first control below parent that is a T and matches.</summary>
+		public static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+		{
+			foreach (Control c in parent.Controls)
+			{
+				T t = c as T;
+				if (t != null && match(t)) return t;
+				T inner = Find(c, match);
+				if (inner != null) return inner;
+			}
+			return null;
+		}
+
+		/// <summary>A field of the object or of one of its base classes.</summary>
+		public static T Field<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, Any | BindingFlags.DeclaredOnly);
+				if (f != null)
+					return (T)f.GetValue(o);
+			}
+			throw new MissingFieldException(name);
+		}
+
+		/// <summary>The term browser of the main window's current tab.</summary>
+		public static TermBrowser Browser(MainForm form)
+		{
+			return (TermBrowser)typeof(MainForm).GetMethod("GetCurrentBrowser", Any).Invoke(form, null);
+		}
+
 		public static void Pump(int milliseconds)
 		{
 			DateTime end = DateTime.Now.AddMilliseconds(milliseconds);

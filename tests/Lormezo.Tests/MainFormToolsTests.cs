@@ -9,23 +9,12 @@ using Divelements.SandGrid;
 using Lormezo.Core;
 using Xunit;
 using H = Lormezo.Tests.MainFormHarness;
+using static Lormezo.Tests.MainFormHarness;
 
 namespace Lormezo.Tests
 {
 	public class MainFormToolsTests
 	{
-		static T Find<T>(Control parent, Func<T, bool> match) where T : Control
-		{
-			foreach (Control c in parent.Controls)
-			{
-				T t = c as T;
-				if (t != null && match(t)) return t;
-				T inner = Find(c, match);
-				if (inner != null) return inner;
-			}
-			return null;
-		}
-
 		/// <summary>Runs answer on the first visible form of Mono's print or page setup dialogs (CommonDialog's form).</summary>
 		static void WhenDialog(Action<Form> answer)
 		{

@@ -15,6 +15,7 @@ using Lormezo.Core;
 using Lormezo.Core.Generic;
 using Serializer = Lormezo.Core.Serialization.Serializer;
 using Xunit;
+using static Lormezo.Tests.MainFormHarness;
 
 namespace Lormezo.Tests
 {
@@ -41,17 +42,6 @@ namespace Lormezo.Tests
 			return pc;
 		}
 
-		static T Field<T>(object o, string name)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-				if (f != null)
-					return (T)f.GetValue(o);
-			}
-			throw new MissingFieldException(name);
-		}
-
 		static object Call(object o, string name, params object[] args)
 		{
 			for (Type t = o.GetType(); t != null; t = t.BaseType)
@@ -59,12 +49,6 @@ namespace Lormezo.Tests
 					if (m.Name == name && m.GetParameters().Length == (args.Length == 0 ? 2 : args.Length))
 						return m.Invoke(o, args.Length == 0 ? new object[] { o, EventArgs.Empty } : args);
 			throw new MissingMethodException(name);
-		}
-
-		static void Pump(int ms)
-		{
-			for (DateTime end = DateTime.Now.AddMilliseconds(ms); DateTime.Now < end; System.Threading.Thread.Sleep(10))
-				Application.DoEvents();
 		}
 
 		static void Until(Func<bool> done, int seconds = 30, [System.Runtime.CompilerServices.CallerLineNumber] int line = 0)
@@ -348,19 +332,6 @@ namespace Lormezo.Tests
 			}
 			pc.Dispose();
 		}
-			static T Find<T>(Control root, Func<T, bool> match) where T : Control
-		{
-			foreach (Control c in root.Controls)
-			{
-				if (c is T && match((T)c))
-					return (T)c;
-				T found = Find(c, match);
-				if (found != null)
-					return found;
-			}
-			return null;
-		}
-
 		// Answers the next Mono file dialog with the given file name.
 		static void ChooseFile(string path, Action then = null)
 		{

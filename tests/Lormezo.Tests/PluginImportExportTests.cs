@@ -12,6 +12,7 @@ using Lormezo.PluginInterfaces;
 using TXTextControl;
 using Serializer = Lormezo.Core.Serialization.Serializer;
 using Xunit;
+using static Lormezo.Tests.MainFormHarness;
 
 namespace Lormezo.Tests
 {
@@ -102,17 +103,6 @@ namespace Lormezo.Tests
 		}
 
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-
-		static T Field<T>(object o, string name)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo field = t.GetField(name, Any | BindingFlags.DeclaredOnly);
-				if (field != null)
-					return (T)field.GetValue(o);
-			}
-			throw new MissingFieldException(name);
-		}
 
 		// Shows the plug-in's options panel on the host, as the host does, and gives back the control behind it.
 		static Control Panel(IOptionsPlugin plugin, Host host, string field)

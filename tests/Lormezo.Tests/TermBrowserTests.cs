@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Lormezo.Core;
 using lormeZo.Infrastructure;
 using Xunit;
+using static Lormezo.Tests.MainFormHarness;
 
 namespace Lormezo.Tests
 {
@@ -18,18 +19,6 @@ namespace Lormezo.Tests
 			DomainController dc = new DomainController(new DomainArticle { Id = "d", Title = "D", Type = ArticleType.Domain }, dir);
 			dc.InitOutline();
 			return dc;
-		}
-
-		static T Find<T>(Control parent, Func<T, bool> match) where T : Control
-		{
-			foreach (Control c in parent.Controls)
-			{
-				T t = c as T;
-				if (t != null && match(t)) return t;
-				T inner = Find(c, match);
-				if (inner != null) return inner;
-			}
-			return null;
 		}
 
 		[Fact]

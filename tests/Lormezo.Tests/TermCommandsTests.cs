@@ -9,23 +9,12 @@ using Lormezo.Core;
 using TD.SandDock;
 using Xunit;
 using H = Lormezo.Tests.MainFormHarness;
+using static Lormezo.Tests.MainFormHarness;
 
 namespace Lormezo.Tests
 {
 	public class TermCommandsTests
 	{
-		static T Find<T>(Control parent, Func<T, bool> match) where T : Control
-		{
-			foreach (Control c in parent.Controls)
-			{
-				T t = c as T;
-				if (t != null && match(t)) return t;
-				T inner = Find(c, match);
-				if (inner != null) return inner;
-			}
-			return null;
-		}
-
 		static void Key(Control c, Keys key)
 		{
 			typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new KeyEventArgs(key) });
@@ -68,11 +57,6 @@ namespace Lormezo.Tests
 			};
 			timer.Start();
 			return said;
-		}
-
-		static TermBrowser Browser(MainForm form)
-		{
-			return (TermBrowser)typeof(MainForm).GetMethod("GetCurrentBrowser", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
 		}
 
 		[Fact]

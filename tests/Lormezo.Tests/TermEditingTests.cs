@@ -7,28 +7,12 @@ using Divelements.SandGrid;
 using Lormezo.Core;
 using Xunit;
 using H = Lormezo.Tests.MainFormHarness;
+using static Lormezo.Tests.MainFormHarness;
 
 namespace Lormezo.Tests
 {
 	public class TermEditingTests
 	{
-		static T Find<T>(Control parent, Func<T, bool> match) where T : Control
-		{
-			foreach (Control c in parent.Controls)
-			{
-				T t = c as T;
-				if (t != null && match(t)) return t;
-				T inner = Find(c, match);
-				if (inner != null) return inner;
-			}
-			return null;
-		}
-
-		static TermBrowser Browser(MainForm form)
-		{
-			return (TermBrowser)typeof(MainForm).GetMethod("GetCurrentBrowser", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
-		}
-
 		/// <summary>Opens the term from the index in edit mode with the given body and returns its editor.</summary>
 		static Comzept.Genesis.NetRix.HtmlEditor EditTerm(MainForm form, string title, string html)
 		{
