@@ -277,6 +277,8 @@ namespace Lormezo.Tests
 				editor.Select(editor.Text.IndexOf("</h1>"), 0);
 				H.Call(form, "pasteTextMenuButtonItem_Activate");
 				Assert.Contains("<h1>A1Poller</h1>", editor.InnerHtml);
+				H.Call(form, "undoMenuItem_Click");
+				Assert.Contains("<h1>A1</h1>", editor.InnerHtml);
 			}
 			finally
 			{
