@@ -643,7 +643,7 @@ namespace Lormezo.Plugins.HtmlExport
                     try
                     {
                         Color color = Color.FromName(strColor);
-                        if (color != Color.Empty)
+                        if (color.A != 0)
                             tn.ForeColor = color;
                     }
                     catch (Exception) { }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
@@ -191,6 +192,9 @@ namespace Lormezo.Plugins.HtmlExport
             // set the current culture
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = currentCulture;
 
+            // An export to FTP is written to a temporary folder first and copied from there.
+            if (localTargetPath == null)
+                localTargetPath = Path.Combine(Path.GetTempPath(), "lormezo-export-" + Guid.NewGuid().ToString("N"));
 
             // if the target directory exists...
             if (System.IO.Directory.Exists(localTargetPath) && deleteTargetDirectory)
@@ -527,6 +531,20 @@ namespace Lormezo.Plugins.HtmlExport
                 }
             }
 
+            if (ftpTarget != null)
+            {
+                try
+                {
+                    CopyToFtp(localTargetPath, ftpTarget.TrimEnd('/'));
+                }
+                catch (Exception ex)
+                {
+                    // The message stays in the progress window, which the user closes with Cancel.
+                    backgroundWorker.ReportProgress(progress, ex.Message);
+                    return;
+                }
+            }
+
             // open the newly created homepage (index.html)
             Lormezo.Utilities.ShellServices.OpenFile(terminalPageName);
 
@@ -623,6 +641,41 @@ namespace Lormezo.Plugins.HtmlExport
             sb.Append("<br>");
             sb.Append("<hr width=100%>");
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// Copies the files and folders below directory to the FTP folder target, making the
+        /// folder where it does not exist yet.
+        /// </summary>
+        private void CopyToFtp(string directory, string target)
+        {
+            try
+            {
+                FtpRequest(target, WebRequestMethods.Ftp.MakeDirectory).GetResponse().Close();
+            }
+            catch (WebException)
+            {
+                // the folder exists already
+            }
+
+            foreach (string file in Directory.GetFiles(directory))
+            {
+                FtpWebRequest request = FtpRequest(target + "/" + Path.GetFileName(file), WebRequestMethods.Ftp.UploadFile);
+                byte[] data = File.ReadAllBytes(file);
+                using (Stream stream = request.GetRequestStream())
+                    stream.Write(data, 0, data.Length);
+                request.GetResponse().Close();
+            }
+
+            foreach (string folder in Directory.GetDirectories(directory))
+                CopyToFtp(folder, target + "/" + Path.GetFileName(folder));
+        }
+
+        private static FtpWebRequest FtpRequest(string url, string method)
+        {
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(url);
+            request.Method = method;
+            return request;
         }
 
         #region form load
