@@ -161,7 +161,7 @@ namespace Lormezo.ContentControl
                 pasteToolStripMenuItem.Enabled = currentEditor.CanPaste;
                 // Paste as text is enabled whenever the clipboard holds plain text, independent of
                 // the editor's CanPaste.
-                pasteAsTextToolStripMenuItem.Enabled = Clipboard.GetDataObject().GetDataPresent(DataFormats.Text);
+                pasteAsTextToolStripMenuItem.Enabled = Clipboard.GetDataObject()?.GetDataPresent(DataFormats.Text) == true;
 
                 deleteTableToolStripMenuItem.Visible = showGridToolStripMenuItem.Visible = true;
             }
