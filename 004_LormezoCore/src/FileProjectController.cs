@@ -982,6 +982,7 @@ namespace Lormezo.Core
           _Log.Debug(String.Format("Extracted {0} images from article {1}", images.Count, article.Id));
           
           article.Images = new System.Collections.ArrayList(images);
+          UpdateImagesForArticle(article.Id, images);
           if (article.Images.Count == 0 && Directory.Exists(imagesPath))
           {
             Directory.Delete(imagesPath, true);
