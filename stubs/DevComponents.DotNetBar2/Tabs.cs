@@ -249,7 +249,7 @@ namespace DevComponents.DotNetBar
 			int i = WizardPages.IndexOf(selected);
 			back.Enabled = i > 0;
 			next.Enabled = selected.NextButtonEnabled == eWizardButtonState.Auto ? i < WizardPages.Count - 1 : selected.NextButtonEnabled == eWizardButtonState.True;
-			finish.Enabled = selected.FinishButtonEnabled != eWizardButtonState.False;
+			finish.Enabled = selected.FinishButtonEnabled == eWizardButtonState.Auto ? i == WizardPages.Count - 1 : selected.FinishButtonEnabled == eWizardButtonState.True;
 		}
 	}
 }
