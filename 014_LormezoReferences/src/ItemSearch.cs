@@ -24,8 +24,6 @@ namespace Lormezo.References
   /// </summary>
   public class ItemSearch : Office2007Form
   {
-    private const string IsbnUrl = "https://openlibrary.org/api/books?bibkeys=ISBN:{0}&format=json&jscmd=data";
-
     private readonly SearchMode mode;
     private readonly string text;
     private readonly BackgroundWorker worker = new BackgroundWorker();
@@ -98,7 +96,7 @@ namespace Lormezo.References
     {
       using (var client = new WebClient { Encoding = Encoding.UTF8 })
       {
-        var books = new JavaScriptSerializer().Deserialize<Dictionary<string, Dictionary<string, object>>>(client.DownloadString(string.Format(IsbnUrl, isbn)));
+        var books = new JavaScriptSerializer().Deserialize<Dictionary<string, Dictionary<string, object>>>(client.DownloadString(string.Format(Properties.Settings.Default.IsbnUrl, isbn)));
         Dictionary<string, object> book;
         if (books == null || !books.TryGetValue("ISBN:" + isbn, out book))
           return;

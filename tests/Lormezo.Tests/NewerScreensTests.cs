@@ -424,8 +424,6 @@ namespace Lormezo.Tests
 				tx.Save(out docx, TXTextControl.BinaryStreamType.WordprocessingML);
 				pc.SaveArticleContent(kaiArticle, docx);
 				pc.UpdateTermArticle(kaiArticle);
-				// The host hands the saved article's pictures to the image index.
-				pc.UpdateImagesForArticle(kai, kaiArticle.Images.Cast<string>().ToList());
 				images.Refresh();
 				ListView gallery = Field<ListView>(images, "imagesListView");
 				Until(() => gallery.Items.Count == 1);
@@ -435,6 +433,13 @@ namespace Lormezo.Tests
 				gallery.Items[0].Selected = true;
 				Call(images, "imagesListView_MouseDoubleClick", gallery, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
 				Assert.Equal(kai, opened);
+
+				// Saved again without it, the picture leaves the gallery.
+				tx = new TXTextControl.ServerTextControl();
+				tx.Create();
+				tx.Save(out docx, TXTextControl.BinaryStreamType.WordprocessingML);
+				pc.SaveArticleContent(kaiArticle, docx);
+				Until(() => gallery.Items.Count == 0);
 			}
 			pc.Dispose();
 		}
@@ -521,6 +526,37 @@ namespace Lormezo.Tests
 				Assert.Null(pc.ReferenceController.GetReferenceById(book.Id));
 			}
 			pc.Dispose();
+		}
+
+		[Fact]
+		public void ItemSearchFindsABookByIsbnAtTheBookService()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			new Bitmap(30, 40).Save(Path.Combine(dir, "cover.png"), System.Drawing.Imaging.ImageFormat.Png);
+			System.IO.File.WriteAllText(Path.Combine(dir, "books.csv"), "isbn,title,authors,publishers,publish_date,number_of_pages,cover\n"
+				+ "978-3-16-148410-0,Seehandbuch,Lea Lotse;Kai Kran,Hafenverlag,\"May 3, 1999\",312,cover.png\n");
+			var service = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3",
+				"\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "BookService", "books.py") + "\" \"" + Path.Combine(dir, "books.csv") + "\"")
+				{ UseShellExecute = false, RedirectStandardOutput = true });
+			try
+			{
+				Lormezo.References.Properties.Settings.Default["IsbnUrl"] = service.StandardOutput.ReadLine();
+				using (var search = new Lormezo.References.ItemSearch(Lormezo.References.SearchMode.IsbnAll, "978-3-16-148410-0"))
+				{
+					Assert.Equal(DialogResult.OK, search.ShowDialog());
+					Assert.Equal(new[] { "Seehandbuch", "Hafenverlag", "312", "1999", "9783161484100" },
+						new[] { search.Reference.Title, search.Reference.Publisher, search.Reference.Pages, search.Reference.Year, search.Reference.ISBN_ISSN });
+					Assert.Contains("Kran", search.Reference.AuthorsString);
+					Assert.Equal(new Size(30, 40), search.Image.Size);
+				}
+				using (var search = new Lormezo.References.ItemSearch(Lormezo.References.SearchMode.IsbnAll, "3-16-148410-0"))
+					Assert.Equal(DialogResult.Cancel, search.ShowDialog());
+			}
+			finally
+			{
+				service.Kill();
+			}
 		}
 
 		[Fact]
