@@ -966,12 +966,13 @@ namespace Lormezo.Core
     }
 
     /// <summary>
-    /// Only WordprocessingML content has images pulled out. The folder is emptied first, so images
-    /// dropped from the document do not stay behind. A folder left with no images is deleted.
+    /// Content other than HTML is a Word package (as the search reads it) and has its images pulled
+    /// out. The folder is emptied first, so images dropped from the document do not stay behind.
+    /// A folder left with no images is deleted.
     /// </summary>
     private void ExtractArticleImages(Article article)
     {
-      if ((article != null) && (article.Format == ArticleFormat.WordprocessingML))
+      if ((article != null) && (article.Format != ArticleFormat.Html))
       {
         try
         {

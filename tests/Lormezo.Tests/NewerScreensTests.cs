@@ -170,7 +170,7 @@ namespace Lormezo.Tests
 			FileProjectController pc = NewProject("Kai");
 			string kai = pc.GetArticleIdByName("Kai");
 			string png = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
-			using (var bmp = new Bitmap(8, 8))
+			using (var bmp = new Bitmap(64, 64))
 				bmp.Save(png, System.Drawing.Imaging.ImageFormat.Png);
 			var view = new ArticleView(pc, null);
 			using (Form form = Show(view))
@@ -210,6 +210,7 @@ namespace Lormezo.Tests
 				Assert.Equal("http://example.org", saved.HypertextLinks.Cast<TXTextControl.HypertextLink>().Single().Target);
 				Assert.Single(saved.Tables.Cast<object>());
 				Assert.Single(saved.Images.Cast<object>());
+				Assert.True(pc.Project.ImageIndex.ContainsKey(kai));
 
 				// Cancel throws the edit away.
 				view.IsEditing = true;
@@ -434,7 +435,8 @@ namespace Lormezo.Tests
 				Call(images, "imagesListView_MouseDoubleClick", gallery, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
 				Assert.Equal(kai, opened);
 
-				// Saved again without it, the picture leaves the gallery.
+				// Saved again without it (once the index has read the last save), the picture leaves the gallery.
+				Until(() => !pc.IsSearchEngineBusy);
 				tx = new TXTextControl.ServerTextControl();
 				tx.Create();
 				tx.Save(out docx, TXTextControl.BinaryStreamType.WordprocessingML);
