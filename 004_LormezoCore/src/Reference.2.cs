@@ -10,7 +10,8 @@ namespace Lormezo.Core
 	public enum ReferenceType {
 		/// <summary>
 		/// There is no explicit numbering, so the order of these members sets their values.
-		/// Lists offer the types before Undefined; the ones after it are read from older data.
+		/// The newer screens (014) offer the types before Undefined; the program's reference screens
+		/// (005) offer the ones after it.
 		/// </summary>
 		Buch, Magazin, Web, Video, Fernsehen, Kapitelbuch, Undefined,
 		Book, WebPage, MagazineArticle, Journal, URL, Website, WebReference

@@ -74,6 +74,12 @@ namespace Lormezo {
         private bool suspendTagUpdate;
 
         /// <summary>
+        /// The types this program's reference screens offer: those after Undefined, Book first (the
+        /// ones before it are the newer generation's).
+        /// </summary>
+        internal static readonly ReferenceType[] ReferenceTypes = Array.FindAll((ReferenceType[])Enum.GetValues(typeof(ReferenceType)), t => t > ReferenceType.Undefined);
+
+        /// <summary>
         /// Clean up any resources being used.
         /// </summary>
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
@@ -833,7 +839,7 @@ namespace Lormezo {
             this.suspendTagUpdate = true;
 
             this.typeComboBox.Items.Clear();
-            foreach (ReferenceType refType in Enum.GetValues(typeof(ReferenceType))) {
+            foreach (ReferenceType refType in ReferenceTypes) {
                 typeComboBox.Items.Add(global::Lormezo.resources.ReferencesStrings.ResourceManager.GetString(refType.ToString()));
             }
 
@@ -898,8 +904,8 @@ namespace Lormezo {
                 return;
             }
 
-            ArrayList types = new ArrayList(Enum.GetValues(typeof(ReferenceType)));
-            int index = types.IndexOf(_reference.ReferenceType);
+            ArrayList types = new ArrayList(ReferenceTypes);
+            int index = Math.Max(0, types.IndexOf(_reference.ReferenceType)); // a type not offered opens as Book
 
             this.typeComboBox.SelectedIndex = index;
             this.tagTextBox.Text = this._reference.Tag;
@@ -974,8 +980,8 @@ namespace Lormezo {
             // typed under another type remain and are still saved by OK.
             this.itemsFlowLayoutPanel.Controls.Clear();
 
-            ArrayList types = new ArrayList(Enum.GetValues(typeof(ReferenceType)));
-            // This assumes the combo items were added in Enum.GetValues order, as the constructor
+            ArrayList types = new ArrayList(ReferenceTypes);
+            // This assumes the combo items were added in ReferenceTypes order, as the constructor
             // does. The selected index then maps straight to a ReferenceType.
             ReferenceType selectedType = (ReferenceType)types[this.typeComboBox.SelectedIndex];
 
@@ -1051,7 +1057,7 @@ namespace Lormezo {
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void okButton_Click(object sender, EventArgs e) {
-            ArrayList types = new ArrayList(Enum.GetValues(typeof(ReferenceType)));
+            ArrayList types = new ArrayList(ReferenceTypes);
             ReferenceType selectedType = (ReferenceType)types[this.typeComboBox.SelectedIndex];
 
             // A new reference is added to the shared list before its fields are filled. Save then

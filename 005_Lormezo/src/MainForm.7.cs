@@ -43,6 +43,8 @@ namespace Lormezo
                 this.saveMenuItem.Enabled = GetCurrentBrowser().EditMode && GetCurrentBrowser().HtmlEditor.IsDirty;
             else
                 this.saveMenuItem.Enabled = false;
+            // Save All is enabled when any tab is in edit mode and has unsaved changes.
+            this.saveAllMenuButtonItem.Enabled = Array.Exists(this.sandDockManager.Documents, d => ((TermBrowser)d.Controls[0]).EditMode && ((TermBrowser)d.Controls[0]).HtmlEditor.IsDirty);
 
         }
 

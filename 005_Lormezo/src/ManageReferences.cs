@@ -271,7 +271,7 @@ namespace Lormezo
             typeFilterComboBoxItem.Items.Clear();
             typeFilterComboBoxItem.Items.Add(ReferencesStrings.ShowAllTypes);
 
-            foreach (ReferenceType type in Enum.GetValues(typeof(ReferenceType)))
+            foreach (ReferenceType type in EditReference.ReferenceTypes)
             {
                 typeFilterComboBoxItem.Items.Add(ReferencesStrings.ResourceManager.GetString(type.ToString()));
             }
@@ -322,15 +322,15 @@ namespace Lormezo
         {
             this.referencesSandGrid.Rows.Clear();
             ReferenceContainer references = ReferenceManager.GetInstance().References;
-            ArrayList list = new ArrayList(Enum.GetValues(typeof(ReferenceType)));
+            ArrayList list = new ArrayList(EditReference.ReferenceTypes);
             bool filterByType = false;
             ReferenceType filterType = default(ReferenceType);
             if (typeFilterComboBoxItem.ComboBox.SelectedIndex > 0)
             {
                 filterByType = true;
-                // Combo item 0 is "show all", and items 1..n were added in Enum.GetValues order,
+                // Combo item 0 is "show all", and items 1..n were added in EditReference.ReferenceTypes order,
                 // so subtracting one maps back to the enum list. For example, SelectedIndex 2
-                // gives the second ReferenceType value.
+                // gives the second of those types.
                 filterType = (ReferenceType)list[typeFilterComboBoxItem.ComboBox.SelectedIndex - 1];
             }
 

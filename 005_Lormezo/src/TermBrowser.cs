@@ -288,6 +288,7 @@ namespace Lormezo
 			// removeParentButtonItem
 			// 
 			this.removeParentButtonItem.Image = ((System.Drawing.Image)(resources.GetObject("removeParentButtonItem.Image")));
+			resources.ApplyResources(this.removeParentButtonItem, "removeParentButtonItem");
 			this.removeParentButtonItem.Activate += new System.EventHandler(this.editDeleteParentButton_Click);
 			// 
 			// childrenSandGrid
@@ -345,6 +346,7 @@ namespace Lormezo
 			// removeChildButtonItem
 			// 
 			this.removeChildButtonItem.Image = ((System.Drawing.Image)(resources.GetObject("removeChildButtonItem.Image")));
+			resources.ApplyResources(this.removeChildButtonItem, "removeChildButtonItem");
 			this.removeChildButtonItem.Activate += new System.EventHandler(this.editDeleteChildButton_Click);
 			// 
 			// label14

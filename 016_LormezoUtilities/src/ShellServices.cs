@@ -136,8 +136,9 @@ namespace Lormezo.Utilities
 		public static void OpenFile (string file)
 		{
 			// Without the Windows shell the file or address opens with its default program. Mono's shell execute
-			// finds xdg-open but does not run it, so xdg-open is started itself.
-			if (Environment.OSVersion.Platform != PlatformID.Win32NT) { System.Diagnostics.Process.Start("xdg-open", "\"" + file + "\""); return; }
+			// finds xdg-open but does not run it, so xdg-open is started itself, with the path's backslashes
+			// made slashes (MONO_IOMAP maps paths only inside Mono).
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT) { System.Diagnostics.Process.Start("xdg-open", "\"" + file.Replace('\\', '/') + "\""); return; }
 			ShellExecuteInfo info = new ShellExecuteInfo ();
 
 			// ShellExecuteEx requires Size to hold the marshalled size of the structure.
@@ -155,7 +156,7 @@ namespace Lormezo.Utilities
 		public static void OpenFileAs (string file)
 		{
 			// Without the Windows shell there is no "open with" dialog: the file opens with its default program.
-			if (Environment.OSVersion.Platform != PlatformID.Win32NT) { System.Diagnostics.Process.Start("xdg-open", "\"" + file + "\""); return; }
+			if (Environment.OSVersion.Platform != PlatformID.Win32NT) { System.Diagnostics.Process.Start("xdg-open", "\"" + file.Replace('\\', '/') + "\""); return; }
 			ShellExecuteInfo info = new ShellExecuteInfo ();
 
 			info.Size = Marshal.SizeOf (info);
