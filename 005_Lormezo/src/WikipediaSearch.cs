@@ -1,18 +1,17 @@
 using System;
-using System.IO;
 using System.Net;
-using System.Text;
-using System.Web;
 using System.Windows.Forms;
 using Lormezo.Core;
+using Lormezo.WikiImport;
 
 namespace Lormezo
 {
 	public partial class TermBrowser
 	{
 		/// <summary>
-		/// Looks a term up on a Wikipedia server on a worker thread, shows the page found and
-		/// reports its title, address and an error code (0, the HTTP status, or -1 without answer).
+		/// Looks a term up on a Wikipedia server on a worker thread through WikiLoader, which keeps
+		/// the page's content with its links as "wiki://Title", shows the page found and reports its
+		/// title, address and an error code (0, the HTTP status, or -1 without answer).
 		/// </summary>
 		private class WikipediaSearch
 		{
@@ -33,19 +32,14 @@ namespace Lormezo
 			{
 				// Links between Wikipedia pages come as "wiki://Title".
 				string term = searchTerm.StartsWith(Constants.WIKI_PROTOCOL) ? searchTerm.Substring(Constants.WIKI_PROTOCOL.Length) : searchTerm;
-				string url = string.Format("http://{0}/wiki/Special:Search?search={1}&go=Go", serverName, HttpUtility.UrlEncode(term));
-				string html = null;
+				string url = null, html = null, title = term;
 				int errorCode = 0;
 				try
 				{
-					HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-					using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
-					using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-					{
-						// The server forwards an exact match to the article itself.
-						url = response.ResponseUri.ToString();
-						html = reader.ReadToEnd();
-					}
+					// The server forwards an exact match to the article itself, whose address url then holds.
+					Settings s = Settings.Default;
+					title = WikiLoader.SearchWikipedia(serverName, term, s.UseDefaultProxy, s.UseUserDefinedProxy, s.ProxyAddress, s.ProxyPort,
+						s.ProxyAuthenticationRequired, s.ProxyLogin, s.ProxyPassword, out html, out url);
 				}
 				catch (WebException ex)
 				{
@@ -59,7 +53,7 @@ namespace Lormezo
 					browser.Invoke(new MethodInvoker(delegate
 					{
 						if (html != null) browser.HtmlEditor.LoadHtml(html, url, true);
-						searchDone(term, url, errorCode);
+						searchDone(title, url, errorCode);
 					}));
 				}
 				catch (InvalidOperationException)

@@ -169,7 +169,8 @@ namespace Lormezo.Tests
 				File.WriteAllText(Path.Combine(data, "wikipedia.xml"), "<Wikipedia><Language><Culture>de</Culture><Domain>" + server.Host + "</Domain></Language>"
 					+ "<Language><Culture>fr</Culture><Domain>fr.wikipedia.org</Domain></Language></Wikipedia>");
 				Environment.SetEnvironmentVariable("U3_APP_DATA_PATH", data);
-				server.Add("/wiki/Special:Search", "<html><h1 class=\"firstHeading\">Leuchtturm</h1><!-- start content --><p>Ein Turm am Hafen.</p><!-- end content --></html>");
+				server.Add("/wiki/Special:Search/Leuchtturm", "<html><h1 class=\"firstHeading\">Leuchtturm</h1><!-- start content --><p>Ein Turm am <a href=\"/wiki/Hafen\">Hafen</a>.</p><!-- end content --></html>");
+				server.Add("/wiki/Special:Search/Hafen", "<html><!-- start content --><p>Schiffe legen an.</p><!-- end content --></html>");
 				MainForm form = MainFormHarness.Start(MainFormHarness.NewDomain("Seefahrt", "Anker"));
 				try
 				{
@@ -183,13 +184,18 @@ namespace Lormezo.Tests
 					Field<ComboBoxItem>(form, "wikiSearchComboBoxItem").ComboBox.Text = "Leuchtturm";
 					MainFormHarness.Call(form, "wikiSearchButtonItem_Activate");
 					Until(() => Current(form).Protocol == lormeZo.Infrastructure.BrowserProtocol.Wikipedia);
-					Assert.Contains("Ein Turm am Hafen.", Current(form).HtmlEditor.InnerHtml);
+					Assert.Contains("Ein Turm am <a href=\"wiki://Hafen\">Hafen</a>.", Current(form).HtmlEditor.InnerHtml);
 
 					MainFormHarness.Call(form, "importWikiButtonItem_Activate");
 					Until(() => Domain(form).GetTermIdForName("Leuchtturm") != null);
 					string id = Domain(form).GetTermIdForName("Leuchtturm");
-					Assert.Contains("Ein Turm am Hafen.", File.ReadAllText(Path.Combine(Domain(form).BaseDirectory, id + ".html")));
+					Assert.Contains("Ein Turm am ", File.ReadAllText(Path.Combine(Domain(form).BaseDirectory, id + ".html")));
 					Assert.Contains(Field<SandGrid>(form, "indexSandGrid").Rows.Cast<TermGridRow>(), r => r.TermEntry.Id == id);
+
+					// A result's link opens its page from the same server.
+					MainFormHarness.Call(form, "HtmlEditor_BeforeNavigate", Current(form).HtmlEditor, new Comzept.Genesis.NetRix.Events.BeforeNavigateEventArgs("wiki://Hafen"));
+					Until(() => Current(form).HtmlEditor.InnerHtml.Contains("Schiffe legen an."));
+					Assert.Contains("/wiki/Special:Search/Hafen", server.Requested);
 				}
 				finally
 				{
@@ -291,19 +297,24 @@ namespace Lormezo.Tests
 			MainForm form = MainFormHarness.Start(MainFormHarness.NewDomain("Seefahrt", "Anker"));
 			try
 			{
-				string[][] shown = new string[3][];
+				string[][] shown = new string[4][];
 				Exception failure = null;
+				string offered = null;
 				MainFormHarness.WhenShown<ManageReferences>(m =>
 				{
 					try
 					{
 						SandGrid grid = Private<SandGrid>(m, "referencesSandGrid");
 						Func<string[]> rows = () => grid.Rows.Select(r => r.GetCellValue(grid.Columns[0]) + "|" + r.GetCellValue(grid.Columns[2])).OrderBy(t => t).ToArray();
-						MainFormHarness.WhenShown<EditReference>(d => FillReference(d, 0, "Melville, Herman", "Moby Dick", ""));
+						// The program's own types, Book first and the default.
+						MainFormHarness.WhenShown<EditReference>(d => { ComboBox types = Private<ComboBox>(d, "typeComboBox"); offered = types.Text + ": " + string.Join(", ", types.Items.Cast<string>()); FillReference(d, 0, "Melville, Herman", "Moby Dick", ""); });
 						MainFormHarness.Call(m, "addButtonItem_Activate");
-						MainFormHarness.WhenShown<EditReference>(d => FillReference(d, 2, "Muster, Max", "Seekarten", "http://127.0.0.1/karten"));
+						MainFormHarness.WhenShown<EditReference>(d => FillReference(d, 5, "Muster, Max", "Seekarten", "http://127.0.0.1/karten"));
 						MainFormHarness.Call(m, "addButtonItem_Activate");
 						shown[0] = rows();
+						Private<ToolStripComboBox>(m, "typeFilterComboBoxItem").ComboBox.SelectedIndex = 1;
+						shown[3] = rows();
+						Private<ToolStripComboBox>(m, "typeFilterComboBoxItem").ComboBox.SelectedIndex = 0;
 						grid.SelectElement(grid.Rows.First(r => (string)r.GetCellValue(grid.Columns[2]) == "Moby Dick"));
 						MainFormHarness.WhenShown<EditReference>(d => { Private<TextBox>(d, "titleTextBox").Text = "Moby-Dick"; Private<Button>(d, "okButton").PerformClick(); });
 						MainFormHarness.Call(m, "editButtonItem_Activate");
@@ -318,11 +329,13 @@ namespace Lormezo.Tests
 				});
 				MainFormHarness.Call(form, "manageSourcesMenuItem_Click");
 				Assert.Null(failure);
+				Assert.Equal("Book: Book, Webpage, Magazine Article, Journal, URL, Website, Web reference", offered);
 				Assert.Equal(new[] { "Melville, Herman|Moby Dick", "Muster, Max|Seekarten" }, shown[0]);
+				Assert.Equal(new[] { "Melville, Herman|Moby Dick" }, shown[3]);
 				Assert.Equal(new[] { "Melville, Herman|Moby-Dick", "Muster, Max|Seekarten" }, shown[1]);
 				Assert.Equal(new[] { "Melville, Herman|Moby-Dick" }, shown[2]);
 				Reference book = ReferenceManager.GetInstance().References.Cast<Reference>().Single();
-				Assert.Equal(ReferenceType.Buch, book.ReferenceType);
+				Assert.Equal(ReferenceType.Book, book.ReferenceType);
 				ReferenceManager.GetInstance().InitDomain(Domain(form));
 				Assert.Equal("Moby-Dick", ReferenceManager.GetInstance().References.Cast<Reference>().Single().Title);
 			}

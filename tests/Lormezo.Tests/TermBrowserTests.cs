@@ -57,13 +57,19 @@ namespace Lormezo.Tests
 				browser.ArticleEditSave += delegate { saves++; };
 				browser.ArticleEditCancel += delegate { cancels++; };
 				ToolStripItem edit = (ToolStripItem)typeof(TermBrowser).GetField("editMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(browser);
+				// A new tab shows no edit controls (title box, Save/Cancel bar, side panes) until it is edited.
+				Func<bool, bool> editControls = shown => new[] { "titlePanel", "topSandBarDock", "bottomSandBarDock", "dockContainer1" }.All(n => Field<Control>(browser, n).Visible == shown);
+				Assert.True(editControls(false));
 				browser.NavigateTermId(id);
+				Assert.True(editControls(false));
 				edit.PerformClick();
 				Assert.True(browser.EditMode);
+				Assert.True(editControls(true));
 				browser.HtmlEditor.InnerHtml = browser.HtmlEditor.InnerHtml.Replace("<p></p>", "<p>Hebt Lasten</p>");
 				browser.SaveChanges();
 
 				Assert.False(browser.EditMode);
+				Assert.True(editControls(false));
 				Assert.Contains("Hebt Lasten", File.ReadAllText(Path.Combine(dc.BaseDirectory, id + ".html")));
 				Assert.Equal(1, edits);
 				Assert.True(changes > 0);
@@ -116,7 +122,7 @@ namespace Lormezo.Tests
 			using (LocalHttpServer server = new LocalHttpServer())
 			using (Form form = new Form())
 			{
-				server.Add("/wiki/Special:Search", "<html><body><p>Ein Kran hebt Lasten.</p></body></html>");
+				server.Add("/wiki/Special:Search/Kran", "<html><body><p>Ein Kran hebt Lasten.</p></body></html>");
 				TermBrowser browser = new TermBrowser(dc);
 				form.Controls.Add(browser);
 				form.Show();
@@ -127,9 +133,9 @@ namespace Lormezo.Tests
 
 				Assert.Equal("Kran", navigated.Title);
 				Assert.Equal(BrowserProtocol.Wikipedia, browser.Protocol);
-				Assert.Contains("search=Kran", browser.Uri.ToString());
+				Assert.Contains("Special:Search/Kran", browser.Uri.ToString());
 				Assert.Contains("Ein Kran hebt Lasten.", browser.HtmlEditor.Text);
-				Assert.Equal(new[] { "/wiki/Special:Search" }, server.Requested);
+				Assert.Equal(new[] { "/wiki/Special:Search/Kran" }, server.Requested);
 			}
 		}
 
