@@ -104,8 +104,9 @@ namespace Comzept.Genesis.NetRix.WebEditing.Spellchecker {
 			if (WordCheckerFinished != null) WordCheckerFinished(ed, new WordCheckerEventArgs());
 		}
 
+		// The word where the editor was last clicked (a context menu's item lies elsewhere).
 		public void WordUnderPointer() {
-			var w = ed.WordAt(ed.GetCharIndexFromPosition(ed.PointToClient(Control.MousePosition)));
+			var w = ed.WordAt(ed.PointerIndex);
 			ed.Select(w[0], w[1]);
 		}
 

@@ -380,6 +380,8 @@ namespace Comzept.Genesis.NetRix {
 
 		public int Replace(string search, string replace, bool matchCase, bool wholeWord, bool up, int count = int.MaxValue) {
 			if (count == int.MaxValue) Select(up ? TextLength : 0, 0);
+			// A selection that is a match, as Find next leaves it, is the one replaced first.
+			else if (SelectionLength > 0 && Regex.IsMatch(SelectedText, "^" + Pattern(search, wholeWord) + "$", matchCase ? RegexOptions.None : RegexOptions.IgnoreCase)) Select(up ? SelectionStart + SelectionLength : SelectionStart, 0);
 			var hits = Matches(search, matchCase, wholeWord, up, count);
 			if (hits.Count == 0) return 0;
 			int s = hits.Min(m => m.Index), e = hits.Max(m => m.Index + m.Length);
@@ -389,9 +391,10 @@ namespace Comzept.Genesis.NetRix {
 			return hits.Count;
 		}
 
+		static string Pattern(string search, bool wholeWord) { return wholeWord ? @"\b" + Regex.Escape(search) + @"\b" : Regex.Escape(search); }
+
 		List<Match> Matches(string search, bool matchCase, bool wholeWord, bool up, int count) {
-			string pattern = wholeWord ? @"\b" + Regex.Escape(search) + @"\b" : Regex.Escape(search);
-			var all = Regex.Matches(Text, pattern, matchCase ? RegexOptions.None : RegexOptions.IgnoreCase).Cast<Match>().Where(m => !InTag(m.Index));
+			var all = Regex.Matches(Text, Pattern(search, wholeWord), matchCase ? RegexOptions.None : RegexOptions.IgnoreCase).Cast<Match>().Where(m => !InTag(m.Index));
 			int from = up ? SelectionStart : SelectionStart + SelectionLength;
 			return (up ? all.Where(m => m.Index + m.Length <= from).Reverse() : all.Where(m => m.Index >= from)).Take(count).ToList();
 		}
@@ -445,7 +448,14 @@ namespace Comzept.Genesis.NetRix {
 		protected override void WndProc(ref Message m) { if (m.Msg != 0x7B) base.WndProc(ref m); }
 
 		protected override void OnKeyUp(KeyEventArgs e) { base.OnKeyUp(e); Moved(false); }
-		protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); Mouse(e, MouseEventType.MouseDown); }
+		// The place last clicked is the pointer's: a right-click outside the selection moves the caret there, as an editor does.
+		internal int PointerIndex;
+		protected override void OnMouseDown(MouseEventArgs e) {
+			base.OnMouseDown(e);
+			PointerIndex = GetCharIndexFromPosition(e.Location);
+			if (e.Button == MouseButtons.Right && (PointerIndex < SelectionStart || PointerIndex > SelectionStart + SelectionLength)) Select(PointerIndex, 0);
+			Mouse(e, MouseEventType.MouseDown);
+		}
 		protected override void OnMouseMove(MouseEventArgs e) { base.OnMouseMove(e); Mouse(e, MouseEventType.MouseMove); }
 
 		protected override void OnMouseUp(MouseEventArgs e) {
