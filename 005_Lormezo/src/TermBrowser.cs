@@ -588,11 +588,13 @@ namespace Lormezo
 			// addAttachmentButtonItem
 			// 
 			this.addAttachmentButtonItem.Image = ((System.Drawing.Image)(resources.GetObject("addAttachmentButtonItem.Image")));
+			resources.ApplyResources(this.addAttachmentButtonItem, "addAttachmentButtonItem");
 			this.addAttachmentButtonItem.Activate += new System.EventHandler(this.addAttachmentButton_Click);
 			// 
 			// deleteAttachmentButtonItem
 			// 
 			this.deleteAttachmentButtonItem.Image = ((System.Drawing.Image)(resources.GetObject("deleteAttachmentButtonItem.Image")));
+			resources.ApplyResources(this.deleteAttachmentButtonItem, "deleteAttachmentButtonItem");
 			this.deleteAttachmentButtonItem.Activate += new System.EventHandler(this.deleteAttachmentButton_Click);
 			// 
 			// referencesDockableWindow
