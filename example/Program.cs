@@ -10,6 +10,7 @@ using Lormezo.Core;
 using Lormezo.Core.Serialization;
 using Lormezo.PluginInterfaces;
 using Lormezo.References;
+using lormeZo.Infrastructure.Interfaces;
 
 namespace Lormezo.Example
 {
@@ -22,6 +23,7 @@ namespace Lormezo.Example
 		readonly Dictionary<string, Func<Control>> screens = new Dictionary<string, Func<Control>>();
 		readonly Dictionary<string, Control> shown = new Dictionary<string, Control>();
 		readonly OutlineGrid outline = new OutlineGrid();
+		readonly ToolStrip strip = new ToolStrip();
 		ArticleView articleView;
 		ArticleBreadcrumb crumb;
 		string currentId;
@@ -54,14 +56,38 @@ namespace Lormezo.Example
 			outline.Dock = DockStyle.Fill;
 			view.Controls.Add(outline);
 			Controls.Add(list);
+			Controls.Add(strip);
+			// The host's article commands, as a main window's ribbon has them: Save acts on the article or reference shown.
+			strip.Items.Add("Save", null, (s, e) => (view.Controls[0] as IEditableView)?.Save());
+			strip.Items.Add("Save and close", null, (s, e) => (view.Controls[0] as IEditableView)?.SaveAndClose());
+			Command("Bold", a => a.Editor.Bold = !a.Editor.Bold);
+			Command("Italic", a => a.Editor.Italic = !a.Editor.Italic);
+			Command("Underline", a => a.Editor.Underline = !a.Editor.Underline);
+			Command("Bullets", a => a.Editor.ListFormatBullets());
+			Command("Numbering", a => a.Editor.ListFormatArabicNumbers());
+			Command("Image", a => a.InsertNewImage());
+			Command("Table", a => a.Editor.InsertTable());
+			Command("Article link", a => a.InsertArticleLinkDialog());
+			Command("Spelling", a => a.SpellCheckDialog());
+			Command("Back", a => a.GoBack());
+			Command("Forward", a => a.GoForward());
+			// Closing the window closes the project: the outline, the project file and the user's settings are written.
+			FormClosed += (s, e) => { pc.SaveOutline(); pc.SaveProject(); pc.CloseProject(); };
 
 			outline.ProjectController = pc;
 			outline.DoubleClickOrEnter += (s, e) => OpenArticle(outline.SelectedArticleId, false);
 			outline.EditArticle += (s, e) => OpenArticle(e.Id, true);
+			outline.AddArticle += AddArticle;
+			outline.CopyArticle += CopyArticle;
+			outline.DeleteArticle += DeleteArticle;
+			outline.SetHomeArticle += SetHomeArticle;
 			Add("ArticleView", () =>
 			{
 				articleView = new ArticleView(pc, outline);
 				articleView.Navigation += (s, e) => Viewed(articleView.CurrentArticle);
+				articleView.AddArticle += AddArticle;
+				articleView.OpenLink += (s, e) => { string id = ArticleView.GetArticleIdFromUrl(e.Href); if (id != null) OpenArticle(id, false); };
+				articleView.OpenTag += OpenTag;
 				if (currentId != null)
 					Navigate(currentId);
 				return articleView;
@@ -72,9 +98,18 @@ namespace Lormezo.Example
 				IndexGrid grid = new IndexGrid { ProjectController = pc };
 				grid.DoubleClickOrEnter += (s, e) => OpenArticle(grid.SelectedArticleId, false);
 				grid.EditArticle += (s, e) => OpenArticle(e.Id, true);
+				grid.AddArticle += AddArticle;
+				grid.CopyArticle += CopyArticle;
+				grid.DeleteArticle += DeleteArticle;
+				grid.SetHomeArticle += SetHomeArticle;
 				return grid;
 			});
-			Add("TagsGrid", () => new TagsGrid { ProjectController = pc });
+			Add("TagsGrid", () =>
+			{
+				TagsGrid grid = new TagsGrid { ProjectController = pc };
+				grid.SelectionChanged += OpenTag;
+				return grid;
+			});
 			Add("FilesGrid", () =>
 			{
 				FilesGrid grid = new FilesGrid { ProjectController = pc };
@@ -103,7 +138,12 @@ namespace Lormezo.Example
 				search.OpenFile += (s, e) => OpenFile(e.Id);
 				return search;
 			});
-			Add("FileDetailsView", () => new FileDetailsView(pc) { File = pc.Project.Files.FirstOrDefault() });
+			Add("FileDetailsView", () =>
+			{
+				FileDetailsView details = new FileDetailsView(pc) { File = pc.Project.Files.FirstOrDefault() };
+				details.OpenTag += OpenTag;
+				return details;
+			});
 			// Made at the start: it lists what is viewed from then on.
 			RecentlyViewed recent = new RecentlyViewed { ProjectController = pc };
 			recent.OpenArticle += (s, e) => OpenArticle(e.Id, false);
@@ -170,6 +210,46 @@ namespace Lormezo.Example
 				list.SelectedItem = name;
 		}
 
+		void Command(string text, Action<ArticleView> run)
+		{
+			strip.Items.Add(text, null, (s, e) => { if (articleView != null && view.Controls.Contains(articleView)) run(articleView); });
+		}
+
+		// A new article goes where the user asked (outline: ParentId and Index; index: the selected entry as parent; editor: the selected words as title) and opens for editing.
+		void AddArticle(object sender, ArticleEventArgs e)
+		{
+			Show("ArticleView");
+			articleView.Save();
+			articleView.CreateArticle(e.Tag as string ?? "New article", e.ParentId ?? e.Id, e.Index);
+		}
+
+		void CopyArticle(object sender, ArticleEventArgs e)
+		{
+			OpenArticle(pc.DuplicateArticle(e.Id, true, true, true), false);
+		}
+
+		// Child articles move to the top level.
+		void DeleteArticle(object sender, ArticleEventArgs e)
+		{
+			if (MessageBox.Show(this, "Delete " + pc.GetTermEntryById(e.Id).Title + "?", Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
+				pc.DeleteArticle(e.Id, true, null, false);
+		}
+
+		void SetHomeArticle(object sender, ArticleEventArgs e)
+		{
+			pc.SetHomeArticleId(e.Id);
+		}
+
+		// A tag clicked in the tags, an article or a file's details shows what carries it.
+		void OpenTag(object sender, TagEventArgs e)
+		{
+			Show("SearchResultView");
+			SearchResultView search = (SearchResultView)shown["SearchResultView"];
+			search.SearchScope = SearchScope.Tags;
+			search.SearchQueryOptions = SearchQueryOptions.Exact;
+			search.Search(e.Tag);
+		}
+
 		void Navigate(string id)
 		{
 			currentId = id;
@@ -195,9 +275,11 @@ namespace Lormezo.Example
 
 		void OpenReference(string id)
 		{
-			Reference reference = pc.ReferenceController.GetReferenceById(id);
-			pc.UserProjectSettings.AddRecentReference(reference);
-			shown["ReferenceDetailsView"] = new ReferenceDetailsView(reference, pc);
+			// No id: a new reference.
+			Reference reference = id == null ? null : pc.ReferenceController.GetReferenceById(id);
+			if (reference != null)
+				pc.UserProjectSettings.AddRecentReference(reference);
+			shown["ReferenceDetailsView"] = reference == null ? new ReferenceDetailsView(pc) : new ReferenceDetailsView(reference, pc);
 			Show("ReferenceDetailsView");
 		}
 

@@ -92,7 +92,7 @@ namespace Lormezo.ContentControl
                     currentUri = new Uri(Constants.TERM_PROTOCOL + currentArticle.Id);
                     if (addHistory)
                     {
-                        AddHistoryUrl(currentUri.ToString(), currentArticle.Title);
+                        AddHistoryUrl(currentUri.OriginalString, currentArticle.Title);
                     }
                     // Title falls back after history is recorded, so the history entry always uses
                     // the stored article title.
@@ -476,7 +476,7 @@ namespace Lormezo.ContentControl
                 if (createArticle)
                 {
                     currentUri = new Uri(Constants.TERM_PROTOCOL + currentArticle.Id);
-                    AddHistoryUrl(currentUri.ToString(), currentArticle.Title);
+                    AddHistoryUrl(currentUri.OriginalString, currentArticle.Title);
                     createArticle = false;
                 }
                 // The rename goes through projectController only when the title really changed.
