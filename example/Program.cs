@@ -140,8 +140,10 @@ namespace Lormezo.Example
 			});
 			Add("FileDetailsView", () =>
 			{
-				FileDetailsView details = new FileDetailsView(pc) { File = pc.Project.Files.FirstOrDefault() };
+				// The handler is attached before File is set: the details' tag buttons take it then.
+				FileDetailsView details = new FileDetailsView(pc);
 				details.OpenTag += OpenTag;
+				details.File = pc.Project.Files.FirstOrDefault();
 				return details;
 			});
 			// Made at the start: it lists what is viewed from then on.
