@@ -329,6 +329,12 @@ namespace Lormezo.Tests
 				Call(view.Editor, "textControl_HypertextLinkClicked", tc, new TXTextControl.HypertextLinkEventArgs(link));
 				Call(view.Editor, "textControl_MouseUp", tc, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 				Assert.Equal(kran, view.CurrentArticle.Id);
+
+				// Back and forward go along the articles opened.
+				view.GoBack();
+				Assert.Equal(kai, view.CurrentArticle.Id);
+				view.GoForward();
+				Assert.Equal(kran, view.CurrentArticle.Id);
 			}
 			pc.Dispose();
 		}
