@@ -57,9 +57,9 @@ namespace Lormezo.Example
 			view.Controls.Add(outline);
 			Controls.Add(list);
 			Controls.Add(strip);
-			// The host's article commands, as a main window's ribbon has them: Save acts on the article or reference shown.
-			strip.Items.Add("Save", null, (s, e) => (view.Controls[0] as IEditableView)?.Save());
-			strip.Items.Add("Save and close", null, (s, e) => (view.Controls[0] as IEditableView)?.SaveAndClose());
+			// The host's article commands, as a main window's ribbon has them: Save acts on the article, reference or file being edited.
+			strip.Items.Add("Save", null, (s, e) => Editing()?.Save());
+			strip.Items.Add("Save and close", null, (s, e) => Editing()?.SaveAndClose());
 			Command("Bold", a => a.Editor.Bold = !a.Editor.Bold);
 			Command("Italic", a => a.Editor.Italic = !a.Editor.Italic);
 			Command("Underline", a => a.Editor.Underline = !a.Editor.Underline);
@@ -212,6 +212,12 @@ namespace Lormezo.Example
 				list.SelectedItem = name;
 		}
 
+		IEditableView Editing()
+		{
+			IEditableView editable = view.Controls[0] as IEditableView;
+			return editable != null && editable.IsEditing ? editable : null;
+		}
+
 		void Command(string text, Action<ArticleView> run)
 		{
 			strip.Items.Add(text, null, (s, e) => { if (articleView != null && view.Controls.Contains(articleView)) run(articleView); });
@@ -277,11 +283,13 @@ namespace Lormezo.Example
 
 		void OpenReference(string id)
 		{
-			// No id: a new reference.
+			// No id: a new reference. The reference shown stays (the grid opens a new reference again as it is saved).
 			Reference reference = id == null ? null : pc.ReferenceController.GetReferenceById(id);
 			if (reference != null)
 				pc.UserProjectSettings.AddRecentReference(reference);
-			shown["ReferenceDetailsView"] = reference == null ? new ReferenceDetailsView(pc) : new ReferenceDetailsView(reference, pc);
+			Control open;
+			if (reference == null || !shown.TryGetValue("ReferenceDetailsView", out open) || ((ReferenceDetailsView)open).Reference != reference)
+				shown["ReferenceDetailsView"] = reference == null ? new ReferenceDetailsView(pc) : new ReferenceDetailsView(reference, pc);
 			Show("ReferenceDetailsView");
 		}
 

@@ -354,7 +354,10 @@ namespace Lormezo.References
       editTagsGrid.Save();
       editFilesGrid.Save();
       if (IsCreating)
+      {
         projectController.AddReference(reference);
+        isCreating = false;
+      }
       else
         projectController.UpdateReference(reference);
 

@@ -498,6 +498,8 @@ namespace Lormezo.Tests
 				Field<TextBox>(details, "titleTextBox").Text = "Seehandbuch";
 				Field<TextBox>(details, "authorTextBox").Text = "Lotse, Lea";
 				Field<ComboBox>(details, "typeComboBox").SelectedIndex = (int)ReferenceType.Buch;
+				// Saved first and then saved and closed, the new reference is added once.
+				details.Save();
 				details.SaveAndClose();
 				DataGridView rows = Field<DataGridView>(grid, "referencesDataGridView");
 				Until(() => rows.RowCount == 2);
