@@ -330,6 +330,12 @@ namespace Lormezo.Tests
 				Call(view.Editor, "textControl_HypertextLinkClicked", tc, new TXTextControl.HypertextLinkEventArgs(link));
 				Call(view.Editor, "textControl_MouseUp", tc, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 				Assert.Equal(kran, view.CurrentArticle.Id);
+
+				// Back and forward go along the articles opened.
+				view.GoBack();
+				Assert.Equal(kai, view.CurrentArticle.Id);
+				view.GoForward();
+				Assert.Equal(kran, view.CurrentArticle.Id);
 			}
 			pc.Dispose();
 		}
@@ -499,6 +505,8 @@ namespace Lormezo.Tests
 				Field<TextBox>(details, "titleTextBox").Text = "Seehandbuch";
 				Field<TextBox>(details, "authorTextBox").Text = "Lotse, Lea";
 				Field<ComboBox>(details, "typeComboBox").SelectedIndex = (int)ReferenceType.Buch;
+				// Saved first and then saved and closed, the new reference is added once.
+				details.Save();
 				details.SaveAndClose();
 				DataGridView rows = Field<DataGridView>(grid, "referencesDataGridView");
 				Until(() => rows.RowCount == 2);
