@@ -227,6 +227,14 @@ namespace Lormezo.Example
 		void AddArticle(object sender, ArticleEventArgs e)
 		{
 			Show("ArticleView");
+			// The editor's "Add article" asks for a window of its own: the article is made beside the one edited, which links to it.
+			if (e.OpenInNewWindow && articleView.IsEditing)
+			{
+				Article article = pc.CreateArticle(e.Tag as string);
+				pc.SaveArticleData(article);
+				pc.AddNewArticle(article);
+				return;
+			}
 			articleView.Save();
 			articleView.CreateArticle(e.Tag as string ?? "New article", e.ParentId ?? e.Id, e.Index);
 		}

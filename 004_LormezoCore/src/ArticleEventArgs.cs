@@ -20,6 +20,7 @@ namespace Lormezo.Core {
          public ArticleEventArgs(Article article) {
             Article = article;
             Id = article != null ? article.Id : null;
+            Title = article != null ? article.Title : null;
          }
 
          /// <summary>

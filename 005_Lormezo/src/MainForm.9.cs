@@ -63,15 +63,17 @@ namespace Lormezo {
 			// nodes are gone from here on.
 			AddTreeNode(outlineTreeView2.Nodes, outlineRoot, true);
 			// DoEvents lets any BeginInvoke calls queued by the helpers run first, so the root
-			// exists before children are added to it.
-			Application.DoEvents();
+			// exists before children are added to it. Messages are pumped on the UI thread only:
+			// Mono's DoEvents on the refresh thread takes the UI thread's window-system events,
+			// and the UI thread can then wait for them forever.
+			if (!InvokeRequired) Application.DoEvents();
 
 			if (domainController.Outline == null) {
 				return;
 			}
 
 			TreeNode oNode = AddNodes(outlineRoot.Nodes, domainController.Outline.Root, oSelected);
-			Application.DoEvents();
+			if (!InvokeRequired) Application.DoEvents();
 
 			// A cancelled run returns before RecreateTreeView, so it restores no selection or
 			// expansion. It resets the flag so that the newer refresh is not cancelled too.
@@ -192,7 +194,7 @@ namespace Lormezo {
 				AddTreeNode(nodes, oNode, false);
 				// Pumping messages after each node keeps the window responsive during a large
 				// rebuild. It also lets a second refresh set the cancel flag mid-walk.
-				Application.DoEvents();
+				if (!InvokeRequired) Application.DoEvents();
 
 				if (oChild == oSelected) {
 					oResult = oNode;
