@@ -140,9 +140,11 @@ namespace Lormezo.Example
 			});
 			Add("FileDetailsView", () =>
 			{
-				// The handler is attached before File is set: the details' tag buttons take it then.
+				// The handlers are attached before File is set: the details' buttons take them then.
 				FileDetailsView details = new FileDetailsView(pc);
 				details.OpenTag += OpenTag;
+				details.OpenArticle += (s, e) => OpenArticle(e.Id, false);
+				details.OpenReference += (s, e) => OpenReference(e.ReferenceId);
 				details.File = pc.Project.Files.FirstOrDefault();
 				return details;
 			});
