@@ -83,6 +83,24 @@ namespace Lormezo.Tests
 			timer.Start();
 		}
 
+		/// <summary>Types path into the next file dialog (Mono's own form) and presses its Open button.</summary>
+		public static void AnswerFileDialog(string path)
+		{
+			Timer timer = new Timer { Interval = 50 };
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+					if (f.GetType().FullName.EndsWith("+DialogForm") && f.Visible)
+					{
+						timer.Dispose();
+						Find<ComboBox>(f, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+						Find<Button>(f, b => b.Text.Replace("&", "") == "Open").PerformClick();
+						return;
+					}
+			};
+			timer.Start();
+		}
+
 		/// <summary>The first control below parent that is a T and matches.</summary>
 		public static T Find<T>(Control parent, Func<T, bool> match) where T : Control
 		{

@@ -62,24 +62,6 @@ namespace Lormezo.Tests
 			}
 		}
 
-		/// <summary>Types path into the next file dialog (Mono's own form) and presses its Open button.</summary>
-		static void AnswerFileDialog(string path)
-		{
-			Timer timer = new Timer { Interval = 50 };
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-					if (f.GetType().FullName.EndsWith("+DialogForm") && f.Visible)
-					{
-						timer.Dispose();
-						Find<ComboBox>(f, c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-						Find<Button>(f, b => b.Text.Replace("&", "") == "Open").PerformClick();
-						return;
-					}
-			};
-			timer.Start();
-		}
-
 		static void Select(Comzept.Genesis.NetRix.HtmlEditor editor, string text)
 		{
 			editor.Select(editor.Text.IndexOf(text), text.Length);
