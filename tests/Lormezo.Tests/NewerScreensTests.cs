@@ -430,6 +430,8 @@ namespace Lormezo.Tests
 				byte[] docx;
 				tx.Save(out docx, TXTextControl.BinaryStreamType.WordprocessingML);
 				pc.SaveArticleContent(kaiArticle, docx);
+				bool indexed = false;
+				pc.SearchEngine.IndexingFinished += (s, e) => indexed = true;
 				pc.UpdateTermArticle(kaiArticle);
 				images.Refresh();
 				ListView gallery = Field<ListView>(images, "imagesListView");
@@ -442,7 +444,7 @@ namespace Lormezo.Tests
 				Assert.Equal(kai, opened);
 
 				// Saved again without it (once the index has read the last save), the picture leaves the gallery.
-				Until(() => !pc.IsSearchEngineBusy);
+				Until(() => indexed);
 				tx = new TXTextControl.ServerTextControl();
 				tx.Create();
 				tx.Save(out docx, TXTextControl.BinaryStreamType.WordprocessingML);
