@@ -71,7 +71,8 @@ namespace Lormezo.Example
 			Command("Spelling", a => a.SpellCheckDialog());
 			Command("Back", a => a.GoBack());
 			Command("Forward", a => a.GoForward());
-			// Closing the window closes the project: the outline, the project file and the user's settings are written.
+			// Closing the window ends the edits still open, then closes the project: the outline, the project file and the user's settings are written.
+			FormClosing += (s, e) => { foreach (IEditableView editable in shown.Values.OfType<IEditableView>().ToList()) EndEditing(editable); };
 			FormClosed += (s, e) => { pc.SaveOutline(); pc.SaveProject(); pc.CloseProject(); };
 
 			outline.ProjectController = pc;
@@ -96,7 +97,8 @@ namespace Lormezo.Example
 			Add("IndexGrid", () =>
 			{
 				IndexGrid grid = new IndexGrid { ProjectController = pc };
-				grid.DoubleClickOrEnter += (s, e) => OpenArticle(grid.SelectedArticleId, false);
+				// A double click raises EditArticle, which opens the article and takes the grid off the window, then DoubleClickOrEnter.
+				grid.DoubleClickOrEnter += (s, e) => { if (grid.Parent != null) OpenArticle(grid.SelectedArticleId, false); };
 				grid.EditArticle += (s, e) => OpenArticle(e.Id, true);
 				grid.AddArticle += AddArticle;
 				grid.CopyArticle += CopyArticle;
@@ -126,7 +128,7 @@ namespace Lormezo.Example
 			{
 				ReferencesGrid grid = new ReferencesGrid { ProjectController = pc };
 				grid.OpenReference += (s, e) => OpenReference(e.ReferenceId);
-				grid.EditReference += (s, e) => OpenReference(e.ReferenceId);
+				grid.EditReference += (s, e) => OpenReference(e.ReferenceId, true);
 				return grid;
 			});
 			Add("ReferenceDetailsView", () => pc.ReferenceController.References.Count > 0 ? new ReferenceDetailsView(pc.ReferenceController.References[0], pc) : new ReferenceDetailsView(pc));
@@ -291,16 +293,34 @@ namespace Lormezo.Example
 			pc.UserProjectSettings.AddRecentFile(details.File);
 		}
 
-		void OpenReference(string id)
+		void OpenReference(string id, bool openEditMode = false)
 		{
 			// No id: a new reference. The reference shown stays (the grid opens a new reference again as it is saved).
 			Reference reference = id == null ? null : pc.ReferenceController.GetReferenceById(id);
 			if (reference != null)
 				pc.UserProjectSettings.AddRecentReference(reference);
 			Control open;
-			if (reference == null || !shown.TryGetValue("ReferenceDetailsView", out open) || ((ReferenceDetailsView)open).Reference != reference)
+			shown.TryGetValue("ReferenceDetailsView", out open);
+			if (reference == null || open == null || ((ReferenceDetailsView)open).Reference != reference)
+			{
+				EndEditing(open as IEditableView);
 				shown["ReferenceDetailsView"] = reference == null ? new ReferenceDetailsView(pc) : new ReferenceDetailsView(reference, pc);
+			}
 			Show("ReferenceDetailsView");
+			if (openEditMode)
+				((IEditableView)shown["ReferenceDetailsView"]).IsEditing = true;
+		}
+
+		// Before another article or reference opens, and as the window closes, an edit ends as a main window closing its tab ends it:
+		// unsaved changes are saved or dropped as the user answers; an edit with none is saved and closed.
+		void EndEditing(IEditableView editable)
+		{
+			if (editable == null || !editable.IsEditing)
+				return;
+			if (!editable.IsDirty || MessageBox.Show(this, "Save changes to " + editable.TabTitle + "?", Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
+				editable.SaveAndClose();
+			else
+				editable.Cancel();
 		}
 
 		public DomainController DomainController { get { return null; } }
@@ -317,6 +337,7 @@ namespace Lormezo.Example
 
 		public void OpenArticle(string id, bool openEditMode)
 		{
+			EndEditing(articleView);
 			currentId = id;
 			bool had = shown.ContainsKey("ArticleView");
 			Show("ArticleView");

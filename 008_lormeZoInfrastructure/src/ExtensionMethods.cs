@@ -9,7 +9,8 @@ namespace lormeZo.Infrastructure
     {
         /// <summary>
         /// Runs method on the control's UI thread. From a worker thread the call blocks until
-        /// method returns.
+        /// method returns. A control with no window handle anywhere up its parents runs method on the
+        /// calling thread, as InvokeRequired answers under .NET.
         /// </summary>
         public static void EnsureUiThread(this Control control, Action method, CultureInfo cultureInfo = null)
         {
@@ -18,7 +19,11 @@ namespace lormeZo.Infrastructure
                 method();
             };
             
-            if (control.InvokeRequired)
+            Control owner = control;
+            while (!owner.IsHandleCreated && owner.Parent != null)
+                owner = owner.Parent;
+
+            if (control.InvokeRequired && owner.IsHandleCreated)
             {
                 // The culture is applied to the calling thread, before the marshalled call.
                 if (cultureInfo != null)

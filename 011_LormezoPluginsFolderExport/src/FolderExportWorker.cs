@@ -408,11 +408,11 @@ namespace Lormezo.Plugins.FolderExport
                 try
                 {
                     var content = projectController.GetArticleContent(article.Id, article.Format);
-                    // Only the text editor's content (WordprocessingML) is loaded. For other formats
-                    // the file still gets saved, but it holds just the title.
-                    if (content != null && content.Length > 0 && article.Format == ArticleFormat.WordprocessingML)
+                    // The content is loaded as the editor reads it. HTML content is not loaded: the
+                    // file still gets saved, but it holds just the title.
+                    if (content != null && content.Length > 0 && article.Format != ArticleFormat.Html)
                     {
-                        serverTextControl.Selection.Load(content, BinaryStreamType.WordprocessingML);
+                        serverTextControl.Selection.Load(content, TextControlHelper.GetBinaryStreamType(article.Format));
                     }
                 }
                 catch (Exception ex)

@@ -320,6 +320,25 @@ namespace Lormezo.TextControlUtilities
             CloneTemplateStyles(serverTextControl, styles);
         }
 
+        /// <summary>
+        /// The stream type an article's binary content is read with, per article format: Image as
+        /// WordprocessingML, Text as RTF, Word as MS Word, RichText and any other format as the
+        /// internal Unicode format. HTML content is read as a string instead.
+        /// </summary>
+        public static BinaryStreamType GetBinaryStreamType(ArticleFormat format)
+        {
+            switch (format)
+            {
+                case ArticleFormat.Image:
+                    return BinaryStreamType.WordprocessingML;
+                case ArticleFormat.Text:
+                    return BinaryStreamType.RichTextFormat;
+                case ArticleFormat.Word:
+                    return BinaryStreamType.MSWord;
+            }
+            return BinaryStreamType.InternalUnicodeFormat;
+        }
+
         /// if the file path begins with "cifs://" then strip this, 
         /// also remove any forward slashes and replace with backslashes and 
         /// ensure the path begins with "\\"

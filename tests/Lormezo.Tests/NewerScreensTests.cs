@@ -336,6 +336,15 @@ namespace Lormezo.Tests
 				Assert.Equal(kai, view.CurrentArticle.Id);
 				view.GoForward();
 				Assert.Equal(kran, view.CurrentArticle.Id);
+
+				// A rename on a worker thread, as the title box makes it, reaches the link dialog kept for reuse, whose window is gone.
+				Exception error = null;
+				var rename = new System.Threading.Thread(() => { try { pc.RenameArticle(kran, "Kranbahn"); } catch (Exception e) { error = e; } });
+				rename.Start();
+				while (rename.IsAlive)
+					Pump(50);
+				Assert.Null(error);
+				Assert.Equal("Kranbahn", pc.GetArticleEntryById(kran).Title);
 			}
 			pc.Dispose();
 		}
@@ -728,13 +737,16 @@ namespace Lormezo.Tests
 			using (Form form = Show(view))
 			{
 				view.NavigateArticleId(kai);
+				view.IsEditing = true;
+				view.Editor.InsertText("Poller am Kai");
+				view.SaveAndClose();
 				// The options are not shown: the preview is filled on a worker thread, which a painted text box does not take.
 				var print = new Lormezo.Backstage.PrintOptions { ProjectController = pc, CurrentEditor = view.Editor };
 				var worker = Field<System.ComponentModel.BackgroundWorker>(print, "backgroundWorker");
 				var tc = Field<TXTextControl.TextControl>(print, "textControl");
 				Func<string[]> lines = () => { Until(() => !worker.IsBusy); return tc.Text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToArray(); };
 				Field<DevComponents.DotNetBar.Controls.CheckBoxX>(print, "showPreviewCheckBox").Checked = true;
-				Assert.Equal("Kai", lines()[0]);
+				Assert.Equal(new[] { "Kai", "Poller am Kai" }, lines());
 
 				object content = Field<object>(print, "printContent1");
 				Click(Field<ButtonItem>(content, "buttonItem3"));

@@ -312,7 +312,16 @@ namespace Lormezo.Tests
 			add("Kran", hafen.Id);
 			Article kai = add("Kai", hafen.Id);
 			add("Poller", kai.Id);
-			add("Werft", null);
+			// Werft is written as the editor writes an article.
+			Article werft = add("Werft", null);
+			werft.Format = ArticleFormat.RichText;
+			var tx = new ServerTextControl();
+			tx.Create();
+			tx.Selection.Text = "Text von Werft";
+			byte[] content;
+			tx.Save(out content, BinaryStreamType.InternalUnicodeFormat);
+			pc.SaveArticleData(werft);
+			pc.SaveArticleContent(werft, content);
 			string target = Path.Combine(NewDir(), "Export");
 
 			using (var worker = new Lormezo.Plugins.FolderExport.FolderExportWorker(pc)
@@ -331,6 +340,7 @@ namespace Lormezo.Tests
 			Assert.Equal(new[] { poller }, Directory.GetFiles(Path.Combine(target, "Hafen", "Kai", "Poller")));
 			Assert.Contains("Text von Poller", File.ReadAllText(poller));
 			Assert.StartsWith("Hafen", File.ReadAllText(Path.Combine(target, "Hafen", "Hafen.txt")));
+			Assert.Contains("Text von Werft", File.ReadAllText(Path.Combine(target, "Werft", "Werft.txt")));
 			Assert.Equal(5, Directory.GetFiles(target, "*.txt", SearchOption.AllDirectories).Length);
 		}
 

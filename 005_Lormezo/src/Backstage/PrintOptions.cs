@@ -868,15 +868,15 @@ namespace Lormezo.Backstage
                 // title.
                 textControl.Selection.Start = selectionStart + article.Title.Length + 1;
 
-                // if the article is TX, insert its content
-                if (article.Format == Core.ArticleFormat.TX)
+                // insert the content of an article other than HTML, read as the editor reads it
+                if (article.Format != Core.ArticleFormat.Html)
                 {
                     try
                     {
                         byte[] content = projectController.GetArticleContent(article.Id, article.Format);
                         if (content != null && content.Length > 0)
                         {
-                            textControl.Selection.Load(content, TXTextControl.BinaryStreamType.InternalUnicodeFormat);
+                            textControl.Selection.Load(content, TextControlUtilities.TextControlHelper.GetBinaryStreamType(article.Format));
                         }
                     }
                     catch (Exception) { }

@@ -324,6 +324,10 @@ namespace Lormezo.CommonControls.Controls
 		private void SetColor(Node node, string color, ElementStyle nodeStyle)
 		{
 
+			// A name that is no colour (an entry with no colour holds "0") gives a transparent
+			// one, which would hide the text: the style's own text colour stays then.
+			if (!string.IsNullOrEmpty(color) && Color.FromName(color).A == 0)
+				color = null;
 			var style = new ElementStyle();
 			style.ApplyStyle(nodeStyle);
 			style.PaddingTop = 1;

@@ -1312,25 +1312,8 @@ namespace Lormezo.ContentControl.Editors
                         }
                         else
                         {
-                            // Stream types per article format: Image as WordprocessingML, RichText
-                            // as the internal Unicode format, Text as RTF, Word as MS Word. Any
-                            // other format falls back to the internal format.
-                            BinaryStreamType stt = BinaryStreamType.InternalUnicodeFormat;
-                            switch (container.CurrentArticle.Format)
-                            {
-                                case ArticleFormat.Image:
-                                    stt = BinaryStreamType.WordprocessingML;
-                                    break;
-                                case ArticleFormat.RichText:
-                                    stt = BinaryStreamType.InternalUnicodeFormat;
-                                    break;
-                                case ArticleFormat.Text:
-                                    stt = BinaryStreamType.RichTextFormat;
-                                    break;
-                                case ArticleFormat.Word:
-                                    stt = BinaryStreamType.MSWord;
-                                    break;
-                            }
+                            // Stream types per article format, as print and folder export read them too.
+                            BinaryStreamType stt = TextControlHelper.GetBinaryStreamType(container.CurrentArticle.Format);
                             try
                             {
                                 byte[] c = System.IO.File.ReadAllBytes(fullname);

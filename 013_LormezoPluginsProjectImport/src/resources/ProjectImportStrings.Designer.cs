@@ -57,7 +57,7 @@ namespace Lormezo.Plugins.ProjectImport.resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to All Files|*.*.
+        ///   Looks up a localized string similar to All Files.
         /// </summary>
         internal static string AllFiles {
             get {
@@ -120,7 +120,7 @@ namespace Lormezo.Plugins.ProjectImport.resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to lormeZo-Project|*.lxprj.
+        ///   Looks up a localized string similar to lormeZo-Project.
         /// </summary>
         internal static string lormeZoProject {
             get {
@@ -138,7 +138,7 @@ namespace Lormezo.Plugins.ProjectImport.resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to lormeZo-Project|*.lxprj.
+        ///   Looks up a localized string similar to lormeZo-Project|*.lex.
         /// </summary>
         internal static string OpenProjectFilter {
             get {
