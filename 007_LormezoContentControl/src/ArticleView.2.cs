@@ -547,7 +547,7 @@ namespace Lormezo.ContentControl
                         if (!string.IsNullOrEmpty(currentArticle.Notes))
                             notesTextBox.Text = currentArticle.Notes.Replace("\n", "\r\n");
                         else
-                            notesTextBox.Text = null;
+                            notesTextBox.Text = string.Empty; // not null: Mono takes null on an empty box for a change, which marked the view dirty
 
                         idTextBox.Text = currentArticle.Id;
 
@@ -561,7 +561,7 @@ namespace Lormezo.ContentControl
                         this.RefreshParents();
                         this.RefreshChildren();
 
-                        versionNotesTextBox.Text = null;
+                        versionNotesTextBox.Text = string.Empty; // not null, as for the notes above
 
                         this.RefreshVersions();
 

@@ -177,6 +177,8 @@ namespace Lormezo.Tests
 			{
 				view.NavigateArticleId(kai);
 				view.IsEditing = true;
+				// Nothing is changed yet: a host closing the view saves it without asking.
+				Assert.False(view.IsDirty);
 				IEditor editor = view.Editor;
 				var tc = Field<TXTextControl.TextControl>(editor, "textControl");
 				editor.InsertText("Poller", null, false);
