@@ -52,7 +52,8 @@ namespace TXTextControl
 		internal readonly List<TextField> Fields = new List<TextField>();
 		internal int Busy;
 		internal Color DefaultBack { get; private set; }
-		private int lastLength;
+		private int lastLength, typingFrom, typingAt;
+		private Font typing, before;
 		private EditMode editMode = EditMode.Edit;
 		private StatusBar statusBar;
 
@@ -147,6 +148,26 @@ namespace TXTextControl
 				base.Text = value;
 				Busy--;
 				lastLength = TextLength;
+			}
+		}
+
+		// Mono's box loses a font set at an empty selection when the caret is placed again, and at a line's end types into
+		// the run before a last one-character run: the font is kept here for the text typed on from there, and the
+		// character before the typed text keeps its own.
+		public new Font SelectionFont
+		{
+			get { return SelectionLength == 0 && typing != null && SelectionStart == typingAt ? typing : base.SelectionFont; }
+			set
+			{
+				if (SelectionLength > 0)
+				{
+					base.SelectionFont = value;
+					return;
+				}
+				if (typing == null || typingFrom != SelectionStart || typingAt != SelectionStart)
+					before = SelectionFont ?? Font;
+				typing = value;
+				typingFrom = typingAt = SelectionStart;
 			}
 		}
 
@@ -337,6 +358,22 @@ namespace TXTextControl
 				else if (delta < 0)
 					Shift(SelectionStart, -delta, 0);
 				lastLength = TextLength;
+				if (typing != null && delta > 0 && SelectionStart - delta == typingAt)
+				{
+					typingAt = SelectionStart;
+					Busy++;
+					if (typingFrom > 0 && GetLineFromCharIndex(typingFrom - 1) == GetLineFromCharIndex(typingFrom))
+					{
+						Select(typingFrom - 1, 1);
+						base.SelectionFont = before;
+					}
+					Select(typingFrom, typingAt - typingFrom);
+					base.SelectionFont = typing;
+					Select(typingAt, 0);
+					Busy--;
+				}
+				else
+					typing = null;
 			}
 			if (!AllowUndo)
 				ClearUndo();
