@@ -105,6 +105,18 @@ namespace TXTextControl
 		internal bool Paragraph;
 	}
 
+	// A list over whole paragraphs.
+	internal class ListRange : TextField
+	{
+		internal ListType Type;
+
+		// The list holding the paragraph that starts at the position.
+		internal static ListRange At(IEnumerable<TextField> fields, int paragraph)
+		{
+			return fields.OfType<ListRange>().FirstOrDefault(l => l.Pos <= paragraph && paragraph <= l.Pos + l.Len);
+		}
+	}
+
 	public class FieldCollection<T> : IEnumerable<T> where T : TextField
 	{
 		internal readonly TextControl Owner;

@@ -125,6 +125,8 @@ namespace TXTextControl
 				});
 			foreach (KeyValuePair<int, HorizontalAlignment> alignment in Alignments)
 				tc.FormatRange(at + alignment.Key, 0, null, () => tc.SelectionAlignment = Formats.Alignment(alignment.Value));
+			foreach (ListRange list in Fields.OfType<ListRange>())
+				tc.Indent(at + list.Pos, list.Len, TextControl.ListIndent);
 		}
 
 		// Puts the content in place of the selection, or of the whole document.
@@ -409,6 +411,19 @@ namespace TXTextControl
 				}
 				Save(package.CreatePart(new Uri("/word/styles.xml", UriKind.Relative), "application/vnd.openxmlformats-officedocument.wordprocessingml.styles+xml", CompressionOption.Normal), styles);
 				part.CreateRelationship(new Uri("styles.xml", UriKind.Relative), TargetMode.Internal, Rel + "styles");
+				// Lists: numbering 1 is the bulleted one, 2 the numbered one (as ListType counts them).
+				ListType[] lists = { ListType.Bulleted, ListType.Numbered };
+				if (C.Fields.OfType<ListRange>().Any())
+				{
+					Save(package.CreatePart(new Uri("/word/numbering.xml", UriKind.Relative), "application/vnd.openxmlformats-officedocument.wordprocessingml.numbering+xml", CompressionOption.Normal),
+						new XElement(W + "numbering", new XAttribute(XNamespace.Xmlns + "w", W),
+							lists.Select(t => new XElement(W + "abstractNum", new XAttribute(W + "abstractNumId", (int)t), new XElement(W + "lvl", new XAttribute(W + "ilvl", 0),
+								new XElement(W + "start", new XAttribute(W + "val", 1)), new XElement(W + "numFmt", new XAttribute(W + "val", t == ListType.Bulleted ? "bullet" : "decimal")),
+								new XElement(W + "lvlText", new XAttribute(W + "val", t == ListType.Bulleted ? "\u2022" : "%1.")),
+								new XElement(W + "pPr", new XElement(W + "ind", new XAttribute(W + "left", 720), new XAttribute(W + "hanging", 360)))))),
+							lists.Select(t => new XElement(W + "num", new XAttribute(W + "numId", (int)t), new XElement(W + "abstractNumId", new XAttribute(W + "val", (int)t))))));
+					part.CreateRelationship(new Uri("numbering.xml", UriKind.Relative), TargetMode.Internal, Rel + "numbering");
+				}
 				XElement body = new XElement(W + "body");
 				open.Push(body);
 				Walk();
@@ -452,9 +467,11 @@ namespace TXTextControl
 				return;
 			}
 			StyleRange style = StyleAt(start, true);
+			ListRange list = ListRange.At(C.Fields, start);
 			HorizontalAlignment alignment;
 			XElement pPr = new XElement(W + "pPr",
 				style != null && styleIds.ContainsKey(style.Name) ? new XElement(W + "pStyle", new XAttribute(W + "val", styleIds[style.Name])) : null,
+				list != null ? new XElement(W + "numPr", new XElement(W + "ilvl", new XAttribute(W + "val", 0)), new XElement(W + "numId", new XAttribute(W + "val", (int)list.Type))) : null,
 				C.Alignments.TryGetValue(start, out alignment) ? new XElement(W + "jc", new XAttribute(W + "val", Jc(alignment))) : null);
 			open.Push(new XElement(W + "p", pPr.HasElements ? pPr : null));
 		}
@@ -556,7 +573,18 @@ namespace TXTextControl
 						styles[(string)s.Attribute(W + "styleId") ?? name] = style;
 						c.Styles.Add(style);
 					}
-				Block(c, doc, styles, Load(doc).Element(W + "body"));
+				// Each list's type, by its number: a bullet, else a numbered list.
+				Dictionary<string, ListType> lists = new Dictionary<string, ListType>();
+				foreach (PackageRelationship rel in doc.GetRelationshipsByType(Rel + "numbering"))
+				{
+					XElement numbering = Load(package.GetPart(PackUriHelper.ResolvePartUri(doc.Uri, rel.TargetUri)));
+					foreach (XElement num in numbering.Elements(W + "num"))
+					{
+						XElement format = numbering.Elements(W + "abstractNum").Where(a => (string)a.Attribute(W + "abstractNumId") == (string)num.Element(W + "abstractNumId")?.Attribute(W + "val")).Descendants(W + "numFmt").FirstOrDefault();
+						lists[(string)num.Attribute(W + "numId")] = (string)format?.Attribute(W + "val") == "bullet" ? ListType.Bulleted : ListType.Numbered;
+					}
+				}
+				Block(c, doc, styles, lists, Load(doc).Element(W + "body"));
 				if (c.Text.Length > 0)
 					c.Text.Length--;
 			}
@@ -605,7 +633,7 @@ namespace TXTextControl
 			return f;
 		}
 
-		private static void Block(Content c, PackagePart doc, Dictionary<string, FormattingStyle> styles, XElement parent)
+		private static void Block(Content c, PackagePart doc, Dictionary<string, FormattingStyle> styles, Dictionary<string, ListType> lists, XElement parent)
 		{
 			foreach (XElement e in parent.Elements())
 			{
@@ -618,6 +646,9 @@ namespace TXTextControl
 					string styleId = (string)pPr?.Element(W + "pStyle")?.Attribute(W + "val");
 					if (styleId != null && styles.TryGetValue(styleId, out style))
 						c.AddField(new StyleRange { Name = style.Name, Paragraph = true }, start);
+					ListType list;
+					if (lists.TryGetValue((string)pPr?.Element(W + "numPr")?.Element(W + "numId")?.Attribute(W + "val") ?? "", out list))
+						c.AddField(new ListRange { Type = list }, start);
 					if (ReadJc(pPr) != HorizontalAlignment.Left)
 						c.Alignments[start] = ReadJc(pPr);
 					c.Text.Append('\n');
@@ -645,7 +676,7 @@ namespace TXTextControl
 					c.Text.Append('\n');
 				}
 				else if (e.Name == W + "sdt" || e.Name == W + "sdtContent")
-					Block(c, doc, styles, e);
+					Block(c, doc, styles, lists, e);
 			}
 		}
 

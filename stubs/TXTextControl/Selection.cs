@@ -252,7 +252,7 @@ namespace TXTextControl
 		public int[] TabTypes { get; set; } = new int[0];
 	}
 
-	// List settings; bound to a control, the type sets bullets on its selected paragraphs.
+	// List settings; bound to a control, the type is the list of its selected paragraphs.
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public class ListFormat
 	{
@@ -261,8 +261,8 @@ namespace TXTextControl
 
 		public ListType Type
 		{
-			get { return Owner == null ? type : Owner.SelectionBullet ? (type == ListType.None ? ListType.Bulleted : type) : ListType.None; }
-			set { type = value; if (Owner != null) Owner.SelectionBullet = value != ListType.None; }
+			get { return Owner == null ? type : ListRange.At(Owner.Fields, Owner.Paragraphs.GetItem(Owner.SelectionStart).Start - 1)?.Type ?? ListType.None; }
+			set { type = value; if (Owner != null) Owner.SetList(value); }
 		}
 
 		public char BulletCharacter { get; set; } = '\u2022';

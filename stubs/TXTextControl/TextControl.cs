@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -52,6 +53,7 @@ namespace TXTextControl
 		internal readonly List<TextField> Fields = new List<TextField>();
 		internal int Busy;
 		internal Color DefaultBack { get; private set; }
+		internal const int ListIndent = 24;
 		private int lastLength, typingFrom, typingAt;
 		private Font typing, before;
 		private EditMode editMode = EditMode.Edit;
@@ -266,7 +268,7 @@ namespace TXTextControl
 							Fields.Remove(field);
 					}
 				}
-				bool grows = field is Table || field is StyleRange && ((StyleRange)field).Paragraph;
+				bool grows = field is Table || field is ListRange || field is StyleRange && ((StyleRange)field).Paragraph;
 				if (inserted > 0)
 				{
 					if (field.Pos > at || field.Pos == at && !grows)
@@ -275,6 +277,43 @@ namespace TXTextControl
 						field.Len += inserted;
 				}
 			}
+		}
+
+		// The selected paragraphs become a list of the type, or leave their lists. Mono's box neither keeps nor draws
+		// bullets: a list's paragraphs are indented and their markers drawn in the indent.
+		internal void SetList(ListType type)
+		{
+			int start = Paragraphs.GetItem(SelectionStart).Start - 1, end = Text.IndexOf('\n', SelectionStart + SelectionLength);
+			end = end < 0 ? TextLength : end;
+			foreach (ListRange list in Fields.OfType<ListRange>().Where(l => l.Pos <= end && start <= l.Pos + l.Len).ToList())
+			{
+				Fields.Remove(list);
+				if (list.Pos < start)
+					Fields.Add(new ListRange { Owner = this, Type = list.Type, Pos = list.Pos, Len = start - 1 - list.Pos });
+				if (list.Pos + list.Len > end)
+					Fields.Add(new ListRange { Owner = this, Type = list.Type, Pos = end + 1, Len = list.Pos + list.Len - end - 1 });
+			}
+			if (type != ListType.None)
+				Fields.Add(new ListRange { Owner = this, Type = type, Pos = start, Len = end - start });
+			Indent(start, end - start, type == ListType.None ? 0 : ListIndent);
+			Invalidate();
+			OnChanged();
+		}
+
+		// Mono's box keeps an indent on its lines (RTF's \li sets it), but its SelectionIndent does nothing: the lines get it here.
+		internal void Indent(int start, int length, int pixels)
+		{
+			const BindingFlags member = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			object document = typeof(TextBoxBase).GetField("document", member)?.GetValue(this);
+			MethodInfo line = document?.GetType().GetMethod("GetLine", member);
+			if (line == null)
+				return;
+			for (int n = GetLineFromCharIndex(start); n <= GetLineFromCharIndex(start + length); n++)
+			{
+				object l = line.Invoke(document, new object[] { n + 1 });
+				l.GetType().GetProperty("Indent", member).SetValue(l, pixels);
+			}
+			typeof(TextBoxBase).GetMethod("CalculateDocument", member).Invoke(this, null);
 		}
 
 		internal void Synced()
@@ -374,6 +413,9 @@ namespace TXTextControl
 				}
 				else
 					typing = null;
+				// Mono gives a line split off a list paragraph no indent.
+				foreach (ListRange list in Fields.OfType<ListRange>().Where(l => l.Pos <= SelectionStart && SelectionStart <= l.Pos + l.Len).ToList())
+					Indent(list.Pos, list.Len, ListIndent);
 			}
 			if (!AllowUndo)
 				ClearUndo();
@@ -414,6 +456,29 @@ namespace TXTextControl
 				statusBar.Show(InputPosition.Line, InputPosition.Column, page);
 		}
 
+		// Draws each list paragraph's bullet or number in the indent of its first line.
+		protected override void WndProc(ref Message m)
+		{
+			base.WndProc(ref m);
+			if (m.Msg != 0x000F || !Fields.OfType<ListRange>().Any())
+				return;
+			string text = Text;
+			int number = 0;
+			using (Graphics g = CreateGraphics())
+			using (Brush brush = new SolidBrush(ForeColor), back = new SolidBrush(BackColor))
+				for (int p = 0; p >= 0 && p <= text.Length; p = text.IndexOf('\n', p) < 0 ? -1 : text.IndexOf('\n', p) + 1)
+				{
+					ListRange list = ListRange.At(Fields, p);
+					number = list != null && list.Type == ListType.Numbered ? number + 1 : 0;
+					if (list == null)
+						continue;
+					string marker = list.Type == ListType.Numbered ? number + "." : "\u2022";
+					Point at = GetPositionFromCharIndex(p);
+					g.FillRectangle(back, at.X - ListIndent, at.Y, ListIndent, Font.Height);
+					g.DrawString(marker, Font, brush, at.X - ListIndent + 4, at.Y);
+				}
+		}
+
 		#endregion
 
 		#region Mouse
@@ -423,7 +488,7 @@ namespace TXTextControl
 			if (TextLength == 0)
 				return null;
 			int index = CharAtClient(pixel);
-			return Fields.FirstOrDefault(f => f.Len > 0 && !(f is Table) && !(f is StyleRange) && index >= f.Pos && index < f.Pos + f.Len);
+			return Fields.FirstOrDefault(f => f.Len > 0 && !(f is Table) && !(f is StyleRange) && !(f is ListRange) && index >= f.Pos && index < f.Pos + f.Len);
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e)

@@ -186,6 +186,7 @@ namespace Lormezo.Tests
 				tc.Selection.Length = 6;
 				editor.Bold = true;
 				editor.Italic = true;
+				editor.ListFormatBullets();
 				string style = editor.AvailableFormats.Last();
 				editor.CurrentFormat = style;
 				tc.Selection.Start = tc.Text.Length;
@@ -209,13 +210,16 @@ namespace Lormezo.Tests
 				saved.Selection.Start = 1;
 				Assert.True(saved.Selection.Bold && saved.Selection.Italic);
 				Assert.Equal(style, saved.Selection.FormattingStyle);
+				Assert.Equal(TXTextControl.ListType.Bulleted, saved.Selection.ListFormat.Type);
 				Assert.Equal("http://example.org", saved.HypertextLinks.Cast<TXTextControl.HypertextLink>().Single().Target);
 				Assert.Single(saved.Tables.Cast<object>());
 				Assert.Single(saved.Images.Cast<object>());
 				Assert.True(pc.Project.ImageIndex.ContainsKey(kai));
 
-				// Cancel throws the edit away.
+				// Bullets again take the list away; Cancel throws the edit away.
 				view.IsEditing = true;
+				view.Editor.ListFormatBullets();
+				Assert.False(view.Editor.IsListFormatBullets);
 				view.Editor.InsertText("Leuchtturm");
 				view.Cancel();
 				Assert.DoesNotContain("Leuchtturm", Saved(pc, kai).Text);
