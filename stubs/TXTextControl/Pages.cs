@@ -32,7 +32,7 @@ namespace TXTextControl
 		}
 
 		public SectionFormat Format { get; private set; } = new SectionFormat();
-		public HeadersAndFooters HeadersAndFooters { get; private set; } = new HeadersAndFooters();
+		public HeadersAndFooters HeadersAndFooters { get; internal set; } = new HeadersAndFooters();
 	}
 
 	// One section for the whole document; a section break starts a new page or a new line.

@@ -209,9 +209,11 @@ namespace TXTextControl
 
 		public int Pages { get { return Layout().Count; } }
 
+		// Empties the document with its headers and footers.
 		public new void Clear()
 		{
 			Text = "";
+			Sections.GetItem().HeadersAndFooters = new HeadersAndFooters();
 		}
 
 		public void Create()
