@@ -48,7 +48,13 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 		{
 			fileNames.Clear();
 			string initial = InitialDirectoryShellContainer != null ? InitialDirectoryShellContainer.ParsingName : DefaultDirectory;
-			return Pick(initial, fileNames) ? CommonFileDialogResult.Ok : CommonFileDialogResult.Cancel;
+			// Mono gives the focus back to no control when the dialog closes: the one that had it gets it again, as on Windows.
+			Control focused = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.ContainsFocus);
+			while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+				focused = ((ContainerControl)focused).ActiveControl;
+			bool picked = Pick(initial, fileNames);
+			focused?.Focus();
+			return picked ? CommonFileDialogResult.Ok : CommonFileDialogResult.Cancel;
 		}
 
 		protected bool Pick(FileDialog dialog, string initial, List<string> names)
