@@ -38,7 +38,8 @@ namespace DevComponents.Editors
 			check.CheckedChanged += (s, e) => LockUpdateChanged?.Invoke(this, EventArgs.Empty);
 		}
 
-		public new int Value { get { return (int)base.Value; } set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); } }
+		// What the box shows: Mono's box parses the typed text only later.
+		public new int Value { get { ValidateEditText(); return (int)base.Value; } set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); } }
 		public int MinValue { get { return (int)Minimum; } set { Minimum = value; } }
 		public int MaxValue { get { return (int)Maximum; } set { Maximum = value; } }
 		public bool AllowEmptyState { get; set; }

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
+using DevComponents.Editors;
 using Lormezo.CommonControls;
 using Lormezo.CommonControls.Controls;
 using Lormezo.ContentControl;
@@ -522,6 +523,13 @@ namespace Lormezo.Tests
 				Field<TextBox>(details, "titleTextBox").Text = "Seehandbuch";
 				Field<TextBox>(details, "authorTextBox").Text = "Lotse, Lea";
 				Field<ComboBox>(details, "typeComboBox").SelectedIndex = (int)ReferenceType.Buch;
+				// The year typed key by key, as the keyboard gives it.
+				IntegerInput year = Field<IntegerInput>(details, "yearIntegerInput");
+				TextBox yearBox = year.Controls.OfType<TextBox>().Single();
+				year.LockUpdateChecked = true;
+				yearBox.SelectAll();
+				foreach (char c in "1998")
+					Call(yearBox, "WndProc", Message.Create(yearBox.Handle, 0x0102, (IntPtr)c, IntPtr.Zero));
 				// Saved first and then saved and closed, the new reference is added once.
 				details.Save();
 				details.SaveAndClose();
@@ -530,6 +538,7 @@ namespace Lormezo.Tests
 				Reference book = pc.LoadReferences().Single(r => r.Title == "Seehandbuch");
 				Assert.Equal(ReferenceType.Buch, book.ReferenceType);
 				Assert.Contains("Lotse", book.AuthorsString);
+				Assert.Equal("1998", book.Year);
 
 				// Only the book passes the type filter for books.
 								types.SelectedIndex = Field<List<ReferenceType>>(grid, "availableReferenceTypes").IndexOf(ReferenceType.Buch) + 1;
