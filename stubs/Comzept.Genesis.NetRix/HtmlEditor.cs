@@ -480,9 +480,10 @@ namespace Comzept.Genesis.NetRix {
 			var n = element == null ? null : ((GenericElement)element).Node;
 			while (n != null && !(n.Name == "a" && n.Attributes["href"] != null)) n = n.ParentNode;
 			if (n == null) return;
-			var e = new BeforeNavigateEventArgs(Hap.HtmlEntity.DeEntitize(n.GetAttributeValue("href", "")));
+			// The address resolved against the document's base, as a browser hands it on.
+			var e = new BeforeNavigateEventArgs(Resolve(Hap.HtmlEntity.DeEntitize(n.GetAttributeValue("href", ""))));
 			if (BeforeNavigate != null) BeforeNavigate(this, e);
-			if (!e.Cancel && AllowInPlaceNavigation) LoadUrl(Resolve(e.Url));
+			if (!e.Cancel && AllowInPlaceNavigation) LoadUrl(e.Url);
 		}
 
 		internal string Resolve(string url) { return baseUrl != null && url != null && !url.Contains(":") ? Path.Combine(baseUrl, url) : url; }

@@ -365,6 +365,13 @@ namespace Lormezo.Tests
 				H.Call(browser, "deleteSourceButton_Click");
 				H.Call(form, "saveMenuItem_Click");
 				Assert.Equal(new[] { "r2" }, Saved(dc, browser.CurrentArticle.Id).References.Cast<string>());
+
+				// The saved page links the attachment relative to the collection: following the link opens it.
+				System.Drawing.Point p = browser.HtmlEditor.GetPositionFromCharIndex(browser.HtmlEditor.Text.IndexOf(">liegeplan.txt<") + 2);
+				foreach (string m in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+					typeof(Control).GetMethod(m, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(browser.HtmlEditor, new object[] { new MouseEventArgs(m == "OnMouseMove" ? MouseButtons.None : MouseButtons.Left, 1, p.X + 1, p.Y + 2, 0) });
+				for (int i = 0; i < 100 && File.ReadAllLines(opened).Length < 3; i++) H.Pump(50);
+				Assert.Equal(new[] { renamed, renamed, renamed }, File.ReadAllLines(opened).Select(Path.GetFullPath));
 			}
 			finally
 			{
