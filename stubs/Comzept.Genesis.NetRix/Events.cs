@@ -112,8 +112,9 @@ namespace Comzept.Genesis.NetRix.WebEditing.Spellchecker {
 
 		public void ReplaceWordUnderPointer(string word) { WordUnderPointer(); ed.ReplaceSelection(word); }
 
-		internal bool OnContext(int index) {
-			if (WordOnContext == null || !marks.Any(m => m.Item1 <= index && index < m.Item1 + m.Item2)) return false;
+		// Every right-click goes to a handler of WordOnContext, which shows the menu there.
+		internal bool OnContext() {
+			if (WordOnContext == null) return false;
 			WordOnContext(ed, new WordOnContextEventArgs());
 			return true;
 		}

@@ -463,8 +463,7 @@ namespace Comzept.Genesis.NetRix {
 			var element = Mouse(e, MouseEventType.MouseUp);
 			Moved(false);
 			if (e.Button == MouseButtons.Right) {
-				int i = GetCharIndexFromPosition(e.Location);
-				if (!SpellChecker.OnContext(i) && ShowContextMenu != null) ShowContextMenu(this, new ShowContextMenuEventArgs());
+				if (!SpellChecker.OnContext() && ShowContextMenu != null) ShowContextMenu(this, new ShowContextMenuEventArgs());
 				if (TableFormatter.Table != null && ShowTableContextMenu != null) ShowTableContextMenu(this, new ShowContextMenuEventArgs());
 			}
 			else if (e.Button == MouseButtons.Left && SelectionLength == 0 && (!DesignModeEnabled || ModifierKeys == Keys.Control)) Follow(element);
