@@ -38,8 +38,8 @@ namespace DevComponents.Editors
 			check.CheckedChanged += (s, e) => LockUpdateChanged?.Invoke(this, EventArgs.Empty);
 		}
 
-		// What the box shows: Mono's box parses the typed text only later.
-		public new int Value { get { ValidateEditText(); return (int)base.Value; } set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); } }
+		// What the box shows (Mono's box parses the typed text only later), read without rewriting the box as it is typed in.
+		public new int Value { get { int value = (int)base.Value, shown; return int.TryParse(Text, out shown) ? (int)Math.Max(Minimum, Math.Min(Maximum, shown)) : value; } set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); } }
 		public int MinValue { get { return (int)Minimum; } set { Minimum = value; } }
 		public int MaxValue { get { return (int)Maximum; } set { Maximum = value; } }
 		public bool AllowEmptyState { get; set; }
