@@ -66,10 +66,9 @@ namespace Comzept.Genesis.NetRix.WebEditing.Spellchecker {
 		public string Word { get; private set; }
 	}
 
-	// Hands each word of the document's text to WordChecker; the words it reports are kept as highlighted.
+	// Hands each word of the document's text to WordChecker (the editor draws no highlights).
 	public class HtmlSpellChecker {
 		readonly HtmlEditor ed;
-		readonly List<Tuple<int, int>> marks = new List<Tuple<int, int>>();
 		internal HtmlSpellChecker(HtmlEditor editor) { ed = editor; }
 
 		public event WordCheckerHandler WordChecker;
@@ -87,12 +86,11 @@ namespace Comzept.Genesis.NetRix.WebEditing.Spellchecker {
 		bool Check(string word) { return WordChecker != null && WordChecker(ed, new SpellingEventArgs(word)); }
 
 		public void DoWordCheckingHighlights(HighLightStyle style, bool clearFirst) {
-			if (clearFirst) marks.Clear();
 			for (var m = NextWord(0, ed.TextLength); m.Success; m = NextWord(m.Index + m.Length, ed.TextLength))
-				if (Check(m.Value)) marks.Add(Tuple.Create(m.Index, m.Length));
+				Check(m.Value);
 		}
 
-		public void RemoveWordCheckingHighlights() { marks.Clear(); }
+		public void RemoveWordCheckingHighlights() { }
 
 		// Checks the words of the selection (or of the whole document) one by one, each selected while it is checked.
 		public void DoWordCheckingSelected() {
