@@ -82,30 +82,39 @@ namespace TXTextControl
 
 		public static Content From(TextControl tc)
 		{
+			Content forwarded = null;
+			if (tc.Forwarded(() => forwarded = From(tc)))
+				return forwarded;
 			Content c = new Content();
 			string text = tc.Text;
 			tc.Busy++;
 			int s0 = tc.SelectionStart, l0 = tc.SelectionLength;
-			for (int i = 0; i < text.Length; i++)
+			try
 			{
-				tc.Select(i, 1);
-				Font font = tc.SelectionFont ?? tc.Font;
-				Color fore = tc.SelectionColor, back = tc.SelectionBackColor;
-				c.Append(text[i].ToString(), new CharFormat
+				for (int i = 0; i < text.Length; i++)
 				{
-					FontName = font.Name == tc.Font.Name ? null : font.Name, Size = font.SizeInPoints == tc.Font.SizeInPoints ? 0 : font.SizeInPoints, Style = font.Style,
-					Fore = fore.ToArgb() == tc.ForeColor.ToArgb() ? Color.Empty : fore,
-					Back = back.IsEmpty || back.ToArgb() == tc.BackColor.ToArgb() || back.ToArgb() == tc.DefaultBack.ToArgb() ? Color.Empty : back
-				});
+					tc.Select(i, 1);
+					Font font = tc.SelectionFont ?? tc.Font;
+					Color fore = tc.SelectionColor, back = tc.SelectionBackColor;
+					c.Append(text[i].ToString(), new CharFormat
+					{
+						FontName = font.Name == tc.Font.Name ? null : font.Name, Size = font.SizeInPoints == tc.Font.SizeInPoints ? 0 : font.SizeInPoints, Style = font.Style,
+						Fore = fore.ToArgb() == tc.ForeColor.ToArgb() ? Color.Empty : fore,
+						Back = back.IsEmpty || back.ToArgb() == tc.BackColor.ToArgb() || back.ToArgb() == tc.DefaultBack.ToArgb() ? Color.Empty : back
+					});
+				}
+				for (int p = 0; p >= 0 && p <= text.Length; p = text.IndexOf('\n', p) < 0 ? -1 : text.IndexOf('\n', p) + 1)
+				{
+					tc.Select(p, 0);
+					if (tc.SelectionAlignment != System.Windows.Forms.HorizontalAlignment.Left)
+						c.Alignments[p] = Formats.Alignment(tc.SelectionAlignment);
+				}
 			}
-			for (int p = 0; p >= 0 && p <= text.Length; p = text.IndexOf('\n', p) < 0 ? -1 : text.IndexOf('\n', p) + 1)
+			finally
 			{
-				tc.Select(p, 0);
-				if (tc.SelectionAlignment != System.Windows.Forms.HorizontalAlignment.Left)
-					c.Alignments[p] = Formats.Alignment(tc.SelectionAlignment);
+				tc.Select(s0, l0);
+				tc.Busy--;
 			}
-			tc.Select(s0, l0);
-			tc.Busy--;
 			c.DefaultFont = tc.Font;
 			c.Fields.AddRange(tc.Fields.OrderBy(f => f.Pos));
 			c.Styles.AddRange(tc.ParagraphStyles);

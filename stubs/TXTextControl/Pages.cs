@@ -141,59 +141,65 @@ namespace TXTextControl
 			string text = tc.Text.Replace(TextControl.ObjectChar, ' ');
 			tc.Busy++;
 			int s0 = tc.SelectionStart, l0 = tc.SelectionLength;
-			using (Bitmap bitmap = new Bitmap(1, 1))
+			try
 			{
-				bitmap.SetResolution(100, 100);
-				using (Graphics g = Graphics.FromImage(bitmap))
-					for (int ps = 0; ps <= text.Length;)
-					{
-						int pe = text.IndexOf('\n', ps);
-						if (pe < 0)
-							pe = text.Length;
-						tc.Select(Math.Min(ps, Math.Max(0, text.Length - 1)), text.Length > 0 ? 1 : 0);
-						Font font = tc.SelectionFont ?? tc.Font;
-						System.Windows.Forms.HorizontalAlignment alignment = tc.SelectionAlignment;
-						float lineHeight = font.GetHeight(100);
-						int ls = ps;
-						while (true)
+				using (Bitmap bitmap = new Bitmap(1, 1))
+				{
+					bitmap.SetResolution(100, 100);
+					using (Graphics g = Graphics.FromImage(bitmap))
+						for (int ps = 0; ps <= text.Length;)
 						{
-							int le = ls;
-							for (int next = ls; next <= pe;)
+							int pe = text.IndexOf('\n', ps);
+							if (pe < 0)
+								pe = text.Length;
+							tc.Select(Math.Min(ps, Math.Max(0, text.Length - 1)), text.Length > 0 ? 1 : 0);
+							Font font = tc.SelectionFont ?? tc.Font;
+							System.Windows.Forms.HorizontalAlignment alignment = tc.SelectionAlignment;
+							float lineHeight = font.GetHeight(100);
+							int ls = ps;
+							while (true)
 							{
-								int space = text.IndexOfAny(new[] { ' ', '\f', '\v' }, next, pe - next);
-								int end = space < 0 ? pe : space;
-								if (le > ls && content.Runs.Where(r => r.Pos < end && r.Pos + r.Len > ls).Sum(r => g.MeasureString(text.Substring(Math.Max(ls, r.Pos), Math.Min(end, r.Pos + r.Len) - Math.Max(ls, r.Pos)), fontOf(r)).Width) > width)
+								int le = ls;
+								for (int next = ls; next <= pe;)
+								{
+									int space = text.IndexOfAny(new[] { ' ', '\f', '\v' }, next, pe - next);
+									int end = space < 0 ? pe : space;
+									if (le > ls && content.Runs.Where(r => r.Pos < end && r.Pos + r.Len > ls).Sum(r => g.MeasureString(text.Substring(Math.Max(ls, r.Pos), Math.Min(end, r.Pos + r.Len) - Math.Max(ls, r.Pos)), fontOf(r)).Width) > width)
+										break;
+									le = end;
+									if (space < 0 || text[space] != ' ')
+										break;
+									next = end + 1;
+								}
+								lineHeight = Math.Max(font.GetHeight(100), content.Runs.Where(r => r.Pos < le && r.Pos + r.Len > ls).Select(r => fontOf(r).GetHeight(100)).DefaultIfEmpty(0).Max());
+								if (page == null || y + lineHeight > height && page.lines.Count > 0 || ls > 0 && text[ls - 1] == '\f')
+								{
+									page = new Page { Pos = ls, format = f, number = pages.Count + 1, header = section.HeadersAndFooters.GetItem(HeaderFooterType.Header), footer = section.HeadersAndFooters.GetItem(HeaderFooterType.Footer) };
+									pages.Add(page);
+									y = 0;
+								}
+								Line line = new Line { Text = text.Substring(ls, le - ls).Replace('\t', ' '), Font = font, Height = lineHeight, Alignment = alignment };
+								foreach (Run run in content.Runs.Where(r => r.Pos < le && r.Pos + r.Len > ls))
+								{
+									int from = Math.Max(ls, run.Pos), to = Math.Min(le, run.Pos + run.Len);
+									line.Pieces.Add(Tuple.Create(line.Text.Substring(from - ls, to - from), fontOf(run), run.Format.Fore.IsEmpty ? Color.Black : run.Format.Fore));
+								}
+								page.lines.Add(line);
+								page.Len = le - page.Pos;
+								y += lineHeight;
+								ls = le < pe && (text[le] == ' ' || text[le] == '\f' || text[le] == '\v') ? le + 1 : le;
+								if (ls >= pe)
 									break;
-								le = end;
-								if (space < 0 || text[space] != ' ')
-									break;
-								next = end + 1;
 							}
-							lineHeight = Math.Max(font.GetHeight(100), content.Runs.Where(r => r.Pos < le && r.Pos + r.Len > ls).Select(r => fontOf(r).GetHeight(100)).DefaultIfEmpty(0).Max());
-							if (page == null || y + lineHeight > height && page.lines.Count > 0 || ls > 0 && text[ls - 1] == '\f')
-							{
-								page = new Page { Pos = ls, format = f, number = pages.Count + 1, header = section.HeadersAndFooters.GetItem(HeaderFooterType.Header), footer = section.HeadersAndFooters.GetItem(HeaderFooterType.Footer) };
-								pages.Add(page);
-								y = 0;
-							}
-							Line line = new Line { Text = text.Substring(ls, le - ls).Replace('\t', ' '), Font = font, Height = lineHeight, Alignment = alignment };
-							foreach (Run run in content.Runs.Where(r => r.Pos < le && r.Pos + r.Len > ls))
-							{
-								int from = Math.Max(ls, run.Pos), to = Math.Min(le, run.Pos + run.Len);
-								line.Pieces.Add(Tuple.Create(line.Text.Substring(from - ls, to - from), fontOf(run), run.Format.Fore.IsEmpty ? Color.Black : run.Format.Fore));
-							}
-							page.lines.Add(line);
-							page.Len = le - page.Pos;
-							y += lineHeight;
-							ls = le < pe && (text[le] == ' ' || text[le] == '\f' || text[le] == '\v') ? le + 1 : le;
-							if (ls >= pe)
-								break;
+							ps = pe + 1;
 						}
-						ps = pe + 1;
-					}
+				}
 			}
-			tc.Select(s0, l0);
-			tc.Busy--;
+			finally
+			{
+				tc.Select(s0, l0);
+				tc.Busy--;
+			}
 			return pages;
 		}
 

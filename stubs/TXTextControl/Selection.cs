@@ -24,19 +24,19 @@ namespace TXTextControl
 
 		public int Start
 		{
-			get { return tc.SelectionStart; }
-			set { tc.Select(Math.Max(0, Math.Min(value, tc.TextLength)), 0); }
+			get { return tc.Run(() => tc.SelectionStart); }
+			set { if (!tc.Forwarded(() => Start = value)) tc.Select(Math.Max(0, Math.Min(value, tc.TextLength)), 0); }
 		}
 
 		public int Length
 		{
-			get { return tc.SelectionLength; }
-			set { tc.Select(tc.SelectionStart, Math.Max(0, value)); }
+			get { return tc.Run(() => tc.SelectionLength); }
+			set { if (!tc.Forwarded(() => Length = value)) tc.Select(tc.SelectionStart, Math.Max(0, value)); }
 		}
 
 		public string Text
 		{
-			get { return tc.SelectedText; }
+			get { return tc.Run(() => tc.SelectedText); }
 			set { tc.Replace(tc.SelectionStart, tc.SelectionLength, value ?? ""); }
 		}
 
@@ -44,11 +44,13 @@ namespace TXTextControl
 		public ListFormat ListFormat { get; private set; }
 		public CultureInfo Culture { get; set; } = CultureInfo.CurrentCulture;
 
-		private Font Font { get { return tc.SelectionFont ?? tc.Font; } }
+		private Font Font { get { return tc.Run(() => tc.SelectionFont ?? tc.Font); } }
 
 		// Formats the selection; a change of selected text counts as a change of the document.
 		private void Format(Func<Font, Font> change, Action apply = null)
 		{
+			if (tc.Forwarded(() => Format(change, apply)))
+				return;
 			tc.FormatRange(Start, Length, change, apply);
 			if (Length > 0)
 				tc.OnChanged();
@@ -110,6 +112,8 @@ namespace TXTextControl
 			}
 			set
 			{
+				if (tc.Forwarded(() => FormattingStyle = value))
+					return;
 				FormattingStyle style = (FormattingStyle)tc.InlineStyles.GetItem(value) ?? tc.ParagraphStyles.GetItem(value);
 				if (style == null)
 					return;

@@ -142,9 +142,11 @@ namespace TXTextControl
 
 		public override string Text
 		{
-			get { return base.Text; }
+			get { return Run(() => base.Text); }
 			set
 			{
+				if (Forwarded(() => Text = value))
+					return;
 				Fields.Clear();
 				Busy++;
 				base.Text = value;
@@ -209,6 +211,22 @@ namespace TXTextControl
 
 		public int Pages { get { return Layout().Count; } }
 
+		// A call from another thread is made again on the control's own thread while the control has a window, as the
+		// real control does; true when it was.
+		internal bool Forwarded(Action call)
+		{
+			if (!IsHandleCreated || !InvokeRequired)
+				return false;
+			Invoke(call);
+			return true;
+		}
+
+		internal T Run<T>(Func<T> call)
+		{
+			T result = default(T);
+			return Forwarded(() => result = call()) ? result : call();
+		}
+
 		// Empties the document with its headers and footers.
 		public new void Clear()
 		{
@@ -238,6 +256,8 @@ namespace TXTextControl
 		// Replaces a range of the text and moves the fields after it; the caret ends after the new text.
 		internal void Replace(int start, int length, string text)
 		{
+			if (Forwarded(() => Replace(start, length, text)))
+				return;
 			text = text.Replace("\r\n", "\n");
 			Busy++;
 			bool readOnly = ReadOnly;
@@ -285,6 +305,8 @@ namespace TXTextControl
 		// bullets: a list's paragraphs are indented and their markers drawn in the indent.
 		internal void SetList(ListType type)
 		{
+			if (Forwarded(() => SetList(type)))
+				return;
 			int start = Paragraphs.GetItem(SelectionStart).Start - 1, end = Text.IndexOf('\n', SelectionStart + SelectionLength);
 			end = end < 0 ? TextLength : end;
 			foreach (ListRange list in Fields.OfType<ListRange>().Where(l => l.Pos <= end && start <= l.Pos + l.Len).ToList())
@@ -325,6 +347,8 @@ namespace TXTextControl
 
 		internal void AddField(TextField field, int pos, string text)
 		{
+			if (Forwarded(() => AddField(field, pos, text)))
+				return;
 			Replace(pos, 0, text);
 			field.Owner = this;
 			field.Pos = pos;
@@ -334,6 +358,8 @@ namespace TXTextControl
 
 		internal void RemoveField(TextField field)
 		{
+			if (Forwarded(() => RemoveField(field)))
+				return;
 			Fields.Remove(field);
 			if (field.Len > 0)
 				Replace(field.Pos, field.Len, "");
@@ -342,37 +368,45 @@ namespace TXTextControl
 		// Applies a font change to each run of equal font in the range, or to the typing font when the range is empty.
 		internal void FormatRange(int start, int length, Func<Font, Font> change, Action apply = null)
 		{
+			if (Forwarded(() => FormatRange(start, length, change, apply)))
+				return;
 			Busy++;
 			int s0 = SelectionStart, l0 = SelectionLength;
-			if (length == 0)
+			try
 			{
-				Select(start, 0);
-				if (change != null)
-					SelectionFont = change(SelectionFont ?? Font);
-				apply?.Invoke();
+				if (length == 0)
+				{
+					Select(start, 0);
+					if (change != null)
+						SelectionFont = change(SelectionFont ?? Font);
+					apply?.Invoke();
+				}
+				for (int i = start; i < start + length;)
+				{
+					Select(i, 1);
+					Font font = SelectionFont ?? Font;
+					int j = i + 1;
+					if (change != null)
+						for (; j < start + length; j++)
+						{
+							Select(j, 1);
+							if (!font.Equals(SelectionFont))
+								break;
+						}
+					else
+						j = start + length;
+					Select(i, j - i);
+					if (change != null)
+						SelectionFont = change(font);
+					apply?.Invoke();
+					i = j;
+				}
 			}
-			for (int i = start; i < start + length;)
+			finally
 			{
-				Select(i, 1);
-				Font font = SelectionFont ?? Font;
-				int j = i + 1;
-				if (change != null)
-					for (; j < start + length; j++)
-					{
-						Select(j, 1);
-						if (!font.Equals(SelectionFont))
-							break;
-					}
-				else
-					j = start + length;
-				Select(i, j - i);
-				if (change != null)
-					SelectionFont = change(font);
-				apply?.Invoke();
-				i = j;
+				Select(s0, l0);
+				Busy--;
 			}
-			Select(s0, l0);
-			Busy--;
 		}
 
 		// The box forgets the formatting it was given before it had a window: it is put back.
@@ -548,6 +582,8 @@ namespace TXTextControl
 
 		internal void Load(Content content, bool whole)
 		{
+			if (Forwarded(() => Load(content, whole)))
+				return;
 			if (whole)
 			{
 				Clear();
@@ -585,7 +621,7 @@ namespace TXTextControl
 
 		internal List<Page> Layout()
 		{
-			return Page.Layout(this);
+			return Run(() => Page.Layout(this));
 		}
 
 		public Page[] GetPages()
@@ -614,6 +650,8 @@ namespace TXTextControl
 
 		private void Print(PrintDocument document, bool preview)
 		{
+			if (Forwarded(() => Print(document, preview)))
+				return;
 			List<Page> pages = null;
 			int index = 0;
 			PrintEventHandler begin = (s, e) => { pages = Layout(); index = 0; };

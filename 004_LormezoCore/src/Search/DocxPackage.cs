@@ -37,7 +37,7 @@ namespace Lormezo.Core.Search
         /// <summary>
         /// Returns null when the file is missing, has no main document part, or fails to open or
         /// parse. Errors are logged, never thrown. Returns an empty string when the document has no
-        /// body.
+        /// body. The file is read with writes allowed, so a save made meanwhile is not refused.
         /// </summary>
         public static string GetPlainText(string filename)
         {
@@ -45,7 +45,8 @@ namespace Lormezo.Core.Search
             {
                 try
                 {
-                    using (Package package = Package.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    using (Stream stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    using (Package package = Package.Open(stream, FileMode.Open, FileAccess.Read))
                     {
                         PackagePart documentXmlPart = GetDocumentXmlPart(package);
                         if (documentXmlPart != null)
