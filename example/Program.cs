@@ -99,6 +99,8 @@ namespace Lormezo.Example
 				IndexGrid grid = new IndexGrid { ProjectController = pc };
 				// A double click raises EditArticle, which opens the article and takes the grid off the window, then DoubleClickOrEnter.
 				grid.DoubleClickOrEnter += (s, e) => { if (grid.Parent != null) OpenArticle(grid.SelectedArticleId, false); };
+				// A click, Enter, the menu's Open and Open new tab (this window has one view) and a filter that leaves one entry.
+				grid.SelectionChanged += (s, e) => { if (e.Id != null) OpenArticle(e.Id, false); };
 				grid.EditArticle += (s, e) => OpenArticle(e.Id, true);
 				grid.AddArticle += AddArticle;
 				grid.CopyArticle += CopyArticle;
@@ -317,7 +319,8 @@ namespace Lormezo.Example
 		{
 			if (editable == null || !editable.IsEditing)
 				return;
-			if (!editable.IsDirty || MessageBox.Show(this, "Save changes to " + editable.TabTitle + "?", Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
+			string question = string.IsNullOrEmpty(editable.TabTitle) ? "Save changes?" : "Save changes to " + editable.TabTitle + "?";
+			if (!editable.IsDirty || MessageBox.Show(this, question, Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
 				editable.SaveAndClose();
 			else
 				editable.Cancel();

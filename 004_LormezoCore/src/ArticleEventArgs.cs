@@ -34,7 +34,7 @@ namespace Lormezo.Core {
          public ArticleEventArgs(TermEntry entry) : this(entry.Id, entry) {
          }
 
-         public ArticleEventArgs(lormeZo.Service.Contracts.Data.ArticleEntry entry) : this(entry.Id, entry) {
+         public ArticleEventArgs(lormeZo.Service.Contracts.Data.ArticleEntry entry) : this(entry != null ? entry.Id : null, entry) {
          }
     }
 }
