@@ -56,12 +56,21 @@ namespace Lormezo.Tests
 				grid.Refresh();
 				var rows = Field<DataGridViewX>(grid, "indexDataGridView");
 				Assert.Equal(3, rows.RowCount);
+				var opened = new List<string>();
+				grid.SelectionChanged += (s, e) => opened.Add(e.Id);
+				// Open with several rows selected tells the host of no article.
+				rows.SelectAll();
+				Call(grid, "openMenuItem_Activate");
+				Assert.Equal(new string[] { null }, opened);
+				Assert.Equal(Cursors.Default, grid.Cursor);
 
 				// Typing waits for a pause before the filter box tells the grid.
 				Field<FilterTextBoxX>(grid, "filterTextBox").Text = "ka";
 				Assert.Equal(3, rows.RowCount);
 				Pump(1000);
 				Assert.Equal("Kai", Assert.Single(Field<List<string>>(grid, "articleIds").Select(id => pc.GetArticleEntryById(id).Title)));
+				// A filter that leaves one entry opens it.
+				Assert.Equal(pc.GetArticleIdByName("Kai"), opened.Last());
 			}
 			pc.Dispose();
 		}
