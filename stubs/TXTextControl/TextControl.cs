@@ -175,6 +175,9 @@ namespace TXTextControl
 			}
 		}
 
+		// Mono's box counts each line break in the selection twice in SelectionLength; the selected text has the length.
+		public new int SelectionLength { get { return SelectedText.Length; } }
+
 		public bool CanCopy { get { return SelectionLength > 0; } }
 		public new bool CanPaste { get { return !ReadOnly && Clipboard.ContainsText(); } }
 

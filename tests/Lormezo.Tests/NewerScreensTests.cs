@@ -221,6 +221,18 @@ namespace Lormezo.Tests
 				view.IsEditing = true;
 				view.Editor.ListFormatBullets();
 				Assert.False(view.Editor.IsListFormatBullets);
+				// Numbering over the last three paragraphs makes exactly those a numbered list.
+				tc = Field<TXTextControl.TextControl>(view.Editor, "textControl");
+				int end = tc.Selection.Start = tc.Text.Length;
+				view.Editor.InsertText("\nRot\nGruen\nGelb", null, false);
+				tc.Selection.Start = end + 1;
+				tc.Selection.Length = 14;
+				view.Editor.ListFormatArabicNumbers();
+				foreach (int at in new[] { end, end + 1, end + 5, end + 11 })
+				{
+					tc.Selection.Start = at;
+					Assert.Equal(at > end, view.Editor.IsListFormatNumbered);
+				}
 				view.Editor.InsertText("Leuchtturm");
 				view.Cancel();
 				Assert.DoesNotContain("Leuchtturm", Saved(pc, kai).Text);
