@@ -165,10 +165,14 @@ namespace TXTextControl
 		{
 		}
 
+		// The text typed on after the link has the format of the text before it.
 		public override void Add(HypertextLink link)
 		{
+			Font font = Owner.SelectionFont ?? Owner.Font;
+			Color color = Owner.SelectionColor;
 			base.Add(link);
 			Owner.FormatRange(link.Pos, link.Len, f => new Font(f, f.Style | FontStyle.Underline), () => Owner.SelectionColor = Color.Blue);
+			Owner.TypeAfter(link, font, color);
 		}
 	}
 
@@ -178,10 +182,14 @@ namespace TXTextControl
 		{
 		}
 
+		// The text typed on after the link has the format of the text before it.
 		public override void Add(DocumentLink link)
 		{
+			Font font = Owner.SelectionFont ?? Owner.Font;
+			Color color = Owner.SelectionColor;
 			base.Add(link);
 			Owner.FormatRange(link.Pos, link.Len, f => new Font(f, f.Style | FontStyle.Underline), () => Owner.SelectionColor = Color.Blue);
+			Owner.TypeAfter(link, font, color);
 		}
 	}
 

@@ -56,6 +56,7 @@ namespace TXTextControl
 		internal const int ListIndent = 24;
 		private int lastLength, typingFrom, typingAt;
 		private Font typing, before;
+		private Color typingColor, beforeColor;
 		private EditMode editMode = EditMode.Edit;
 		private StatusBar statusBar;
 
@@ -156,8 +157,8 @@ namespace TXTextControl
 		}
 
 		// Mono's box loses a font set at an empty selection when the caret is placed again, and at a line's end types into
-		// the run before a last one-character run: the font is kept here for the text typed on from there, and the
-		// character before the typed text keeps its own.
+		// the run before a last one-character run: the font is kept here for the text typed on from there, with the colour
+		// there, and the character before the typed text keeps its own font and colour.
 		public new Font SelectionFont
 		{
 			get { return SelectionLength == 0 && typing != null && SelectionStart == typingAt ? typing : base.SelectionFont; }
@@ -169,7 +170,10 @@ namespace TXTextControl
 					return;
 				}
 				if (typing == null || typingFrom != SelectionStart || typingAt != SelectionStart)
+				{
 					before = SelectionFont ?? Font;
+					typingColor = beforeColor = SelectionColor;
+				}
 				typing = value;
 				typingFrom = typingAt = SelectionStart;
 			}
@@ -177,6 +181,24 @@ namespace TXTextControl
 
 		// Mono's box counts each line break in the selection twice in SelectionLength; the selected text has the length.
 		public new int SelectionLength { get { return SelectedText.Length; } }
+
+		// The text typed on at a link's end gets the font and colour of the text before the link; at the end of the text Mono's
+		// box also types after a last character following the link into the link's run: the text typed there gets them too.
+		internal void TypeAfter(TextField link, Font font, Color color)
+		{
+			int start = SelectionStart, length = SelectionLength, end = link.Pos + link.Len;
+			Busy++;
+			Select(end == TextLength - 1 ? end + 1 : end, 0);
+			SelectionFont = font;
+			typingColor = color;
+			if (SelectionStart > end)
+			{
+				before = font;
+				beforeColor = color;
+			}
+			Select(start, length);
+			Busy--;
+		}
 
 		public bool CanCopy { get { return SelectionLength > 0; } }
 		public new bool CanPaste { get { return !ReadOnly && Clipboard.ContainsText(); } }
@@ -444,9 +466,11 @@ namespace TXTextControl
 					{
 						Select(typingFrom - 1, 1);
 						base.SelectionFont = before;
+						SelectionColor = beforeColor;
 					}
 					Select(typingFrom, typingAt - typingFrom);
 					base.SelectionFont = typing;
+					SelectionColor = typingColor;
 					Select(typingAt, 0);
 					Busy--;
 				}
