@@ -85,7 +85,8 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 			{
 				if (dialog.ShowDialog() != DialogResult.OK)
 					return false;
-				names.Add(dialog.SelectedPath);
+				// OK with nothing selected picks the folder the dialog shows, its root.
+				names.Add(dialog.SelectedPath.Length > 0 ? dialog.SelectedPath : Environment.GetFolderPath(dialog.RootFolder));
 				return true;
 			}
 		}
