@@ -479,8 +479,9 @@ namespace Comzept.Genesis.NetRix {
 			var n = element == null ? null : ((GenericElement)element).Node;
 			while (n != null && !(n.Name == "a" && n.Attributes["href"] != null)) n = n.ParentNode;
 			if (n == null) return;
-			// The address resolved against the document's base, as a browser hands it on.
-			var e = new BeforeNavigateEventArgs(Resolve(Hap.HtmlEntity.DeEntitize(n.GetAttributeValue("href", ""))));
+			// The address resolved against the document's base, as a browser hands it on; an in-page link's without its fragment.
+			string href = Hap.HtmlEntity.DeEntitize(n.GetAttributeValue("href", ""));
+			var e = new BeforeNavigateEventArgs(Resolve(href.StartsWith("#") ? "" : href));
 			if (BeforeNavigate != null) BeforeNavigate(this, e);
 			if (!e.Cancel && AllowInPlaceNavigation) LoadUrl(e.Url);
 		}
