@@ -186,6 +186,8 @@ namespace TXTextControl
 		// box also types after a last character following the link into the link's run: the text typed there gets them too.
 		internal void TypeAfter(TextField link, Font font, Color color)
 		{
+			if (Forwarded(() => TypeAfter(link, font, color)))
+				return;
 			int start = SelectionStart, length = SelectionLength, end = link.Pos + link.Len;
 			Busy++;
 			Select(end == TextLength - 1 ? end + 1 : end, 0);
