@@ -469,8 +469,9 @@ namespace Comzept.Genesis.NetRix {
 			else if (e.Button == MouseButtons.Left && SelectionLength == 0 && (!DesignModeEnabled || ModifierKeys == Keys.Control)) Follow(element);
 		}
 
+		// Mono's text box gives a point below wrapped lines a wrong index: a left click's element is the one at the caret it placed.
 		IElement Mouse(MouseEventArgs e, MouseEventType type) {
-			IElement element = Wrap(NodeAt(GetCharIndexFromPosition(e.Location)));
+			IElement element = Wrap(NodeAt(type == MouseEventType.MouseUp && e.Button == MouseButtons.Left ? SelectionStart : GetCharIndexFromPosition(e.Location)));
 			if (HtmlMouseOperation != null) HtmlMouseOperation(this, new HtmlMouseEventArgs(element, type));
 			return element;
 		}
