@@ -37,7 +37,7 @@ namespace Lormezo.Core.Search
         /// <summary>
         /// Returns null when the file is missing, has no main document part, or fails to open or
         /// parse. Errors are logged, never thrown. Returns an empty string when the document has no
-        /// body. The file is read with writes allowed, so a save made meanwhile is not refused.
+        /// body.
         /// </summary>
         public static string GetPlainText(string filename)
         {
