@@ -82,6 +82,9 @@ namespace Lormezo.Example
 			outline.CopyArticle += CopyArticle;
 			outline.DeleteArticle += DeleteArticle;
 			outline.SetHomeArticle += SetHomeArticle;
+			// A main window closes the tabs of a deleted article; this window's one view shows the home article, else the first one,
+			// else none. It runs once the deletion is done: a new article cancelled in the view is deleted from within the view.
+			pc.ArticleDeleted += (s, e) => BeginInvoke((Action)(() => ArticleDeleted(e.Id)));
 			Add("ArticleView", () =>
 			{
 				articleView = new ArticleView(pc, outline);
@@ -97,11 +100,15 @@ namespace Lormezo.Example
 			Add("IndexGrid", () =>
 			{
 				IndexGrid grid = new IndexGrid { ProjectController = pc };
-				// A double click raises EditArticle, which opens the article and takes the grid off the window, then DoubleClickOrEnter.
-				grid.DoubleClickOrEnter += (s, e) => { if (grid.Parent != null) OpenArticle(grid.SelectedArticleId, false); };
-				// A click, Enter, the menu's Open and Open new tab (this window has one view) and a filter that leaves one entry.
-				grid.SelectionChanged += (s, e) => { if (e.Id != null) OpenArticle(e.Id, false); };
-				grid.EditArticle += (s, e) => OpenArticle(e.Id, true);
+				// A click, the menu's Open and Open new tab (this window has one view) and a filter that leaves one entry open the article
+				// once the time for a double click has passed: opening it takes the grid off the window, and a double click opens it for editing.
+				Timer click = new Timer { Interval = SystemInformation.DoubleClickTime };
+				string clicked = null;
+				click.Tick += (s, e) => { click.Stop(); if (grid.Parent != null) OpenArticle(clicked, false); };
+				grid.SelectionChanged += (s, e) => { if (e.Id != null && grid.Parent != null) { clicked = e.Id; click.Stop(); click.Start(); } };
+				// A double click raises EditArticle, which opens the article and takes the grid off the window, then DoubleClickOrEnter; Enter opens at once.
+				grid.DoubleClickOrEnter += (s, e) => { click.Stop(); if (grid.Parent != null) OpenArticle(grid.SelectedArticleId, false); };
+				grid.EditArticle += (s, e) => { click.Stop(); OpenArticle(e.Id, true); };
 				grid.AddArticle += AddArticle;
 				grid.CopyArticle += CopyArticle;
 				grid.DeleteArticle += DeleteArticle;
@@ -255,6 +262,29 @@ namespace Lormezo.Example
 		{
 			if (MessageBox.Show(this, "Delete " + pc.GetTermEntryById(e.Id).Title + "?", Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
 				pc.DeleteArticle(e.Id, true, null, false);
+		}
+
+		void ArticleDeleted(string id)
+		{
+			if (articleView == null || articleView.CurrentArticle == null || articleView.CurrentArticle.Id != id)
+				return;
+			// An edit of the deleted article ends unsaved.
+			articleView.IsEditing = false;
+			currentId = pc.Project.Articles.Select(a => a.Id).OrderBy(a => a != pc.Project.HomeArticleId).FirstOrDefault();
+			if (currentId != null)
+			{
+				Navigate(currentId);
+				return;
+			}
+			// None is left: a new view shows none, and the print options take its editor.
+			bool onView = view.Controls.Contains(articleView);
+			view.Controls.Remove(articleView);
+			shown.Remove("ArticleView");
+			shown.Remove("PrintOptions");
+			articleView.Dispose();
+			articleView = null;
+			if (onView)
+				Show("ArticleView");
 		}
 
 		void SetHomeArticle(object sender, ArticleEventArgs e)
