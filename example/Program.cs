@@ -100,15 +100,16 @@ namespace Lormezo.Example
 			Add("IndexGrid", () =>
 			{
 				IndexGrid grid = new IndexGrid { ProjectController = pc };
-				// A click, the menu's Open and Open new tab (this window has one view) and a filter that leaves one entry open the article
-				// once the time for a double click has passed: opening it takes the grid off the window, and a double click opens it for editing.
+				// A click, the menu's Open and Open new tab (this window has one view), a filter that leaves one entry and Edit or a double click
+				// open the article once the time for a double click has passed: opening it takes the grid off the window, which must see the clicks
+				// through first. A double click raises EditArticle, then DoubleClickOrEnter; Enter opens at once.
 				Timer click = new Timer { Interval = SystemInformation.DoubleClickTime };
 				string clicked = null;
-				click.Tick += (s, e) => { click.Stop(); if (grid.Parent != null) OpenArticle(clicked, false); };
-				grid.SelectionChanged += (s, e) => { if (e.Id != null && grid.Parent != null) { clicked = e.Id; click.Stop(); click.Start(); } };
-				// A double click raises EditArticle, which opens the article and takes the grid off the window, then DoubleClickOrEnter; Enter opens at once.
-				grid.DoubleClickOrEnter += (s, e) => { click.Stop(); if (grid.Parent != null) OpenArticle(grid.SelectedArticleId, false); };
-				grid.EditArticle += (s, e) => { click.Stop(); OpenArticle(e.Id, true); };
+				bool edit = false;
+				click.Tick += (s, e) => { click.Stop(); if (grid.Parent != null) OpenArticle(clicked, edit); };
+				grid.SelectionChanged += (s, e) => { if (e.Id != null && !(click.Enabled && edit)) { clicked = e.Id; edit = false; click.Stop(); click.Start(); } };
+				grid.EditArticle += (s, e) => { clicked = e.Id; edit = true; click.Stop(); click.Start(); };
+				grid.DoubleClickOrEnter += (s, e) => { if (!edit) { click.Stop(); OpenArticle(grid.SelectedArticleId, false); } };
 				grid.AddArticle += AddArticle;
 				grid.CopyArticle += CopyArticle;
 				grid.DeleteArticle += DeleteArticle;

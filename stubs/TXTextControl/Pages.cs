@@ -113,6 +113,9 @@ namespace TXTextControl
 			public readonly List<Tuple<string, Font, Color>> Pieces = new List<Tuple<string, Font, Color>>();
 		}
 
+		// Typographic, with the blanks at a piece's end measured: the next piece starts after them.
+		private static readonly StringFormat Typographic = new StringFormat(StringFormat.GenericTypographic) { FormatFlags = StringFormat.GenericTypographic.FormatFlags | StringFormatFlags.MeasureTrailingSpaces };
+
 		private readonly List<Line> lines = new List<Line>();
 		private SectionFormat format;
 		private HeaderFooter header, footer;
@@ -210,12 +213,12 @@ namespace TXTextControl
 			foreach (Line line in lines)
 			{
 				// Each piece in its own font and colour, the line placed as its paragraph is aligned.
-				float[] widths = line.Pieces.Select(p => g.MeasureString(p.Item1, p.Item2, PointF.Empty, StringFormat.GenericTypographic).Width).ToArray();
+				float[] widths = line.Pieces.Select(p => g.MeasureString(p.Item1, p.Item2, PointF.Empty, Typographic).Width).ToArray();
 				float x = left + (line.Alignment == System.Windows.Forms.HorizontalAlignment.Center ? (width - widths.Sum()) / 2 : line.Alignment == System.Windows.Forms.HorizontalAlignment.Right ? width - widths.Sum() : 0);
 				for (int i = 0; i < widths.Length; i++)
 				{
 					using (Brush brush = new SolidBrush(line.Pieces[i].Item3))
-						g.DrawString(line.Pieces[i].Item1, line.Pieces[i].Item2, brush, x, y + line.Height - line.Pieces[i].Item2.GetHeight(100), StringFormat.GenericTypographic);
+						g.DrawString(line.Pieces[i].Item1, line.Pieces[i].Item2, brush, x, y + line.Height - line.Pieces[i].Item2.GetHeight(100), Typographic);
 					x += widths[i];
 				}
 				y += line.Height;

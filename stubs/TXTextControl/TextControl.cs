@@ -351,20 +351,31 @@ namespace TXTextControl
 			OnChanged();
 		}
 
+		private const BindingFlags Member = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
 		// Mono's box keeps an indent on its lines (RTF's \li sets it), but its SelectionIndent does nothing: the lines get it here.
 		internal void Indent(int start, int length, int pixels)
 		{
-			const BindingFlags member = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-			object document = typeof(TextBoxBase).GetField("document", member)?.GetValue(this);
-			MethodInfo line = document?.GetType().GetMethod("GetLine", member);
+			EachLine(start, length, (line, document) => line.GetType().GetProperty("Indent", Member).SetValue(line, pixels));
+		}
+
+		// Mono's box keeps the runs a format change splits, and places a run that follows one in another font as if the line were all
+		// in that font (text typed bold at a line's end was drawn apart): the line's runs of equal format are joined.
+		private static void Streamline(object line, object document)
+		{
+			line.GetType().GetMethod("Streamline", Member).Invoke(line, new[] { document.GetType().GetProperty("Lines", Member).GetValue(document) });
+		}
+
+		// Each of Mono's own lines over the range, laid out again after.
+		private void EachLine(int start, int length, Action<object, object> change)
+		{
+			object document = typeof(TextBoxBase).GetField("document", Member)?.GetValue(this);
+			MethodInfo line = document?.GetType().GetMethod("GetLine", Member);
 			if (line == null)
 				return;
 			for (int n = GetLineFromCharIndex(start); n <= GetLineFromCharIndex(start + length); n++)
-			{
-				object l = line.Invoke(document, new object[] { n + 1 });
-				l.GetType().GetProperty("Indent", member).SetValue(l, pixels);
-			}
-			typeof(TextBoxBase).GetMethod("CalculateDocument", member).Invoke(this, null);
+				change(line.Invoke(document, new object[] { n + 1 }), document);
+			typeof(TextBoxBase).GetMethod("CalculateDocument", Member).Invoke(this, null);
 		}
 
 		internal void Synced()
@@ -473,6 +484,7 @@ namespace TXTextControl
 					Select(typingFrom, typingAt - typingFrom);
 					base.SelectionFont = typing;
 					SelectionColor = typingColor;
+					EachLine(typingAt, 0, Streamline);
 					Select(typingAt, 0);
 					Busy--;
 				}
@@ -686,8 +698,13 @@ namespace TXTextControl
 			PrintEventHandler begin = (s, e) => { pages = Layout(); index = 0; };
 			PrintPageEventHandler handler = (s, e) =>
 			{
+				// Hundredths of an inch as points scaled: Mono's printer graphics places text in points whatever its page unit, and takes the transform for all.
+				System.Drawing.Drawing2D.GraphicsState state = e.Graphics.Save();
+				e.Graphics.PageUnit = GraphicsUnit.Point;
+				e.Graphics.ScaleTransform(0.72f, 0.72f);
 				if (index < pages.Count)
 					pages[index].Draw(e.Graphics);
+				e.Graphics.Restore(state);
 				e.HasMorePages = ++index < pages.Count;
 			};
 			document.BeginPrint += begin;
