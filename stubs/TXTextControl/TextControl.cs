@@ -366,16 +366,21 @@ namespace TXTextControl
 			line.GetType().GetMethod("Streamline", Member).Invoke(line, new[] { document.GetType().GetProperty("Lines", Member).GetValue(document) });
 		}
 
-		// Each of Mono's own lines over the range, laid out again after.
+		// Each of Mono's own lines over the range, laid out and drawn again after.
 		private void EachLine(int start, int length, Action<object, object> change)
 		{
 			object document = typeof(TextBoxBase).GetField("document", Member)?.GetValue(this);
 			MethodInfo line = document?.GetType().GetMethod("GetLine", Member);
 			if (line == null)
 				return;
-			for (int n = GetLineFromCharIndex(start); n <= GetLineFromCharIndex(start + length); n++)
-				change(line.Invoke(document, new object[] { n + 1 }), document);
-			typeof(TextBoxBase).GetMethod("CalculateDocument", Member).Invoke(this, null);
+			int first = GetLineFromCharIndex(start), last = GetLineFromCharIndex(start + length);
+			for (int n = first; n <= last; n++)
+			{
+				object l = line.Invoke(document, new object[] { n + 1 });
+				change(l, document);
+				l.GetType().GetField("recalc", Member).SetValue(l, true);
+			}
+			document.GetType().GetMethod("UpdateView", Member, null, new[] { line.ReturnType, typeof(int), typeof(int) }, null).Invoke(document, new[] { line.Invoke(document, new object[] { first + 1 }), last - first, 0 });
 		}
 
 		internal void Synced()
