@@ -191,6 +191,14 @@ namespace DevComponents.DotNetBar
 			else
 				base.OnClick(e);
 		}
+
+		// The drop-down's menu is no control of the form's: it goes with the button, not to the finalizer.
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				SubItems.Menu?.Dispose();
+			base.Dispose(disposing);
+		}
 	}
 
 	public class PanelEx : Panel

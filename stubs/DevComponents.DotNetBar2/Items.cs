@@ -13,6 +13,7 @@ namespace DevComponents.DotNetBar
 	{
 		readonly List<BaseItem> list = new List<BaseItem>();
 		internal Action Changed;
+		internal ContextMenuStrip Menu;
 		internal SubItemsCollection(BaseItem owner) { Owner = owner; }
 		internal BaseItem Owner { get; }
 		public int Count => list.Count;
@@ -144,10 +145,17 @@ namespace DevComponents.DotNetBar
 			view.Enabled = enabled;
 		}
 
-		// Builds a drop-down that shows the given items, as a menu would.
+		// Builds a drop-down that shows the given items, as a menu would. The items keep one menu, filled anew each time: a menu
+		// left behind would be finalized, and its hosts would dispose their controls, views still shown, on the finalizer's thread.
 		internal static ToolStripDropDown CreateDropDown(SubItemsCollection items)
 		{
-			var menu = new ContextMenuStrip();
+			var menu = items.Menu ?? (items.Menu = new ContextMenuStrip());
+			while (menu.Items.Count > 0)
+			{
+				// A host disposes its control: the view leaves its box first.
+				(menu.Items[0] as ToolStripControlHost)?.Control.Controls.Clear();
+				menu.Items[0].Dispose();
+			}
 			foreach (BaseItem item in items)
 			{
 				if (!item.Visible)
@@ -162,7 +170,9 @@ namespace DevComponents.DotNetBar
 				{
 					// A panel that sizes itself to its content is laid out only when shown: it gets that size here.
 					item.GetView().Size = item.GetView().PreferredSize;
-					menu.Items.Add(new ToolStripControlHost(item.GetView()) { AutoSize = true });
+					var box = new Panel { Size = item.GetView().Size };
+					box.Controls.Add(item.GetView());
+					menu.Items.Add(new ToolStripControlHost(box) { AutoSize = true });
 				}
 			}
 			return menu;
