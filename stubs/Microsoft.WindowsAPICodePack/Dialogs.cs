@@ -85,10 +85,10 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 			{
 				if (dialog.ShowDialog() != DialogResult.OK)
 					return false;
-				// OK with nothing selected picks the folder the dialog shows: its root, the desktop, or the home folder where
-				// there is no desktop folder (Mono's dialog shows the desktop above the home folder even then).
-				string shown = Environment.GetFolderPath(dialog.RootFolder);
-				names.Add(dialog.SelectedPath.Length > 0 ? dialog.SelectedPath : Directory.Exists(shown) ? shown : Environment.GetFolderPath(Environment.SpecialFolder.Personal));
+				// OK with nothing selected picks the folder the dialog shows: its root, the desktop. Where there is no desktop folder,
+				// the desktop, shown or selected, is the home folder (Mono's dialog shows the desktop above the home folder even then).
+				string picked = dialog.SelectedPath.Length > 0 ? dialog.SelectedPath : Environment.GetFolderPath(dialog.RootFolder);
+				names.Add(Directory.Exists(picked) ? picked : Environment.GetFolderPath(Environment.SpecialFolder.Personal));
 				return true;
 			}
 		}
