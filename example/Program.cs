@@ -82,13 +82,17 @@ namespace Lormezo.Example
 			outline.CopyArticle += CopyArticle;
 			outline.DeleteArticle += DeleteArticle;
 			outline.SetHomeArticle += SetHomeArticle;
-			// A main window closes the tabs of a deleted article; this window's one view shows the home article, else the first one,
-			// else none. It runs once the deletion is done: a new article cancelled in the view is deleted from within the view.
+			// A main window closes the tabs of a deleted article and drops it from the recently viewed; this window's one view shows
+			// the home article, else the first one, else none. It runs once the deletion is done: a new article cancelled in the view
+			// is deleted from within the view.
 			pc.ArticleDeleted += (s, e) => BeginInvoke((Action)(() => ArticleDeleted(e.Id)));
 			Add("ArticleView", () =>
 			{
 				articleView = new ArticleView(pc, outline);
 				articleView.Navigation += (s, e) => Viewed(articleView.CurrentArticle);
+				// A main window names its tab after the article saved; here it goes to the recently viewed list and the breadcrumb,
+				// as a new article is shown from then on.
+				articleView.ArticleEditSave += (s, e) => Viewed(e.Article);
 				articleView.AddArticle += AddArticle;
 				articleView.OpenLink += (s, e) => { string id = ArticleView.GetArticleIdFromUrl(e.Href); if (id != null) OpenArticle(id, false); };
 				articleView.OpenTag += OpenTag;
@@ -267,6 +271,7 @@ namespace Lormezo.Example
 
 		void ArticleDeleted(string id)
 		{
+			pc.UserProjectSettings.RemoveRecentlyViewed(EntityType.Article, id);
 			if (articleView == null || articleView.CurrentArticle == null || articleView.CurrentArticle.Id != id)
 				return;
 			// An edit of the deleted article ends unsaved.

@@ -614,6 +614,15 @@ namespace DevComponents.AdvTree
 				node.Text = args.NewText;
 		}
 
+		// A right click selects the node under the mouse as a left click does: the menu then acts on it.
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			Node node = e.Button == MouseButtons.Right ? GetNodeAt(e.X, e.Y, true) : null;
+			if (node != null)
+				SelectNode(node, eTreeAction.Mouse);
+			base.OnMouseDown(e);
+		}
+
 		protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
 		{
 			base.OnNodeMouseClick(e);

@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 
@@ -383,6 +384,54 @@ namespace TXTextControl
 			document.GetType().GetMethod("UpdateView", Member, null, new[] { line.ReturnType, typeof(int), typeof(int) }, null).Invoke(document, new[] { line.Invoke(document, new object[] { first + 1 }), last - first, 0 });
 		}
 
+		private readonly ConditionalWeakTable<object, float[]> kerned = new ConditionalWeakTable<object, float[]>();
+
+		// Mono lays out a line by measuring it from its start up to each character in that character's font, as if the whole line
+		// were in it: a run after one in another font was drawn apart, and the caret after bold text stood right of it. Each run
+		// from the first that changes the font is measured from its own start (once per layout of the line), and the caret placed again.
+		private void Kern()
+		{
+			object document = typeof(TextBoxBase).GetField("document", Member)?.GetValue(this);
+			MethodInfo measure = typeof(TextBoxBase).Assembly.GetType("System.Windows.Forms.TextBoxTextRenderer")?.GetMethod("MeasureText");
+			if (document == null || measure == null)
+				return;
+			bool moved = false;
+			using (Graphics g = CreateGraphics())
+				for (int n = 1; n <= (int)document.GetType().GetProperty("Lines", Member).GetValue(document); n++)
+				{
+					object line = document.GetType().GetMethod("GetLine", Member).Invoke(document, new object[] { n });
+					string text = line.GetType().GetField("text", Member).GetValue(line).ToString();
+					float[] widths = (float[])line.GetType().GetField("widths", Member).GetValue(line), done;
+					if (kerned.TryGetValue(line, out done) && widths.Take(text.Length + 1).SequenceEqual(done))
+						continue;
+					Font first = null;
+					bool mixed = false;
+					for (object tag = line.GetType().GetField("tags", Member).GetValue(line); tag != null; tag = tag.GetType().GetProperty("Next").GetValue(tag))
+					{
+						Font font = (Font)tag.GetType().GetProperty("Font").GetValue(tag);
+						int start = (int)tag.GetType().GetProperty("Start").GetValue(tag) - 1, end = Math.Min(text.Length, start + (int)tag.GetType().GetProperty("Length").GetValue(tag));
+						if (end <= start)
+							continue;
+						first = first ?? font;
+						mixed |= !font.Equals(first);
+						for (int k = start; mixed && k < end; k++)
+						{
+							float x = char.IsWhiteSpace(text[k]) ? widths[k] + ((SizeF)tag.GetType().GetMethod("SizeOfPosition").Invoke(tag, new object[] { g, k })).Width
+								: widths[start] + ((SizeF)measure.Invoke(null, new object[] { g, text.Substring(start, k + 1 - start), font })).Width;
+							moved |= x != widths[k + 1];
+							widths[k + 1] = x;
+						}
+					}
+					if (mixed)
+					{
+						kerned.Remove(line);
+						kerned.Add(line, widths.Take(text.Length + 1).ToArray());
+					}
+				}
+			if (moved)
+				document.GetType().GetMethod("UpdateCaret", Member).Invoke(document, null);
+		}
+
 		internal void Synced()
 		{
 			lastLength = TextLength;
@@ -479,6 +528,10 @@ namespace TXTextControl
 				if (typing != null && delta > 0 && SelectionStart - delta == typingAt)
 				{
 					typingAt = SelectionStart;
+					// Typed on over a line break, the format goes on from the new line's start: Mono's box ended the program when a
+					// format was set over the break and a line longer than the one above it.
+					if (GetLineFromCharIndex(typingFrom) != GetLineFromCharIndex(typingAt))
+						typingFrom = GetFirstCharIndexFromLine(GetLineFromCharIndex(typingAt));
 					Busy++;
 					if (typingFrom > 0 && GetLineFromCharIndex(typingFrom - 1) == GetLineFromCharIndex(typingFrom))
 					{
@@ -538,9 +591,11 @@ namespace TXTextControl
 				statusBar.Show(InputPosition.Line, InputPosition.Column, page);
 		}
 
-		// Draws each list paragraph's bullet or number in the indent of its first line.
+		// The runs are placed before the box draws; then each list paragraph's bullet or number is drawn in the indent of its first line.
 		protected override void WndProc(ref Message m)
 		{
+			if (m.Msg == 0x000F)
+				Kern();
 			base.WndProc(ref m);
 			if (m.Msg != 0x000F || !Fields.OfType<ListRange>().Any())
 				return;
