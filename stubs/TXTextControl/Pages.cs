@@ -110,6 +110,9 @@ namespace TXTextControl
 			public Font Font;
 			public float Height;
 			public System.Windows.Forms.HorizontalAlignment Alignment;
+			// A list paragraph's lines are indented; its first line has the bullet or number.
+			public float Indent;
+			public string Marker;
 			public readonly List<Tuple<string, Font, Color>> Pieces = new List<Tuple<string, Font, Color>>();
 		}
 
@@ -132,6 +135,7 @@ namespace TXTextControl
 			List<Page> pages = new List<Page>();
 			Page page = null;
 			float y = 0;
+			int number = 0;
 			Content content = Content.From(tc);
 			Dictionary<Run, Font> fonts = new Dictionary<Run, Font>();
 			Func<Run, Font> fontOf = r =>
@@ -159,6 +163,10 @@ namespace TXTextControl
 							Font font = tc.SelectionFont ?? tc.Font;
 							System.Windows.Forms.HorizontalAlignment alignment = tc.SelectionAlignment;
 							float lineHeight = font.GetHeight(100);
+							// Numbers count the consecutive numbered paragraphs, as on screen.
+							ListRange list = ListRange.At(content.Fields, ps);
+							number = list != null && list.Type == ListType.Numbered ? number + 1 : 0;
+							float indent = list == null ? 0 : TextControl.ListIndent;
 							int ls = ps;
 							while (true)
 							{
@@ -167,7 +175,7 @@ namespace TXTextControl
 								{
 									int space = text.IndexOfAny(new[] { ' ', '\f', '\v' }, next, pe - next);
 									int end = space < 0 ? pe : space;
-									if (le > ls && content.Runs.Where(r => r.Pos < end && r.Pos + r.Len > ls).Sum(r => g.MeasureString(text.Substring(Math.Max(ls, r.Pos), Math.Min(end, r.Pos + r.Len) - Math.Max(ls, r.Pos)), fontOf(r)).Width) > width)
+									if (le > ls && content.Runs.Where(r => r.Pos < end && r.Pos + r.Len > ls).Sum(r => g.MeasureString(text.Substring(Math.Max(ls, r.Pos), Math.Min(end, r.Pos + r.Len) - Math.Max(ls, r.Pos)), fontOf(r)).Width) > width - indent)
 										break;
 									le = end;
 									if (space < 0 || text[space] != ' ')
@@ -181,7 +189,7 @@ namespace TXTextControl
 									pages.Add(page);
 									y = 0;
 								}
-								Line line = new Line { Text = text.Substring(ls, le - ls).Replace('\t', ' '), Font = font, Height = lineHeight, Alignment = alignment };
+								Line line = new Line { Text = text.Substring(ls, le - ls).Replace('\t', ' '), Font = font, Height = lineHeight, Alignment = alignment, Indent = indent, Marker = list == null || ls > ps ? null : list.Type == ListType.Numbered ? number + "." : "\u2022" };
 								foreach (Run run in content.Runs.Where(r => r.Pos < le && r.Pos + r.Len > ls))
 								{
 									int from = Math.Max(ls, run.Pos), to = Math.Min(le, run.Pos + run.Len);
@@ -212,9 +220,11 @@ namespace TXTextControl
 			float y = format.PageMargins.Top;
 			foreach (Line line in lines)
 			{
-				// Each piece in its own font and colour, the line placed as its paragraph is aligned.
+				// Each piece in its own font and colour, the line placed as its paragraph is aligned; a list's marker in its indent.
 				float[] widths = line.Pieces.Select(p => g.MeasureString(p.Item1, p.Item2, PointF.Empty, Typographic).Width).ToArray();
-				float x = left + (line.Alignment == System.Windows.Forms.HorizontalAlignment.Center ? (width - widths.Sum()) / 2 : line.Alignment == System.Windows.Forms.HorizontalAlignment.Right ? width - widths.Sum() : 0);
+				float x = left + line.Indent + (line.Alignment == System.Windows.Forms.HorizontalAlignment.Center ? (width - line.Indent - widths.Sum()) / 2 : line.Alignment == System.Windows.Forms.HorizontalAlignment.Right ? width - line.Indent - widths.Sum() : 0);
+				if (line.Marker != null)
+					g.DrawString(line.Marker, line.Font, Brushes.Black, left + 4, y + line.Height - line.Font.GetHeight(100), Typographic);
 				for (int i = 0; i < widths.Length; i++)
 				{
 					using (Brush brush = new SolidBrush(line.Pieces[i].Item3))
@@ -258,6 +268,8 @@ namespace TXTextControl
 		internal IEnumerable<string> Lines { get { return lines.Select(l => l.Text); } }
 		internal float TextTop(int line) { return format.PageMargins.Top + lines.Take(line).Sum(l => l.Height) + lines[line].Height; }
 		internal float PointSize(int line) { return lines[line].Font.SizeInPoints; }
+		internal float Indent(int line) { return lines[line].Indent; }
+		internal string Marker(int line) { return lines[line].Marker; }
 		internal SectionFormat Format { get { return format; } }
 	}
 
@@ -274,8 +286,11 @@ namespace TXTextControl
 				int i = 0;
 				foreach (string line in page.Lines)
 				{
+					// A list paragraph's bullet (WinAnsi's 0x95) or number in the indent of its first line.
+					if (page.Marker(i) != null)
+						stream.AppendFormat(CultureInfo.InvariantCulture, "BT /F1 {0:0.#} Tf {1:0.##} {2:0.##} Td ({3}) Tj ET\n", page.PointSize(i), (page.Format.PageMargins.Left + 4) * 0.72f, (page.Format.PageSize.Height - page.TextTop(i)) * 0.72f, page.Marker(i).Replace('\u2022', '\x95'));
 					string escaped = new string(line.Select(ch => ch < 256 ? ch : '?').ToArray()).Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
-					stream.AppendFormat(CultureInfo.InvariantCulture, "BT /F1 {0:0.#} Tf {1:0.##} {2:0.##} Td ({3}) Tj ET\n", page.PointSize(i), page.Format.PageMargins.Left * 0.72f, (page.Format.PageSize.Height - page.TextTop(i)) * 0.72f, escaped);
+					stream.AppendFormat(CultureInfo.InvariantCulture, "BT /F1 {0:0.#} Tf {1:0.##} {2:0.##} Td ({3}) Tj ET\n", page.PointSize(i), (page.Format.PageMargins.Left + page.Indent(i)) * 0.72f, (page.Format.PageSize.Height - page.TextTop(i)) * 0.72f, escaped);
 					i++;
 				}
 				objects.Add("<< /Length " + Encoding.GetEncoding(28591).GetByteCount(stream.ToString()) + " >>\nstream\n" + stream + "endstream");
