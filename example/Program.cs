@@ -50,7 +50,7 @@ namespace Lormezo.Example
 			pc.LoadOutline();
 			currentId = pc.Project.HomeArticleId ?? pc.Project.Articles.Select(a => a.Id).FirstOrDefault();
 			Text = "Lormezo.Example - " + pc.Project.Title;
-			ClientSize = new System.Drawing.Size(1000, 680);
+			ClientSize = new System.Drawing.Size(1060, 680);
 			Controls.Add(view);
 			// The outline pane stays on the window, behind the screen shown, as in a main window: its refresh names its parent.
 			outline.Dock = DockStyle.Fill;
@@ -71,6 +71,8 @@ namespace Lormezo.Example
 			Command("Spelling", a => a.SpellCheckDialog());
 			Command("Back", a => a.GoBack());
 			Command("Forward", a => a.GoForward());
+			Command("Undo", a => a.Editor.Undo());
+			Command("Redo", a => a.Editor.Redo());
 			// Closing the window ends the edits still open, then closes the project: the outline, the project file and the user's settings are written.
 			FormClosing += (s, e) => { foreach (IEditableView editable in shown.Values.OfType<IEditableView>().ToList()) EndEditing(editable); };
 			FormClosed += (s, e) => { pc.SaveOutline(); pc.SaveProject(); pc.CloseProject(); };

@@ -483,6 +483,8 @@ namespace Lormezo.ContentControl
                 if (currentArticle.Title != titleTextBox.Text)
                 {
                     currentArticle.Title = titleTextBox.Text;
+                    // Leaving the title box afterwards must not rename the saved title again.
+                    titleEnter = titleTextBox.Text;
                     projectController.RenameArticle(currentArticle.Id, titleTextBox.Text);
                 }
 

@@ -59,6 +59,13 @@ namespace TXTextControl
 		private Font typing, before;
 		private Color typingColor, beforeColor;
 		private EditMode editMode = EditMode.Edit;
+		// Each undo step keeps the document as it was before a run of typing or of deleting, a cut or paste, or the changes the
+		// program makes in one turn of the message loop (a format, a list, a link): Mono's box would record the selections and
+		// formats set on each key as well.
+		private readonly Stack<KeyValuePair<int, byte[]>> undoSteps = new Stack<KeyValuePair<int, byte[]>>(), redoSteps = new Stack<KeyValuePair<int, byte[]>>();
+		private string editing;
+		private int editAt, loading;
+		private bool turn;
 		private StatusBar statusBar;
 
 		public event EventHandler InputPositionChanged;
@@ -204,6 +211,95 @@ namespace TXTextControl
 		}
 
 		public bool CanCopy { get { return SelectionLength > 0; } }
+		public new bool CanUndo { get { return undoSteps.Count > 0; } }
+		public new bool CanRedo { get { return redoSteps.Count > 0; } }
+
+		public new System.Windows.Forms.HorizontalAlignment SelectionAlignment
+		{
+			get { return base.SelectionAlignment; }
+			set { Undoable(); base.SelectionAlignment = value; }
+		}
+
+		public new int SelectionIndent
+		{
+			get { return base.SelectionIndent; }
+			set { Undoable(); base.SelectionIndent = value; }
+		}
+
+		// A step is kept before an edit of the kind given ("type", "delete") unless it goes on from where the last one of that kind
+		// ended, and before the program's changes unless one was kept in the same turn.
+		internal void Undoable(string kind = null)
+		{
+			if (Busy > 0 || loading > 0 || !AllowUndo || !IsHandleCreated)
+				return;
+			bool goesOn = kind == null ? turn : kind == editing && SelectionStart == editAt && SelectionLength == 0;
+			editing = kind;
+			if (goesOn)
+				return;
+			if (kind == null)
+			{
+				turn = true;
+				BeginInvoke((Action)(() => turn = false));
+			}
+			undoSteps.Push(Step());
+			redoSteps.Clear();
+		}
+
+		private KeyValuePair<int, byte[]> Step()
+		{
+			return new KeyValuePair<int, byte[]>(SelectionStart, Formats.Write(this, StreamType.InternalUnicodeFormat));
+		}
+
+		public new void Undo()
+		{
+			Restore(undoSteps, redoSteps);
+		}
+
+		public new void Redo()
+		{
+			Restore(redoSteps, undoSteps);
+		}
+
+		// The document goes back to the step, and the one it leaves is kept on the other stack; headers and footers stay.
+		private void Restore(Stack<KeyValuePair<int, byte[]>> from, Stack<KeyValuePair<int, byte[]>> to)
+		{
+			if (Forwarded(() => Restore(from, to)) || from.Count == 0)
+				return;
+			to.Push(Step());
+			KeyValuePair<int, byte[]> step = from.Pop();
+			HeadersAndFooters headers = Sections.GetItem().HeadersAndFooters;
+			Load(Formats.Read(step.Value, StreamType.InternalUnicodeFormat, null), true);
+			Sections.GetItem().HeadersAndFooters = headers;
+			editing = null;
+			Select(Math.Min(step.Key, TextLength), 0);
+			ScrollToCaret();
+		}
+
+		public new void ClearUndo()
+		{
+			undoSteps.Clear();
+			redoSteps.Clear();
+			editing = null;
+			base.ClearUndo();
+		}
+
+		public new void Paste()
+		{
+			Undoable();
+			base.Paste();
+		}
+
+		// Ctrl+Z and Ctrl+Y go to the control's own undo.
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (!ReadOnly && keyData == (Keys.Control | Keys.Z))
+				Undo();
+			else if (!ReadOnly && keyData == (Keys.Control | Keys.Y))
+				Redo();
+			else
+				return base.ProcessCmdKey(ref msg, keyData);
+			return true;
+		}
 		public new bool CanPaste { get { return !ReadOnly && Clipboard.ContainsText(); } }
 
 		public new int ZoomFactor
@@ -287,6 +383,7 @@ namespace TXTextControl
 			if (Forwarded(() => Replace(start, length, text)))
 				return;
 			text = text.Replace("\r\n", "\n");
+			Undoable();
 			Busy++;
 			bool readOnly = ReadOnly;
 			base.ReadOnly = false;
@@ -335,6 +432,7 @@ namespace TXTextControl
 		{
 			if (Forwarded(() => SetList(type)))
 				return;
+			Undoable();
 			int start = Paragraphs.GetItem(SelectionStart).Start - 1, end = Text.IndexOf('\n', SelectionStart + SelectionLength);
 			end = end < 0 ? TextLength : end;
 			foreach (ListRange list in Fields.OfType<ListRange>().Where(l => l.Pos <= end && start <= l.Pos + l.Len).ToList())
@@ -428,8 +526,29 @@ namespace TXTextControl
 						kerned.Add(line, widths.Take(text.Length + 1).ToArray());
 					}
 				}
-			if (moved)
-				document.GetType().GetMethod("UpdateCaret", Member).Invoke(document, null);
+			if (!moved)
+				return;
+			document.GetType().GetMethod("UpdateCaret", Member).Invoke(document, null);
+			// Mono drew again only what it had placed apart (after a Backspace, the end of the line as it measured it): all is drawn anew.
+			Invalidate();
+		}
+
+		// The run Mono keeps each character of the text in, in order: its reading through a selection per character was slow, and
+		// gave the text's last character and the first of a wrapped line the format of the one before.
+		internal IEnumerable<object> Runs()
+		{
+			object document = typeof(TextBoxBase).GetField("document", Member).GetValue(this);
+			for (int n = 1; n <= (int)document.GetType().GetProperty("Lines", Member).GetValue(document); n++)
+			{
+				object line = document.GetType().GetMethod("GetLine", Member).Invoke(document, new object[] { n });
+				object tag = line.GetType().GetField("tags", Member).GetValue(line), next;
+				for (int k = 0; k < line.GetType().GetField("text", Member).GetValue(line).ToString().Length; k++)
+				{
+					while ((next = tag.GetType().GetProperty("Next").GetValue(tag)) != null && k >= (int)tag.GetType().GetProperty("Start").GetValue(tag) - 1 + (int)tag.GetType().GetProperty("Length").GetValue(tag))
+						tag = next;
+					yield return tag;
+				}
+			}
 		}
 
 		internal void Synced()
@@ -462,6 +581,8 @@ namespace TXTextControl
 		{
 			if (Forwarded(() => FormatRange(start, length, change, apply)))
 				return;
+			if (length > 0 || apply != null)
+				Undoable();
 			Busy++;
 			int s0 = SelectionStart, l0 = SelectionLength;
 			try
@@ -596,7 +717,20 @@ namespace TXTextControl
 		{
 			if (m.Msg == 0x000F)
 				Kern();
+			// A key that types or deletes, or cuts or pastes in Mono's box, is an edit to undo; a new line begins a new run of typing.
+			int key = (int)m.WParam;
+			Keys keys = (Keys)key | ModifierKeys;
+			string kind = ReadOnly ? null : m.Msg == 0x0102 ? (key == 8 || key == 127 ? "delete" : key >= 32 || key == 13 ? "type" : null)
+				: m.Msg == 0x0100 ? (keys == Keys.Delete ? "delete" : keys == (Keys.Control | Keys.X) || keys == (Keys.Shift | Keys.Delete) || keys == (Keys.Shift | Keys.Insert) ? "" : null) : null;
+			if (kind != null)
+			{
+				if (key == 13)
+					editing = null;
+				Undoable(kind == "" ? null : kind);
+			}
 			base.WndProc(ref m);
+			if (kind != null)
+				editAt = SelectionStart;
 			if (m.Msg != 0x000F || !Fields.OfType<ListRange>().Any())
 				return;
 			string text = Text;
@@ -685,13 +819,27 @@ namespace TXTextControl
 		{
 			if (Forwarded(() => Load(content, whole)))
 				return;
-			if (whole)
+			if (!whole)
+				Undoable();
+			// Mono's box lays out the document once, after the whole content is in (laid out at each run, 60 lines took seconds).
+			object document = typeof(TextBoxBase).GetField("document", Member).GetValue(this);
+			document.GetType().GetMethod("SuspendRecalc", Member).Invoke(document, null);
+			loading++;
+			try
 			{
-				Clear();
-				ParagraphStyles.Clear();
-				InlineStyles.Clear();
+				if (whole)
+				{
+					Clear();
+					ParagraphStyles.Clear();
+					InlineStyles.Clear();
+				}
+				content.Insert(this, whole);
 			}
-			content.Insert(this, whole);
+			finally
+			{
+				loading--;
+				document.GetType().GetMethod("ResumeRecalc", Member).Invoke(document, new object[] { true });
+			}
 		}
 
 		public void Save(out byte[] data, BinaryStreamType type)
