@@ -211,6 +211,7 @@ namespace TXTextControl
 		}
 
 		public bool CanCopy { get { return SelectionLength > 0; } }
+		public new bool CanPaste { get { return !ReadOnly && Clipboard.ContainsText(); } }
 		public new bool CanUndo { get { return undoSteps.Count > 0; } }
 		public new bool CanRedo { get { return redoSteps.Count > 0; } }
 
@@ -263,7 +264,7 @@ namespace TXTextControl
 		// The document goes back to the step, and the one it leaves is kept on the other stack; headers and footers stay.
 		private void Restore(Stack<KeyValuePair<int, byte[]>> from, Stack<KeyValuePair<int, byte[]>> to)
 		{
-			if (Forwarded(() => Restore(from, to)) || from.Count == 0)
+			if (Forwarded(() => Restore(from, to)) || from.Count == 0 || ReadOnly)
 				return;
 			to.Push(Step());
 			KeyValuePair<int, byte[]> step = from.Pop();
@@ -300,7 +301,6 @@ namespace TXTextControl
 				return base.ProcessCmdKey(ref msg, keyData);
 			return true;
 		}
-		public new bool CanPaste { get { return !ReadOnly && Clipboard.ContainsText(); } }
 
 		public new int ZoomFactor
 		{
@@ -452,10 +452,15 @@ namespace TXTextControl
 
 		private const BindingFlags Member = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-		// Mono's box keeps an indent on its lines (RTF's \li sets it), but its SelectionIndent does nothing: the lines get it here.
+		// Mono's box keeps an indent on its lines (RTF's \li sets it), but its SelectionIndent does nothing: the lines get it here, and
+		// the indent Mono gives a line that wraps on into the next.
 		internal void Indent(int start, int length, int pixels)
 		{
-			EachLine(start, length, (line, document) => line.GetType().GetProperty("Indent", Member).SetValue(line, pixels));
+			EachLine(start, length, (line, document) =>
+			{
+				line.GetType().GetProperty("Indent", Member).SetValue(line, pixels);
+				line.GetType().GetProperty("HangingIndent", Member).SetValue(line, pixels);
+			});
 		}
 
 		// Mono's box keeps the runs a format change splits, and places a run that follows one in another font as if the line were all
@@ -498,6 +503,17 @@ namespace TXTextControl
 				for (int n = 1; n <= (int)document.GetType().GetProperty("Lines", Member).GetValue(document); n++)
 				{
 					object line = document.GetType().GetMethod("GetLine", Member).Invoke(document, new object[] { n });
+					// A line Mono wraps off a paragraph is made anew without the paragraph's indent (a list's): it is given it and laid out again.
+					object above = n > 1 ? document.GetType().GetMethod("GetLine", Member).Invoke(document, new object[] { n - 1 }) : null;
+					object indent = above?.GetType().GetProperty("Indent", Member).GetValue(above);
+					if (above != null && above.GetType().GetField("ending", Member).GetValue(above).ToString() == "Wrap" && !indent.Equals(line.GetType().GetProperty("Indent", Member).GetValue(line)))
+					{
+						line.GetType().GetProperty("Indent", Member).SetValue(line, indent);
+						line.GetType().GetProperty("HangingIndent", Member).SetValue(line, indent);
+						line.GetType().GetField("recalc", Member).SetValue(line, true);
+						document.GetType().GetMethod("UpdateView", Member, null, new[] { line.GetType(), typeof(int), typeof(int) }, null).Invoke(document, new[] { line, 0, 0 });
+						moved = true;
+					}
 					string text = line.GetType().GetField("text", Member).GetValue(line).ToString();
 					float[] widths = (float[])line.GetType().GetField("widths", Member).GetValue(line), done;
 					if (kerned.TryGetValue(line, out done) && widths.Take(text.Length + 1).SequenceEqual(done))
@@ -585,6 +601,7 @@ namespace TXTextControl
 				Undoable();
 			Busy++;
 			int s0 = SelectionStart, l0 = SelectionLength;
+			string text = base.Text;
 			try
 			{
 				if (length == 0)
@@ -608,7 +625,8 @@ namespace TXTextControl
 						}
 					else
 						j = start + length;
-					Select(i, j - i);
+					// Mono formats the next line's first character too when a range ends with a line break: the break is left out.
+					Select(i, j - i - (j - i > 1 && j <= text.Length && text[j - 1] == '\n' ? 1 : 0));
 					if (change != null)
 						SelectionFont = change(font);
 					apply?.Invoke();
@@ -718,7 +736,7 @@ namespace TXTextControl
 			if (m.Msg == 0x000F)
 				Kern();
 			// A key that types or deletes, or cuts or pastes in Mono's box, is an edit to undo; a new line begins a new run of typing.
-			int key = (int)m.WParam;
+			int key = unchecked((int)m.WParam.ToInt64());
 			Keys keys = (Keys)key | ModifierKeys;
 			string kind = ReadOnly ? null : m.Msg == 0x0102 ? (key == 8 || key == 127 ? "delete" : key >= 32 || key == 13 ? "type" : null)
 				: m.Msg == 0x0100 ? (keys == Keys.Delete ? "delete" : keys == (Keys.Control | Keys.X) || keys == (Keys.Shift | Keys.Delete) || keys == (Keys.Shift | Keys.Insert) ? "" : null) : null;
