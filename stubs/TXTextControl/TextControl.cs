@@ -567,23 +567,6 @@ namespace TXTextControl
 			}
 		}
 
-		// At the text's end Mono's box types into the run before the last character (a link's, before a "." typed after it), which
-		// then takes that run's format too: the caret is put in the last character's own run.
-		private void TypeAtEnd()
-		{
-			object document = typeof(TextBoxBase).GetField("document", Member).GetValue(this), last = null;
-			object line = document.GetType().GetMethod("GetLine", Member).Invoke(document, new[] { document.GetType().GetProperty("Lines", Member).GetValue(document) });
-			for (object tag = line.GetType().GetField("tags", Member).GetValue(line); tag != null; tag = tag.GetType().GetProperty("Next").GetValue(tag))
-				if ((int)tag.GetType().GetProperty("Length").GetValue(tag) > 0)
-					last = tag;
-			FieldInfo caret = document.GetType().GetField("caret", Member);
-			object marker = caret.GetValue(document);
-			if (last == null || marker.GetType().GetField("line", Member).GetValue(marker) != line)
-				return;
-			marker.GetType().GetField("tag", Member).SetValue(marker, last);
-			caret.SetValue(document, marker);
-		}
-
 		internal void Synced()
 		{
 			lastLength = TextLength;
@@ -763,8 +746,6 @@ namespace TXTextControl
 					editing = null;
 				Undoable(kind == "" ? null : kind);
 			}
-			if (kind == "type" && SelectionStart == TextLength && SelectionLength == 0)
-				TypeAtEnd();
 			// Enter at a line's end puts the break in the run Mono finds for the line's end, the one before a last one-character run
 			// (a "." after a link), and the character takes that run's format: it gets its own back.
 			string all = key == 13 && kind == "type" && SelectionLength == 0 ? base.Text : null;
