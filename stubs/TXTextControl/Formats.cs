@@ -91,12 +91,14 @@ namespace TXTextControl
 			int s0 = tc.SelectionStart, l0 = tc.SelectionLength;
 			try
 			{
-				int i = 0;
-				foreach (object run in tc.Runs())
+				IEnumerator<object> runs = tc.Runs().GetEnumerator();
+				object run = null;
+				for (int i = 0; i < text.Length; i++)
 				{
+					run = runs.MoveNext() ? runs.Current : run;
 					Font font = (Font)run.GetType().GetProperty("Font").GetValue(run) ?? tc.Font;
 					Color fore = (Color)run.GetType().GetProperty("Color").GetValue(run), back = (Color)run.GetType().GetProperty("BackColor").GetValue(run);
-					c.Append(text[i++].ToString(), new CharFormat
+					c.Append(text[i].ToString(), new CharFormat
 					{
 						FontName = font.Name == tc.Font.Name ? null : font.Name, Size = font.SizeInPoints == tc.Font.SizeInPoints ? 0 : font.SizeInPoints, Style = font.Style,
 						Fore = fore.ToArgb() == tc.ForeColor.ToArgb() ? Color.Empty : fore,

@@ -750,7 +750,7 @@ namespace TXTextControl
 			// (a "." after a link), and the character takes that run's format: it gets its own back.
 			string all = key == 13 && kind == "type" && SelectionLength == 0 ? base.Text : null;
 			int last = SelectionStart - 1;
-			object run = all != null && last >= 0 && all[last] != '\n' && (last + 1 == all.Length || all[last + 1] == '\n') ? Runs().ElementAt(last) : null;
+			object run = all != null && last >= 0 && all[last] != '\n' && (last + 1 == all.Length || all[last + 1] == '\n') ? Runs().ElementAtOrDefault(last) : null;
 			base.WndProc(ref m);
 			if (run != null)
 			{
