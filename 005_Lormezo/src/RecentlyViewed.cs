@@ -66,24 +66,28 @@ namespace Lormezo
         /// </summary>
         private void projectController_ArticleRenamed(object sender, ArticleRenamedEventArgs e)
         {
-            // Refresh the article button for the relevant article
-            Entity favorite;
-            foreach (ButtonItem item in itemContainer.SubItems)
+            // ArticleRenamed may arrive off the UI thread too.
+            this.EnsureUiThread(() =>
             {
-                favorite = item.Tag as Entity;
-
-                if (favorite != null && favorite.Type == EntityType.Article && favorite.Id == e.Id)
+                // Refresh the article button for the relevant article
+                Entity favorite;
+                foreach (ButtonItem item in itemContainer.SubItems)
                 {
-                    item.Text = ShortenTitle(e.Title);
-                    // Every article button gets a tooltip in SetArticleTooltip, so tip is expected
-                    // to be non-null for a matching article.
-                    var tip = superTooltip.GetSuperTooltip(item);
-                    tip.HeaderText = string.Empty;
-                    break;
-                }
-            }
+                    favorite = item.Tag as Entity;
 
-            itemContainer.Refresh();
+                    if (favorite != null && favorite.Type == EntityType.Article && favorite.Id == e.Id)
+                    {
+                        item.Text = ShortenTitle(e.Title);
+                        // Every article button gets a tooltip in SetArticleTooltip, so tip is expected
+                        // to be non-null for a matching article.
+                        var tip = superTooltip.GetSuperTooltip(item);
+                        tip.HeaderText = string.Empty;
+                        break;
+                    }
+                }
+
+                itemContainer.Refresh();
+            });
         }
 
         private void projectController_ArticleChanged(object sender, ArticleChangedEventArgs e)

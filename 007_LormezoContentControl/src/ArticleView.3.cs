@@ -483,9 +483,10 @@ namespace Lormezo.ContentControl
                 if (currentArticle.Title != titleTextBox.Text)
                 {
                     currentArticle.Title = titleTextBox.Text;
-                    // Leaving the title box afterwards must not rename the saved title again.
-                    titleEnter = titleTextBox.Text;
                     projectController.RenameArticle(currentArticle.Id, titleTextBox.Text);
+                    // Leaving the title box afterwards must not rename the saved title again; the
+                    // rename has put the title it chose into the box.
+                    titleEnter = titleTextBox.Text;
                 }
 
                 editTagsGrid.Save();

@@ -813,13 +813,18 @@ namespace Lormezo.Tests
 				Call(view, "titleTextBox_Leave");
 				Assert.Equal(legal, title.Text);
 				Until(() => pc.GetArticleEntryById(kai).Title == title.Text);
-				// A title saved with Save is not renamed again when the box is left.
-				Call(view, "titleTextBox_Enter");
-				title.Text = "Kaimauer";
-				view.Save();
-				Call(view, "titleTextBox_Leave");
-				Assert.Equal("Kaimauer", title.Text);
-				Assert.Equal("Kaimauer", pc.GetArticleEntryById(kai).Title);
+				// A title saved with Save, as typed or as the rename corrected it, is not renamed
+				// again when the box is left.
+				foreach (string typed in new[] { "Kaimauer", "" })
+				{
+					Call(view, "titleTextBox_Enter");
+					title.Text = typed;
+					view.Save();
+					string saved = typed == "" ? legal : typed;
+					Call(view, "titleTextBox_Leave");
+					Assert.Equal(saved, title.Text);
+					Assert.Equal(saved, pc.GetArticleEntryById(kai).Title);
+				}
 				view.SaveAndClose();
 
 				// A search with no words shows nothing and keeps no query.
