@@ -146,6 +146,16 @@ namespace TXTextControl
 			int at = tc.SelectionStart, removed = tc.SelectionLength, inserted;
 			tc.Replace(at, removed, Text.ToString());
 			inserted = Text.Length;
+			// The paragraphs made of loaded text alone keep its lists, not the list of the paragraph they landed in; a paragraph that
+			// also holds text of its own keeps its list.
+			string text = tc.Text;
+			int end = at + inserted, first = at == 0 ? 0 : text.IndexOf('\n', at - 1) + 1;
+			int last = end == text.Length || text[end] == '\n' ? end : text.LastIndexOf('\n', end - 1);
+			if (!whole && inserted > 0 && (first > 0 || at == 0) && first <= last)
+			{
+				tc.Select(first, last - first);
+				tc.SetList(ListType.None);
+			}
 			Format(tc, at);
 			foreach (TextField field in Fields)
 			{
