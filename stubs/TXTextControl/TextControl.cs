@@ -490,8 +490,10 @@ namespace TXTextControl
 		private readonly ConditionalWeakTable<object, float[]> kerned = new ConditionalWeakTable<object, float[]>();
 
 		// Mono lays out a line by measuring it from its start up to each character in that character's font, as if the whole line
-		// were in it: a run after one in another font was drawn apart, and the caret after bold text stood right of it. Each run
-		// from the first that changes the font is measured from its own start (once per layout of the line), and the caret placed again.
+		// were in it: a run after one in another font was drawn apart, and the caret after bold text stood right of it. It also counts
+		// a tab twice, in the text measured and on its own, while it draws the text after a tab from the tab's end: a table cell's text
+		// typed after a tab was placed right of where it is drawn, and not drawn again. Each run from the first that changes the font or
+		// holds a tab is measured from its own start or its last tab's end (once per layout of the line), and the caret placed again.
 		private void Kern()
 		{
 			object document = typeof(TextBoxBase).GetField("document", Member)?.GetValue(this);
@@ -527,11 +529,12 @@ namespace TXTextControl
 						if (end <= start)
 							continue;
 						first = first ?? font;
-						mixed |= !font.Equals(first);
-						for (int k = start; mixed && k < end; k++)
+						mixed |= !font.Equals(first) || text.IndexOf('\t', start, end - start) >= 0;
+						for (int k = start, from = start; mixed && k < end; k++)
 						{
 							float x = char.IsWhiteSpace(text[k]) ? widths[k] + ((SizeF)tag.GetType().GetMethod("SizeOfPosition").Invoke(tag, new object[] { g, k })).Width
-								: widths[start] + ((SizeF)measure.Invoke(null, new object[] { g, text.Substring(start, k + 1 - start), font })).Width;
+								: widths[from] + ((SizeF)measure.Invoke(null, new object[] { g, text.Substring(from, k + 1 - from), font })).Width;
+							from = text[k] == '\t' ? k + 1 : from;
 							moved |= x != widths[k + 1];
 							widths[k + 1] = x;
 						}
