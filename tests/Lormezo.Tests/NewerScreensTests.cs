@@ -767,8 +767,9 @@ namespace Lormezo.Tests
 				view.IsEditing = true;
 				view.Editor.InsertText("Poller am Kai");
 				view.SaveAndClose();
-				// The options are not shown: the preview is filled on a worker thread, which a painted text box does not take.
+				// The options are shown, as in the program, so the worker fills the preview box on the box's own thread: Mono's text drawing breaks when two threads use it at once.
 				var print = new Lormezo.Backstage.PrintOptions { ProjectController = pc, CurrentEditor = view.Editor };
+				form.Controls.Add(print);
 				var worker = Field<System.ComponentModel.BackgroundWorker>(print, "backgroundWorker");
 				var tc = Field<TXTextControl.TextControl>(print, "textControl");
 				Func<string[]> lines = () => { Until(() => !worker.IsBusy); return tc.Text.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToArray(); };

@@ -1565,9 +1565,11 @@ namespace Lormezo.ContentControl.Editors
         private void SavePreview(byte[] content)
         {
             log.Debug("SavePreview() start");
-            // The preview is rendered on a pool thread from the saved bytes, so saving does not
-            // wait for it. Failures there are only logged at debug level.
-            ThreadPool.QueueUserWorkItem(state =>
+            // The preview is rendered from the saved bytes once the save is done, so saving does not
+            // wait for it; on the editor's thread, as Mono's text drawing (one font map for all
+            // threads) breaks when two threads use it at once. Failures there are only logged at
+            // debug level.
+            BeginInvoke((Action)(() =>
             {
                 log.Debug("SavePreview() thread start");
                 try
@@ -1593,7 +1595,7 @@ namespace Lormezo.ContentControl.Editors
                     log.Debug("Exception in SavePreview:", exc);
                 }
                 log.Debug("SavePreview() thread end");
-            });
+            }));
             log.Debug("SavePreview() end");
         }
 
