@@ -69,24 +69,24 @@ namespace Lormezo
             // ArticleRenamed may arrive off the UI thread too.
             this.EnsureUiThread(() =>
             {
-                // Refresh the article button for the relevant article
-                Entity favorite;
-                foreach (ButtonItem item in itemContainer.SubItems)
+            // Refresh the article button for the relevant article
+            Entity favorite;
+            foreach (ButtonItem item in itemContainer.SubItems)
+            {
+                favorite = item.Tag as Entity;
+
+                if (favorite != null && favorite.Type == EntityType.Article && favorite.Id == e.Id)
                 {
-                    favorite = item.Tag as Entity;
-
-                    if (favorite != null && favorite.Type == EntityType.Article && favorite.Id == e.Id)
-                    {
-                        item.Text = ShortenTitle(e.Title);
-                        // Every article button gets a tooltip in SetArticleTooltip, so tip is expected
-                        // to be non-null for a matching article.
-                        var tip = superTooltip.GetSuperTooltip(item);
-                        tip.HeaderText = string.Empty;
-                        break;
-                    }
+                    item.Text = ShortenTitle(e.Title);
+                    // Every article button gets a tooltip in SetArticleTooltip, so tip is expected
+                    // to be non-null for a matching article.
+                    var tip = superTooltip.GetSuperTooltip(item);
+                    tip.HeaderText = string.Empty;
+                    break;
                 }
+            }
 
-                itemContainer.Refresh();
+            itemContainer.Refresh();
             });
         }
 
