@@ -17,8 +17,8 @@ namespace WordController
 
         /// <summary>
         /// Opens filename in hidden Word, saves it as targetfile, then replaces every linked
-        /// picture with an embedded copy at its old size. Saves, closes and quits Word. An
-        /// exception before Quit leaves the hidden Word process running.
+        /// picture with an embedded copy at its old size. Saves, closes and quits Word. Word
+        /// is quit even when an exception occurs.
         /// </summary>
         public static void OpenWordWithFile(string filename, string targetfile)
         {
@@ -33,6 +33,8 @@ namespace WordController
             Exception exc2;
 
             var oWA = RuntimeHelpers.GetObjectValue(Interaction.CreateObject("Word.Application", ""));
+            try
+            {
             NewLateBinding.LateSet(RuntimeHelpers.GetObjectValue(oWA), null, "Visible", new object[] {false}, null, null);
             var oDoc = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(oWA), null, "Documents", new object[0], null, null, null));
             doc = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(oDoc), null, "Open", new object[] {filename}, null, null, null));
@@ -134,7 +136,11 @@ namespace WordController
             NewLateBinding.LateCall(RuntimeHelpers.GetObjectValue(doc), null, "Save", new object[0], null, null, null, true);
             // Close with false discards changes, which is safe only because Save has just run.
             NewLateBinding.LateCall(RuntimeHelpers.GetObjectValue(doc), null, "Close", new object[] {false}, null, null, null, true);
-            NewLateBinding.LateCall(RuntimeHelpers.GetObjectValue(oWA), null, "Quit", new object[0], null, null, null, true);
+            }
+            finally
+            {
+                NewLateBinding.LateCall(RuntimeHelpers.GetObjectValue(oWA), null, "Quit", new object[0], null, null, null, true);
+            }
             doc = null;
             oWA = null;
         }
