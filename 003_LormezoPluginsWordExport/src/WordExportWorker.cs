@@ -123,6 +123,7 @@ namespace Lormezo.Plugins.WordExport
 			this.backgroundWorker.WorkerSupportsCancellation = true;
 			this.backgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker_DoWork);
 			this.backgroundWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backgroundWorker_ProgressChanged);
+			this.backgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker_RunWorkerCompleted);
 			// 
 			// WordExportWorker
 			// 
@@ -406,6 +407,15 @@ namespace Lormezo.Plugins.WordExport
 
 			this.DialogResult = DialogResult.OK;
 			Lormezo.Utilities.ShellServices.OpenFile(this.filename);
+		}
+
+		private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			if (e.Error != null)
+			{
+				MessageBox.Show(this, e.Error.Message);
+				this.DialogResult = DialogResult.Abort;
+			}
 		}
 
 		private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
