@@ -460,6 +460,30 @@ namespace Lormezo.Core
 										tree2.Root.AddChild(copy);
 									}
 								}
+								else
+								{
+									// Move Node to new parent
+									foreach (INode<TermEntry> np in tree2.Root.AllChildren.Nodes)
+									{
+										if (np.Data.Id == newParentId)
+										{
+											bool duplicateFound = false;
+											foreach (TermEntry child in np.DirectChildren.Values)
+											{
+												if (child.Id == termId)
+												{
+													duplicateFound = true;
+													break;
+												}
+											}
+											if (!duplicateFound)
+											{
+												np.AddChild(copy);
+											}
+											break;
+										}
+									}
+								}
 							}
 							removed = true;
 							break;
@@ -681,13 +705,16 @@ namespace Lormezo.Core
 			{
 				string filename = Path.Combine(baseDirectory, term.Id + ".lml");
 
-				stream = File.Open(filename, FileMode.Create);
-
 				XmlSerializer serializer = new XmlSerializer(typeof(TermArticle));
-				serializer.Serialize(stream, term);
+				MemoryStream buffer = new MemoryStream();
+				serializer.Serialize(buffer, term);
+
+				stream = File.Open(filename, FileMode.Create);
+				buffer.WriteTo(stream);
 			}
 			catch (Exception ex)
 			{
+				throw;
 			}
 			finally
 			{
@@ -1358,6 +1385,7 @@ namespace Lormezo.Core
 				{
 					NodeTree oldTree = objectTree as NodeTree;
 					tree = oldTree;
+					ConvertTreeToGeneric(tree);
 				}
 				else
 				{
@@ -1444,6 +1472,7 @@ namespace Lormezo.Core
 					ITree newTree = xmlTree.CreateTree();
 					tree = newTree;
 				}
+				ConvertTreeToGeneric(tree);
 			}
 			catch (Exception ex)
 			{
