@@ -18,13 +18,13 @@ namespace Lormezo.Core
 		public TreeXmlAdapter(ITree t)
 		{
 			DataTypeName=t.DataType.FullName;
-			Child=new NodeXmlAdapter(t.Root.Child);
+			if (t.Root.Child!=null) Child=new NodeXmlAdapter(t.Root.Child);
 		}
 
 		public ITree CreateTree()
 		{
 			ITree ret = NodeTree.NewTree(Type.GetType(DataTypeName));
-			ret.AddChild(this.Child.CreateTree());
+			if (this.Child!=null) ret.AddChild(this.Child.CreateTree());
 			return ret;
 		}			
 	}
