@@ -350,7 +350,7 @@ namespace Lormezo.Core
             {
                 if (includeHtmlTags)
                 {
-                    arr[1] = string.Format("<a href=\"{0}\" target=\"_blank\">{0}</a>", reference.URL);
+                    arr[1] = string.Format("<a href=\"{0}\" target=\"_blank\">{1}</a>", reference.URL, shortFormat ? GetShortString(reference.URL) : reference.URL);
                 }
                 else
                 {
@@ -372,7 +372,10 @@ namespace Lormezo.Core
             if (shortFormat)
             {
                 arr[0] = GetShortString(arr[0]);
-                arr[1] = GetShortString(arr[1]);
+                if (!includeHtmlTags)
+                {
+                    arr[1] = GetShortString(arr[1]);
+                }
             }
             return MakeCommaSeparated(arr);
         }
