@@ -83,6 +83,12 @@ namespace Lormezo.Core
 				}
 				catch (Exception)
 				{
+					// the conversion itself failed and nothing was written
+					if ( ! System.IO.File.Exists(filenameRef) )
+					{
+						_referenceContainer = new ReferenceContainer();
+						throw;
+					}
 				}
 			}
 
@@ -99,6 +105,8 @@ namespace Lormezo.Core
 				}
 				catch (Exception)
 				{
+					stream.Close();
+					throw;
 				}
 			}
 		}
@@ -392,17 +400,22 @@ namespace Lormezo.Core
 		public void Save()
 		{
 			string filename = System.IO.Path.Combine(_domainController.BaseDirectory, "references.xml");
+			string tempFilename = filename + ".tmp";
 			// save to new file
-			System.IO.Stream stream = System.IO.File.Open(filename, System.IO.FileMode.Create);
+			System.IO.Stream stream = System.IO.File.Open(tempFilename, System.IO.FileMode.Create);
 			try
 			{
 				XmlSerializer serializer = new XmlSerializer(typeof(ReferenceContainer));
 				XmlWriter xmlWriter = new XmlTextWriter(stream, Encoding.Unicode);
 				serializer.Serialize(xmlWriter, _referenceContainer);
 				stream.Close();
+				System.IO.File.Copy(tempFilename, filename, true);
+				System.IO.File.Delete(tempFilename);
 			}
 			catch (Exception)
 			{
+				stream.Close();
+				throw;
 			}
 		}
 
@@ -560,7 +573,8 @@ namespace Lormezo.Core
 			{
 				if ( includeHtmlTags )
 				{
-					parts[1] = string.Format("<a href=\"{0}\" target=\"_blank\">{0}</a>", reference.URL);
+					parts[1] = string.Format("<a href=\"{0}\" target=\"_blank\">{1}</a>", reference.URL,
+						shortFormat ? GetShortString(reference.URL) : reference.URL);
 				}
 				else
 				{
@@ -585,7 +599,10 @@ namespace Lormezo.Core
 			{
 				//Truncate the title and url to 30 characters if too long
 				parts[0] = GetShortString(parts[0]);
-				parts[1] = GetShortString(parts[1]);
+				if ( ! includeHtmlTags )
+				{
+					parts[1] = GetShortString(parts[1]);
+				}
 			}
 			return MakeCommaSeparated(parts);
 		}
