@@ -47,7 +47,13 @@ namespace Lormezo.Core.Search.IFilter
         /// </summary>
         public static bool IsParseable(string filename)
         {
-            return (null != loadIFilter(filename)) ? true : false;
+            global::Lormezo.Core.Search.IFilter.IFilter ifilter = loadIFilter(filename);
+            if (null == ifilter)
+            {
+                return false;
+            }
+            Marshal.ReleaseComObject(ifilter);
+            return true;
         }
 
         /// <summary>
