@@ -207,6 +207,9 @@ namespace Lormezo.Core.Serialization
                 Id = this.Id,
                 IsReference = this.IsReference,
                 ModifyDate = this.ModifyDate,
+                OriginalEntityId = this.OriginalEntityId,
+                OriginalFilename = this.OriginalFilename,
+                OverrideExisting = this.OverrideExisting,
                 Size = this.Size,
                 Tags = this.Tags,
                 Url = this.Url
