@@ -19,6 +19,7 @@ namespace Lormezo.Core.Updater
         private IProjectController projectController;
         private int currentItem;
         private int articles, files, references;
+        private bool conversionFailed;
 
         public ProjectUpdater(IProjectController projectController)
         {
@@ -47,7 +48,7 @@ namespace Lormezo.Core.Updater
                     // Only the part before the first dot is parsed, so "3.2" gives 3; if that part
                     // is not a number, TryParse sets the result to 0, which still counts as old.
                     int dotPos = projectController.Project.Version.IndexOf('.');
-                    string firstPart = projectController.Project.Version.Substring(0, dotPos);
+                    string firstPart = dotPos >= 0 ? projectController.Project.Version.Substring(0, dotPos) : projectController.Project.Version;
                     int.TryParse(firstPart, out projectVersion);
                 }
                 return projectVersion;
@@ -124,6 +125,7 @@ namespace Lormezo.Core.Updater
                 articles = 0;
                 references = 0;
                 files = 0;
+                conversionFailed = false;
 
                 // The file list is rebuilt from scratch; each AddFile call during the upgrade adds
                 // to this new list.
@@ -157,8 +159,11 @@ namespace Lormezo.Core.Updater
                 
                 fpc.SearchEngine.ResumeIndexing();
 
-                log.Debug("Deleting attachments folder...");
-                DeleteAttachmentsFolder(fpc);
+                if (!conversionFailed)
+                {
+                    log.Debug("Deleting attachments folder...");
+                    DeleteAttachmentsFolder(fpc);
+                }
 
                 log.Debug("PerformUpdate done.");
             }
@@ -267,6 +272,7 @@ namespace Lormezo.Core.Updater
             catch (Exception ex)
             {
                 log.Error("Exception in UpdateReference:", ex);
+                conversionFailed = true;
             }
         }
 
@@ -380,6 +386,7 @@ namespace Lormezo.Core.Updater
             catch (Exception ex)
             {
                 log.Error("Exception in UpdateArticle " + entry.Id, ex);
+                conversionFailed = true;
             }
         }
 
