@@ -80,6 +80,7 @@ namespace Lormezo.Core.Utilities
             string fullDomain = null;
             // parse 
             Uri uri = new Uri(url);
+            url = uri.GetLeftPart(UriPartial.Path);
             bool hasFilename = false;
             Regex fileRegEx = new Regex(@"[/]+(.*)\.\w{2,4}$", RegexOptions.Compiled);
             Match mc = fileRegEx.Match(url);
@@ -160,7 +161,7 @@ namespace Lormezo.Core.Utilities
 
             // hrefs
             r = new Regex(
-                    @"href\s*=\s*" + @"(?:""|')?" + @"(?!http)" + @"(?!/)" +
+                    @"href\s*=\s*" + @"(?:""|')?" + @"(?!http)" + @"(?!/)" + @"(?![a-z][a-z0-9+.\-]*:)" +
                         @"(?<href>" + @"[^""'>]+" + @")" + @"[""'>]",
                         RegexOptions.IgnoreCase |
                         RegexOptions.Multiline |
