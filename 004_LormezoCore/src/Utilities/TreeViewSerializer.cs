@@ -110,12 +110,14 @@ namespace Lormezo.Core.Utilities {
         {
             foreach (TreeNode node in nodes)
             {
-                if (node.Text.Equals(parts[parts.Length-2].ToString()))
+                if (node.FullPath.Equals(string.Join(node.TreeView.PathSeparator,parts,0,parts.Length-1)))
                 {
                     parentNode=node;
                     break;
                 }
                 searchNode(parts,ref parentNode,node.Nodes);
+                if (parentNode != null)
+                    break;
             }
         }
 
@@ -169,13 +171,33 @@ namespace Lormezo.Core.Utilities {
         }
 
         private static void searchINode(string[] parts,ref INode<TermEntry> parentNode,IEnumerableCollection<INode<TermEntry>> nodes) {
+            searchINodePath(parts,new ArrayList(),ref parentNode,nodes);
+        }
+
+        private static void searchINodePath(string[] parts,ArrayList ancestors,ref INode<TermEntry> parentNode,IEnumerableCollection<INode<TermEntry>> nodes) {
             foreach(INode<TermEntry> node in nodes) {
-                if (node.Data.Title.Equals(parts[parts.Length-2].ToString())) {
+                if (iPathMatches(parts,ancestors,node.Data.Title)) {
                     parentNode=node;
-                    break;
+                    return;
                 }
-                searchINode(parts,ref parentNode,node.DirectChildren.Nodes);
+                ancestors.Add(node.Data.Title);
+                searchINodePath(parts,ancestors,ref parentNode,node.DirectChildren.Nodes);
+                ancestors.RemoveAt(ancestors.Count-1);
+                if (parentNode != null)
+                    return;
             }
+        }
+
+        private static bool iPathMatches(string[] parts,ArrayList ancestors,string title) {
+            // parts[0] is the saved tree's root, which the outline has no node for.
+            int last=parts.Length-2;
+            if (ancestors.Count != last-1 || !title.Equals(parts[last]))
+                return false;
+            for (int i=0; i<ancestors.Count; i++) {
+                if (!ancestors[i].Equals(parts[i+1]))
+                    return false;
+            }
+            return true;
         }
     }
 }
