@@ -316,7 +316,7 @@ namespace Lormezo
                 {
                     // An id already in the trail means a cycle, so this branch is dropped with a
                     // warning.
-                    if (trailPath.Contains(path))
+                    if (trailPath.Split(new string[] { pathSeparator }, StringSplitOptions.None).Contains(path))
                     {
                         log.Warn("Potential recursive outline in GetPathsToArticle. Article: " + article.ToString());
                         return paths;
@@ -369,7 +369,10 @@ namespace Lormezo
 
                 // SelectedPath is evaluated before SetArticleId clears the bar, so the rebuild
                 // keeps the path the user clicked.
-                SynchronizedOutlineControl.SetSelectedPath(SelectedPath, selectedArticleId);
+                if (SynchronizedOutlineControl != null)
+                {
+                    SynchronizedOutlineControl.SetSelectedPath(SelectedPath, selectedArticleId);
+                }
                 SetArticleId(selectedArticleId, SelectedPath);
 
                 SelectionChanged(this, new ArticleEventArgs(selectedArticleId, null));
