@@ -77,6 +77,8 @@ namespace Lormezo.Backstage
         private bool pageBreakBetweenArticles = false;
         private System.Globalization.CultureInfo currentCulture;
         private int progress = 0;
+        private bool refreshPending = false;
+        private bool printPending = false;
 
         #endregion
 
@@ -609,6 +611,12 @@ namespace Lormezo.Backstage
 
             if (HasPreview && this.showPreviewCheckBox.Checked)
             {
+                if (this.backgroundWorker.IsBusy)
+                {
+                    this.refreshPending = true;
+                    return;
+                }
+
                 // The status bar is detached during the background fill and set again when the
                 // worker completes.
                 textControl.StatusBar = null;
@@ -1138,6 +1146,12 @@ namespace Lormezo.Backstage
         /// </summary>
         private void printButton_Click(object sender, EventArgs e)
         {
+            if (this.backgroundWorker.IsBusy)
+            {
+                this.printPending = true;
+                return;
+            }
+
             // prepare textControl
             this.previewPanel.Visible = true;
             this.progressPanel.Visible = true;
@@ -1314,6 +1328,17 @@ namespace Lormezo.Backstage
             this.previewPanel.Visible = this.previewLabel.Visible = HasPreview && this.showPreviewCheckBox.Checked;
             this.progressPanel.Visible = false;
             this.preparingPanel.Visible = false;
+
+            if (this.printPending)
+            {
+                this.printPending = false;
+                printButton_Click(this, EventArgs.Empty);
+            }
+            else if (this.refreshPending)
+            {
+                this.refreshPending = false;
+                RefreshPreview();
+            }
         }
 
         private void cancelButton_Click(object sender, EventArgs e)
