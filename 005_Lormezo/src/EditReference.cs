@@ -1130,20 +1130,19 @@ namespace Lormezo {
 
             string userEnteredTag = this.tagTextBox.Text;
 
-            /* Date and Access Date come from objects that have been disabled */
+            /* Date and Access Date come from objects that have been enabled */
             DateTime? theDate = null;
             DateTime? theAccessDate = null;
 
-            if (!dateTimePicker.Checked) {
+            if (dateTimePicker.Checked) {
                 theDate = dateTimePicker.Value;
             }
 
-            if (!accessDateTimePicker.Checked) {
+            if (accessDateTimePicker.Checked) {
                 theAccessDate = accessDateTimePicker.Value;
             }
 
-            // Whether the fields are checked or unchecked, the picker values passed here come from
-            // the opposite state, as the comment above notes.
+            // Only checked pickers pass their values here; unchecked ones pass null.
             string newTag = ReferenceManager.GetInstance().GenerateTag(this.authorTextBox.Text, this.titleTextBox.Text,
                                this.secondaryTitletextBox.Text, this.yearUpDown.Value.ToString(),
                                theDate, theAccessDate);
