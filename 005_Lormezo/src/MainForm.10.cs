@@ -664,6 +664,8 @@ namespace Lormezo
         private void indexRefreshBackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             int i = 1;
+            string filterText = null;
+            this.Invoke((MethodInvoker)delegate { filterText = filterTextBox.Text; });
             foreach (TermEntry term in domainController.Domain.Terms)
             {
                 if (this.indexRefreshBackgroundWorker.CancellationPending)
@@ -674,8 +676,8 @@ namespace Lormezo
 
                 // The filter is a case-insensitive substring match. An empty filter matches every
                 // term.
-                if (filterTextBox.Text == string.Empty ||
-                    term.Title.ToLower().IndexOf(filterTextBox.Text.ToLower()) >= 0)
+                if (filterText == string.Empty ||
+                    term.Title.ToLower().IndexOf(filterText.ToLower()) >= 0)
                 {
                     // The date and mark are loaded from the full article only when one of them is
                     // missing, so cached entries skip the article lookup.
