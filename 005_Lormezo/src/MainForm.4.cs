@@ -607,14 +607,14 @@ namespace Lormezo
                 {
                     Comzept.Genesis.NetRix.WebEditing.FontUnit size = editor.TextFormatting.FontSize;
                     this.fontSizesComboBoxItem.ComboBox.SelectedIndex = (int)size - 1;
-
-                    this.fontNamesComboBoxItem.ComboBox.SelectedIndexChanged += new EventHandler(fontNamesComboBox_SelectedIndexChanged);
-                    this.fontSizesComboBoxItem.ComboBox.SelectedIndexChanged += new EventHandler(fontSizesComboBox_SelectedIndexChanged);
                 }
                 catch (Exception)
                 {
                     this.fontSizesComboBoxItem.ComboBox.SelectedIndex = 0;
                 }
+
+                this.fontNamesComboBoxItem.ComboBox.SelectedIndexChanged += new EventHandler(fontNamesComboBox_SelectedIndexChanged);
+                this.fontSizesComboBoxItem.ComboBox.SelectedIndexChanged += new EventHandler(fontSizesComboBox_SelectedIndexChanged);
 
                 if (editor.TableFormatter.Table == null && this.topSandBarDock.Controls.Contains(this.tableEditToolBar))
                 {
