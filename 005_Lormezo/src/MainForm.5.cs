@@ -104,12 +104,16 @@ namespace Lormezo
                     info = editor.CommandStatus(command);
                     if (info != HtmlCommandInfo.None)
                     {
-                        // Enabled and Latched both put true into the Checked and Enabled values.
+                        // Enabled and Latched both put true into the Enabled value; only Latched
+                        // also checks the item.
                         // Active puts true only into the Enabled value and leaves the item
                         // unchecked. Any other non-None status leaves the item unchecked and
                         // disabled.
                         if (info == HtmlCommandInfo.Enabled || info == HtmlCommandInfo.Latched)
-                            indeterminate = isActive = true;
+                        {
+                            indeterminate = info == HtmlCommandInfo.Latched;
+                            isActive = true;
+                        }
                         else
                         {
                             isActive = info == HtmlCommandInfo.Active;
