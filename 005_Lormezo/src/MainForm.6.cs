@@ -703,11 +703,10 @@ namespace Lormezo
 		{
 			UpdateNavigationButtons();
 			DockControl d = sandDockManager.ActiveTabbedDocument;
-			// The cast uses Controls[0] before d is checked for null or for having controls, so
-			// those checks cannot prevent an exception on this line.
-			TermBrowser b = (TermBrowser)d.Controls[0];
-			if (b == sender && d != null && d.Controls.Count > 0)
+			// d is checked for null and for having controls before Controls[0] is read.
+			if (d != null && d.Controls.Count > 0 && d.Controls[0] == sender)
 			{
+				TermBrowser b = (TermBrowser)d.Controls[0];
 				if (b.Protocol == BrowserProtocol.Wikipedia)
 				{
 					// Wikipedia pages get a "Wikipedia: " prefix. The shortened text becomes the
