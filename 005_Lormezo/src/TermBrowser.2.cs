@@ -464,7 +464,16 @@ namespace Lormezo
                     }
                 }
                 catch (Exception)
-                { }
+                {
+                    _isEditMode = !value;
+                    HtmlEditor.StopFocusOnLoad = value;
+                    bottomSandBarDock.Visible = _isEditMode;
+                    dockContainer1.Visible = _isEditMode;
+                    topSandBarDock.Visible = _isEditMode;
+                    titlePanel.Visible = _isEditMode;
+                    HtmlEditor.Visible = true;
+                    throw;
+                }
             }
         }
 
