@@ -301,8 +301,8 @@ namespace Lormezo
             }
             else if (currentArticle.Type == ArticleType.Domain)
             {
-                // Any exception here is swallowed. If UpdateDomain throws, index.html is not
-                // written and the view is not reloaded.
+                // Any exception here is shown to the user and edit mode is restored. If
+                // UpdateDomain throws, index.html is not written and the view is not reloaded.
                 try
                 {
                     domainController.UpdateDomain(titleTextBox.Text);
@@ -310,7 +310,22 @@ namespace Lormezo
                     File.WriteAllText(URI, htmlBody, System.Text.Encoding.UTF8);
                     NavigateDomain(false);
                 }
-                catch (Exception) { }
+                catch (Exception ex)
+                {
+                    // Re-entering edit mode starts new file lists; this session's are kept so a
+                    // later Save or Cancel still finishes or undoes them.
+                    ArrayList addedFiles = _addedFiles, deletedFiles = _deletedFiles, originalAttachments = _originalAttachments;
+                    EditMode = true;
+                    _addedFiles = addedFiles;
+                    _deletedFiles = deletedFiles;
+                    _originalAttachments = originalAttachments;
+                    _isChanged = true;
+                    titleTextBox.Text = title;
+                    HtmlEditor.Visible = true;
+                    HtmlEditor.ResumeLayout();
+                    MessageBox.Show(this, ex.Message, TermBrowserStrings.EditDomain, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
             }
 
             OnArticleEditSave();
@@ -902,7 +917,7 @@ namespace Lormezo
                     htmlSource = m.Result("${content}");
                 }
                 //drop iframe strings
-                var galnorenCheckIFRAME = new Regex(@"<IFRAME.*</IFRAME>", RegexOptions.Singleline | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnoreCase);
+                var galnorenCheckIFRAME = new Regex(@"<IFRAME.*?</IFRAME>", RegexOptions.Singleline | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnoreCase);
                 m = galnorenCheckIFRAME.Match(htmlSource);
                 if (m.Success)
                 {
@@ -920,7 +935,7 @@ namespace Lormezo
                 // Try to fix up Microsoft VML shapes so they display (e.g. proper old-style formatting for Word Documents)
                 // VML (marked up by Word) ->    <!--[if gte vml 1]><v:shapetype id="_x0000_t75" coordsize="21600,21600" ... <![endif]-->
                 // We just remove the VML and Unveil the content on the next line (inside the if-test.
-                var galnorenCheckVML = new Regex(@"<\!--\[if gte vml(.*)endif\]-->", RegexOptions.Singleline | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnoreCase);
+                var galnorenCheckVML = new Regex(@"<\!--\[if gte vml(.*?)endif\]-->", RegexOptions.Singleline | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnoreCase);
                 m = galnorenCheckVML.Match(htmlSource);
                 if (m.Success)
                 {
