@@ -258,7 +258,7 @@ namespace Lormezo
 
 		private void wikiMenuButtonItem_Activate(object sender, System.EventArgs e)
 		{
-			if (ag != null)
+			if (ag != null && this.HtmlEditor.Selection.Text != null)
 			{
 				// The link text is the trimmed selection and the href is null, so subscribers of
 				// ag receive only the word to look up.
