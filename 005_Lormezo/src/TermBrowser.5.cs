@@ -104,7 +104,7 @@ namespace Lormezo
                         // setting its value would fire the height handler, which would recompute
                         // the width and bounce back here.
                         UnregisterImageSizeUpDownEvents();
-                        imageHeightNumericUpDown.Value = height;
+                        imageHeightNumericUpDown.Value = Math.Max(imageHeightNumericUpDown.Minimum, Math.Min(imageHeightNumericUpDown.Maximum, height));
                         RegisterImageSizeUpDownEvents();
                     }
                     else
@@ -146,7 +146,7 @@ namespace Lormezo
                         size = new Size(width, height);
 
                         UnregisterImageSizeUpDownEvents();
-                        imageWidthNumericUpDown.Value = width;
+                        imageWidthNumericUpDown.Value = Math.Max(imageWidthNumericUpDown.Minimum, Math.Min(imageWidthNumericUpDown.Maximum, width));
                         RegisterImageSizeUpDownEvents();
                     }
                     else
@@ -218,10 +218,10 @@ namespace Lormezo
                 imageCE.width = size.Width;
                 imageCE.height = size.Height;
 
-                // Setting a value outside the up-down's Minimum or Maximum throws an
-                // ArgumentOutOfRangeException.
-                imageWidthNumericUpDown.Value = size.Width;
-                imageHeightNumericUpDown.Value = size.Height;
+                // A value outside the up-down's Minimum or Maximum is clamped, as setting it throws
+                // an ArgumentOutOfRangeException.
+                imageWidthNumericUpDown.Value = Math.Max(imageWidthNumericUpDown.Minimum, Math.Min(imageWidthNumericUpDown.Maximum, size.Width));
+                imageHeightNumericUpDown.Value = Math.Max(imageHeightNumericUpDown.Minimum, Math.Min(imageHeightNumericUpDown.Maximum, size.Height));
                 RegisterImageSizeUpDownEvents();
             }
         }
