@@ -323,7 +323,7 @@ namespace Lormezo
 
             if (!indexRefreshBackgroundWorker.IsBusy)
             {
-                indexRefreshBackgroundWorker.RunWorkerAsync();
+                indexRefreshBackgroundWorker.RunWorkerAsync(filterTextBox.Text);
             }
         }
 
@@ -347,6 +347,7 @@ namespace Lormezo
         {
             // A running row count passed as the progress value, not a percentage.
             int i = 1;
+            string filterText = (string) e.Argument;
             TermGridRow row;
             TermArticle currentCountryArticle;
             foreach (TermEntry termEntry in domainController.Domain.Terms)
@@ -362,7 +363,7 @@ namespace Lormezo
                     continue;
                 
                 // Case-insensitive substring match. An empty filter keeps every term.
-                if (filterTextBox.Text != string.Empty && termEntry.Title.ToLower().IndexOf(filterTextBox.Text.ToLower()) < 0)
+                if (filterText != string.Empty && termEntry.Title.ToLower().IndexOf(filterText.ToLower()) < 0)
                     continue;
                 
                 // Fills a missing date or colour from the full article and stores it on the entry,
@@ -384,10 +385,6 @@ namespace Lormezo
                 // Rows reach the grid only through ProgressChanged, on the UI thread.
                 indexRefreshBackgroundWorker.ReportProgress(i , row);
                 i++;
-            }
-            if (indexSandGrid.Rows.Count == 1)
-            {
-                indexSandGrid.SelectElement(indexSandGrid.Rows[0]);
             }
         }
 
@@ -439,6 +436,7 @@ namespace Lormezo
             if (indexSandGrid.Rows.Count == 1)
             {
                 indexSandGrid.Rows[0].Selected = true;
+                indexSandGrid.SelectElement(indexSandGrid.Rows[0]);
             }
         }
 
