@@ -31,6 +31,11 @@ namespace Lormezo.CommonControls.Controls
         /// </summary>
         private List<File> filesToAdd = new List<File>();
         /// <summary>
+        /// Pending additions that were already project files (lookup dialog or drag). Cancel only
+        /// unlinks them.
+        /// </summary>
+        private List<File> existingFilesToAdd = new List<File>();
+        /// <summary>
         /// Added files that replace a file of the same name. Save links them even when the id is
         /// already present.
         /// </summary>
@@ -125,6 +130,7 @@ namespace Lormezo.CommonControls.Controls
         {
             filesToDelete = new List<DeletedFile>();
             filesToAdd = new List<File>();
+            existingFilesToAdd = new List<File>();
             filesToOverride = new List<File>();
         }
         
@@ -541,7 +547,8 @@ namespace Lormezo.CommonControls.Controls
                         File file = AddFileToProjectController(tempPathMailItem, AddFileMode.Copy, true);
                         // Only the mail's own file gets the source item as its Tag. Its attachment
                         // files do not.
-                        file.Tag = tempMailItem;
+                        if (file != null)
+                            file.Tag = tempMailItem;
                         files.Add(file);
 
                         foreach (NetOffice.OutlookApi.Attachment oAttach in tempMailItem.Attachments)
@@ -576,7 +583,8 @@ namespace Lormezo.CommonControls.Controls
                             File file = AddFileToProjectController(tempMailFileName, AddFileMode.Copy, true);
                             if (tag)
                             {
-                                file.Tag = contactItem;
+                                if (file != null)
+                                    file.Tag = contactItem;
                                 tag = false;
                             }
                             files.Add(file);
@@ -611,6 +619,7 @@ namespace Lormezo.CommonControls.Controls
                 foreach (File file in filesToAdd)
                 {
                     container.FileIds.Add(file.Id);
+                    fileIds.Add(file.Id);
                     ProjectController.AddFileEntity(file.Id, container.EntityType, container.Id, true);
                 }
 
@@ -621,6 +630,8 @@ namespace Lormezo.CommonControls.Controls
                     // only if it is absent.
                     if (!container.FileIds.Contains(file.Id))
                         container.FileIds.Add(file.Id);
+                    if (!fileIds.Contains(file.Id))
+                        fileIds.Add(file.Id);
 
                     ProjectController.AddFileEntity(file.Id, container.EntityType, container.Id, true);
                 }
@@ -677,7 +688,8 @@ namespace Lormezo.CommonControls.Controls
         public void Cancel()
         {
             foreach (File file in filesToAdd)
-                ProjectController.DeleteFile(file, ProjectController.CurrentUserId);
+                if (!existingFilesToAdd.Contains(file))
+                    ProjectController.DeleteFile(file, ProjectController.CurrentUserId);
 
             // remove temp flag from overrides
             foreach (File file in filesToOverride)
@@ -800,6 +812,8 @@ namespace Lormezo.CommonControls.Controls
                     if (row.Tag is File)
                     {
                         File file = row.Tag as File;
+                        if (filesToOverride.Remove(file))
+                            file.IsTemporary = false;
                         if (file.IsTemporary)
                             ProjectController.DeleteFile(file, ProjectController.CurrentUserId);
 
@@ -963,6 +977,7 @@ namespace Lormezo.CommonControls.Controls
             if (!filesToAdd.Contains(file) && !fileIds.Contains(file.Id))
             {
                 filesToAdd.Add(file);
+                existingFilesToAdd.Add(file);
                 AddFileRow(file);
             }
         }
