@@ -236,8 +236,10 @@ namespace Lormezo.CommonControls.Controls
 
         private void RemoveSelectedTags()
         {
-            if (this.tagsDataGridView.SelectedRows.Count > 0)
+            if (this.tagsDataGridView.SelectedRows.Count > 0 && ProjectController.CanEditTags)
             {
+                this.ProjectController.BeginEditingTags();
+
                 // Rows are copied first because removing them from the grid changes SelectedRows
                 // while it is being enumerated.
                 List<DataGridViewRow> rowsToRemove = new List<DataGridViewRow>();
@@ -326,13 +328,15 @@ namespace Lormezo.CommonControls.Controls
         }
 
         /// <summary>
-        /// Ends the edit session only; grid rows and the dirty flag are left unchanged.
+        /// Ends the edit session and reloads the grid rows from the container, clearing the dirty flag.
         /// </summary>
         public void Cancel()
         {
             if (this.isDirty)
             {
                 ProjectController.EndEditingTags();
+                this.Initialize();
+                this.RefreshTags();
             }
         }
 
