@@ -112,10 +112,11 @@ namespace Lormezo.CommonControls.Controls {
 			get {
 				return projectController;
 			}
-			// Assigning a new controller subscribes to it but does not unsubscribe from the
-			// previous one. Null clears the view through Reset.
+			// Assigning a new controller unsubscribes from the previous one and subscribes to the
+			// new one. Null clears the view through Reset.
 			set {
 				if (projectController != value) {
+					UnsubscribeControllerEvents();
 					projectController = value;
 
 					if (projectController != null) {
@@ -412,15 +413,19 @@ namespace Lormezo.CommonControls.Controls {
 			foreach (ArticleEntry termEntry in this.projectController.ArticleEntries.OrderBy(t => t.Title)) {
 				string headerText = Helper.GetFirstIndexCharacter(termEntry.Title);
 				if (previousHeaderText == null || headerText != previousHeaderText) {
+					// A header is handed to the UI thread through ProgressChanged only after all
+					// its children are added, so this thread never changes a node in the tree.
+					if (headerNode != null) {
+						treeRefreshBackgroundWorker.ReportProgress(0, headerNode);
+					}
 					headerNode = CreateHeaderNode(headerText);
-					// The header is handed to the UI thread through ProgressChanged before its
-					// children are added. Children added later on this thread go into a node that
-					// is already in the tree.
-					treeRefreshBackgroundWorker.ReportProgress(0, headerNode);
 					previousHeaderText = headerText;
 				}
 				Node childNode = CreateTermEntryNode(termEntry);
 				headerNode.Nodes.Add(childNode);
+			}
+			if (headerNode != null) {
+				treeRefreshBackgroundWorker.ReportProgress(0, headerNode);
 			}
 		}
 
@@ -501,14 +506,14 @@ namespace Lormezo.CommonControls.Controls {
 		}
 
 		/// <summary>
-		/// Color.FromName takes a known colour name such as "Red". An unknown name gives a colour
-		/// with no RGB value. Empty or null keeps the base style's text colour.
+		/// The colour is a hex value such as "#FF0000" or a known colour name such as "Red". An
+		/// unknown value gives a colour with no RGB value. Empty or null keeps the base style's text colour.
 		/// </summary>
 		private void SetColor(Node node, string color, ElementStyle nodeStyle) {
 			ElementStyle style = new ElementStyle();
 			style.ApplyStyle(nodeStyle);
 			if(!string.IsNullOrEmpty(color)) {
-				style.TextColor = Color.FromName(color);
+				style.TextColor = color.GetColorFromHex();
 			}
 			node.Style = style;
 		}
