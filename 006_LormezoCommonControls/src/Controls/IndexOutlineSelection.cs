@@ -31,6 +31,8 @@ namespace Lormezo.CommonControls.Controls
         }
 
         private IProjectController projectController;
+        private bool indexRefreshPending;
+        private bool outlineRefreshPending;
         public IProjectController ProjectController
         {
             get
@@ -55,6 +57,11 @@ namespace Lormezo.CommonControls.Controls
         {
             // Rows are cleared here on the UI thread. The worker only reports entries, and
             // ProgressChanged adds each row on the UI thread.
+            if (indexBackgroundWorker.IsBusy)
+            {
+                indexRefreshPending = true;
+                return;
+            }
             indexDataGridView.Rows.Clear();
             indexBackgroundWorker.RunWorkerAsync();
         }
@@ -127,6 +134,12 @@ namespace Lormezo.CommonControls.Controls
 
         private void indexBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (indexRefreshPending)
+            {
+                indexRefreshPending = false;
+                RefreshIndex();
+                UpdateArticleCount();
+            }
         }
 
         private void indexDataGridView_DoubleClick(object sender, EventArgs e)
@@ -272,8 +285,13 @@ namespace Lormezo.CommonControls.Controls
         private void RefreshOutline()
         {
             // Layout stays suspended until the worker completes; ResumeLayout runs in
-            // outlineBackgroundWorker_RunWorkerCompleted. The nodes are cleared before the worker
-            // fills them.
+            // outlineBackgroundWorker_RunWorkerCompleted. The nodes are cleared before the
+            // completed handler fills them.
+            if (outlineBackgroundWorker.IsBusy)
+            {
+                outlineRefreshPending = true;
+                return;
+            }
             this.outlineTree.SuspendLayout();
             this.outlineTree.Nodes.Clear();
             outlineBackgroundWorker.RunWorkerAsync();
@@ -285,14 +303,24 @@ namespace Lormezo.CommonControls.Controls
 
         private void outlineBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error == null && !e.Cancelled)
+            {
+                PopulateArticleRows(e.Result as INode<TermEntry>, this.outlineTree.Nodes);
+            }
             this.outlineTree.ResumeLayout();
+            if (outlineRefreshPending)
+            {
+                outlineRefreshPending = false;
+                RefreshOutline();
+                UpdateArticleCount();
+            }
         }
 
         private void outlineBackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             if (projectController != null)
             {
-                PopulateArticleRows(projectController.Outline.Root, this.outlineTree.Nodes);
+                e.Result = projectController.Outline.Root;
             }
         }
 
