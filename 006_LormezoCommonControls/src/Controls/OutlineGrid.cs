@@ -326,7 +326,7 @@ namespace Lormezo.CommonControls.Controls
 
 			// A name that is no colour (an entry with no colour holds "0") gives a transparent
 			// one, which would hide the text: the style's own text colour stays then.
-			if (!string.IsNullOrEmpty(color) && Color.FromName(color).A == 0)
+			if (!string.IsNullOrEmpty(color) && Lormezo.Core.Utilities.ArticleColor.GetColorFromHex(color).A == 0)
 				color = null;
 			var style = new ElementStyle();
 			style.ApplyStyle(nodeStyle);
@@ -335,7 +335,7 @@ namespace Lormezo.CommonControls.Controls
 			style.PaddingLeft = 2;
 			if (!string.IsNullOrEmpty(color))
 			{
-				style.TextColor = Color.FromName(color);
+				style.TextColor = ColorTranslator.FromHtml(color);
 			}
 			node.Style = style;
 
@@ -347,7 +347,7 @@ namespace Lormezo.CommonControls.Controls
 			node_StyleSelected.BorderColor = style.BorderColor;
 			if (!string.IsNullOrEmpty(color))
 			{
-				node_StyleSelected.TextColor = Color.FromName(color);
+				node_StyleSelected.TextColor = ColorTranslator.FromHtml(color);
 			}
 			node.StyleSelected = node_StyleSelected;
 
@@ -479,6 +479,8 @@ namespace Lormezo.CommonControls.Controls
 						return;
 					}
 					isRefreshing = true;
+					try
+					{
 					log.Debug("RefreshOutline start...");
 
 					var list = new List<string>();
@@ -506,11 +508,13 @@ namespace Lormezo.CommonControls.Controls
 					SelectNodeByPath(selectedNodePath, outlineTree.Nodes);
 					outlineTree.ResumeLayout();
 					log.Debug("RefreshOutline done.");
-
-					// isRefreshing is cleared only on the normal path; an exception thrown while
-					// repopulating leaves it set, and every later RefreshOutline then returns
-					// early.
+					}
+					finally
+					{
+					// isRefreshing is cleared on every path, including an exception thrown while
+					// repopulating, so later calls to RefreshOutline still run.
 					isRefreshing = false;
+					}
 				}
 			});
 		}
@@ -1280,6 +1284,7 @@ namespace Lormezo.CommonControls.Controls
 				if (dragNode != null)
 				{
 					projectController.MoveNode(dragNode.Data.Id, e.NewParentNode.DataKeyString, newIndex);
+					projectController.SaveOutline();
 
 					var parentTerm = e.NewParentNode.Tag as INode<TermEntry>;
 					ParentChildDelegate parentChildDelegate =
