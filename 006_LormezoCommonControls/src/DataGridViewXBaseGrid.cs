@@ -162,6 +162,12 @@ namespace Lormezo.CommonControls
         {
             if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up)
             {
+                if (this.Grid.Rows.Count == 0)
+                {
+                    e.Handled = true;
+                    return;
+                }
+
                 int index = 0;
                 int rowIndex = 0;
                 var selectedRow = this.SelectedItem;
@@ -176,7 +182,7 @@ namespace Lormezo.CommonControls
                 {
                     // With no visible selection the index starts at 0 without stepping, so the
                     // first visible row from the top gets picked instead of the second.
-                    if (selectedRow != null && index < this.Grid.Rows.Count - 1)
+                    if (selectedRow != null && selectedRow.Visible && index < this.Grid.Rows.Count - 1)
                     {
                         index++;
                     }
