@@ -108,9 +108,20 @@ namespace Lormezo.CommonControls
                     this.Items.Add(item);
                 }
 
-                // The first button is checked no matter which tab is currently selected.
+                // The button of the selected tab is checked, or the first button if none matches.
                 if (this.Items.Count > 0)
-                    ((ButtonItem) this.Items[0]).Checked = true;
+                {
+                    ButtonItem selectedButton = (ButtonItem) this.Items[0];
+                    foreach (ButtonItem button in this.Items)
+                    {
+                        if (button.Tag == tabControl.SelectedTab)
+                        {
+                            selectedButton = button;
+                            break;
+                        }
+                    }
+                    selectedButton.Checked = true;
+                }
             }
         }
     }
