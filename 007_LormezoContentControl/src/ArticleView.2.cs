@@ -135,6 +135,8 @@ namespace Lormezo.ContentControl
                         projectController.ArticleRenamed -= projectController_ArticleRenamed;
                         projectController.OutlineChanged -= projectController_OutlineChanged;
                         projectController.ProjectChanged -= projectController_ProjectChanged;
+                        projectController.ArticleAdded -= projectController_ArticleAdded;
+                        projectController.OnConnectionLost -= projectController_OnConnectionLost;
                         projectController = null;
                     }
 
