@@ -693,6 +693,7 @@ namespace Lormezo.ContentControl
         {
             if (!referenceIds.Contains(reference.Id))
             {
+                referencesToRemoveFrom.Remove(reference.Id);
                 referenceIds.Add(reference.Id);
                 var row = CreateRowForReference(reference);
                 referencesDataGridView.Rows.Add(row);
