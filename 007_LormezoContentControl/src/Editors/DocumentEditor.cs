@@ -314,8 +314,8 @@ namespace Lormezo.ContentControl.Editors
             System.Drawing.Image loadImage = System.Drawing.Image.FromFile(filename);
             TXTextControl.Image textControlImage = new TXTextControl.Image(loadImage);
             int position = textControl.Selection.Start;
-            if (textControl.TextChars.Count > 0 && textControl.TextChars[position] != null &&
-                textControl.Paragraphs.GetItem(position) != null && position < textControl.TextChars.Count)
+            if (textControl.TextChars.Count > 0 && position < textControl.TextChars.Count && textControl.TextChars[position] != null &&
+                textControl.Paragraphs.GetItem(position) != null)
             {
                 Rectangle rectNew = textControl.TextChars[position].Bounds;
                 Rectangle rectOld = textControl.TextChars[textControl.Paragraphs.GetItem(position).Start].Bounds;
@@ -3353,6 +3353,10 @@ namespace Lormezo.ContentControl.Editors
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                Lormezo.Core.Settings.Default.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(Settings_PropertyChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
