@@ -71,6 +71,10 @@ namespace Lormezo.ContentControl
 				// Stays off until one of the text boxes is edited.
 				this.insertButton.Enabled = false;
 			}
+			else if (this.currentHyperLink == null)
+			{
+				this.linkTextTextBox.Text = this.currentDocumentLink.Text;
+			}
 			else
 			{
 				string target = this.currentHyperLink.Target;
@@ -113,6 +117,12 @@ namespace Lormezo.ContentControl
 			{
 				var link = new HypertextLink(this.linkTextTextBox.Text, targetUrl);
 				InsertHyperLink(link);
+			}
+			else if (currentHyperLink == null)
+			{
+				// The document link under the caret is replaced by the new hyperlink.
+				textControl.DocumentLinks.Remove(currentDocumentLink);
+				InsertHyperLink(new HypertextLink(this.linkTextTextBox.Text, targetUrl));
 			}
 			else
 			{
