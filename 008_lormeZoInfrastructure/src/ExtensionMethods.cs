@@ -16,7 +16,25 @@ namespace lormeZo.Infrastructure
         {
             MethodInvoker invoker = () =>
             {
-                method();
+                CultureInfo previousCulture = Thread.CurrentThread.CurrentCulture;
+                CultureInfo previousUiCulture = Thread.CurrentThread.CurrentUICulture;
+                if (cultureInfo != null)
+                {
+                    Thread.CurrentThread.CurrentUICulture = 
+                    Thread.CurrentThread.CurrentCulture = cultureInfo;
+                }
+                try
+                {
+                    method();
+                }
+                finally
+                {
+                    if (cultureInfo != null)
+                    {
+                        Thread.CurrentThread.CurrentCulture = previousCulture;
+                        Thread.CurrentThread.CurrentUICulture = previousUiCulture;
+                    }
+                }
             };
             
             Control owner = control;
@@ -25,13 +43,7 @@ namespace lormeZo.Infrastructure
 
             if (control.InvokeRequired && owner.IsHandleCreated)
             {
-                // The culture is applied to the calling thread, before the marshalled call.
-                if (cultureInfo != null)
-                {
-                    Thread.CurrentThread.CurrentUICulture = 
-                    Thread.CurrentThread.CurrentCulture = cultureInfo;
-                }
-                
+                // The culture is applied on the UI thread, inside the marshalled call.
                 // Invoke is synchronous, so exceptions thrown by method surface in the caller.
                 control.Invoke(invoker);
             }
