@@ -190,12 +190,14 @@ namespace Lormezo.Plugins.DirectoryImport {
 
     private void PopulateDirectoryRows(string path, NodeCollection nodes) {
       Cursor.Current = Cursors.WaitCursor;
-      // On an IOException the message is shown and the empty array leaves the node without
-      // children, which hides its expander.
+      // On an IOException or UnauthorizedAccessException the message is shown and the empty array
+      // leaves the node without children, which hides its expander.
       string[] dirs = new string[0];
       try {
         dirs = Directory.GetDirectories(path);
       } catch(IOException ex) {
+        MessageBoxEx.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+      } catch(UnauthorizedAccessException ex) {
         MessageBoxEx.Show(this, ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
 
@@ -408,6 +410,7 @@ namespace Lormezo.Plugins.DirectoryImport {
       } else {
         this.wizard2.SelectedPage = optionsWizardPage;
       }
+      e.Cancel = true;
     }
 
     private void selectFolderWizardPage_NextButtonClick(object sender, CancelEventArgs e) {
