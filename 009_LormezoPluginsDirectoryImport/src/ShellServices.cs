@@ -29,13 +29,13 @@ namespace Lormezo.Plugins.DirectoryImport
         struct SHFILEINFO
         {
             /// <summary>
-            /// Handles are read as int and widened through new IntPtr, so the struct layout matches
-            /// the shell's only where a handle fits in 32 bits.
+            /// The icon handle is pointer-sized, so the struct layout matches the shell's in both
+            /// 32-bit and 64-bit processes.
             /// </summary>
-            public int hIcon;
+            public IntPtr hIcon;
             public int iIcon;
             public int dwAttributes;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
             public string szDisplayName;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
             public string szTypeName;
@@ -45,6 +45,9 @@ namespace Lormezo.Plugins.DirectoryImport
         #region Dll imports and member variables
         [DllImport("gdi32")]
         private static extern void DeleteObject(IntPtr lObject);
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         [DllImport("shell32.dll")]
         private static extern int SHGetFileInfo(string pszPath
@@ -109,12 +112,15 @@ namespace Lormezo.Plugins.DirectoryImport
                           , Marshal.SizeOf(shinfo)
                           , flags))
             {
-                IntPtr hIcon = new IntPtr(shinfo.hIcon);
+                IntPtr hIcon = shinfo.hIcon;
                 if (!hIcon.Equals(IntPtr.Zero))
-                    icon = Icon.FromHandle(hIcon);
-                // Runs whether or not an icon was wrapped, so the handle is released right after
-                // Icon.FromHandle takes it; the returned Icon still refers to that handle.
-                DeleteObject(hIcon);
+                {
+                    // The returned Icon is a copy that owns its own handle, so the shell's handle
+                    // is released once the copy is made.
+                    using (Icon shellIcon = Icon.FromHandle(hIcon))
+                        icon = (Icon)shellIcon.Clone();
+                    DestroyIcon(hIcon);
+                }
             }
             } catch (Exception) { }
             return icon;
