@@ -85,12 +85,12 @@ namespace Lormezo.Plugins.FolderExport
                 CommonOpenFileDialog openFileDialog = new CommonOpenFileDialog();
                 openFileDialog.EnsureReadOnly = true;
                 openFileDialog.IsFolderPicker = true;
-                openFileDialog.AllowNonFileSystemItems = true;
+                openFileDialog.AllowNonFileSystemItems = false;
                 if (openFileDialog.ShowDialog() == CommonFileDialogResult.OK)
                 {
-                    // The shell parsing name is taken because AllowNonFileSystemItems lets the
-                    // user pick items that are not plain folders.
-                    exportPath = ((CommonFileDialog)openFileDialog).FileAsShellObject.ParsingName;
+                    // Only file system folders can be picked, so the file name is a
+                    // directory path.
+                    exportPath = openFileDialog.FileName;
                 }
             }
             else
