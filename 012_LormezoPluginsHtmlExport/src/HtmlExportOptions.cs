@@ -376,6 +376,7 @@ namespace Lormezo.Plugins.HtmlExport
             this.refreshBackgroundWorker.WorkerSupportsCancellation = true;
             this.refreshBackgroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.refreshBackgroundWorker_DoWork);
             this.refreshBackgroundWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.refreshBackgroundWorker_ProgressChanged);
+            this.refreshBackgroundWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.refreshBackgroundWorker_RunWorkerCompleted);
             // 
             // HtmlExportOptions
             // 
@@ -507,7 +508,7 @@ namespace Lormezo.Plugins.HtmlExport
             Application.DoEvents();
 
             if (!refreshBackgroundWorker.IsBusy)
-                refreshBackgroundWorker.RunWorkerAsync();
+                refreshBackgroundWorker.RunWorkerAsync(root.Nodes);
         }
 
         protected void CheckNodes(TreeNode node, bool isChecked)
@@ -672,8 +673,13 @@ namespace Lormezo.Plugins.HtmlExport
         {
             // No node is looked for, so the result of AddNodes is not used.
             object selected = null;
-            AddNodes(outlineTreeView.Nodes[0].Nodes, domainController.Outline.Root, selected);
-            outlineTreeView.Nodes[0].ExpandAll();
+            AddNodes((TreeNodeCollection)e.Argument, domainController.Outline.Root, selected);
+        }
+
+        private void refreshBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (outlineTreeView.Nodes.Count > 0)
+                outlineTreeView.Nodes[0].ExpandAll();
         }
 
         private void refreshBackgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -741,6 +747,9 @@ namespace Lormezo.Plugins.HtmlExport
                 List<string> list = new List<string>();
 
                 // Same walk as GetCheckedTerms. The root is left out, and each id appears once.
+                if (outlineTreeView.Nodes.Count == 0)
+                    return list;
+
                 foreach (TreeNode node in outlineTreeView.Nodes[0].Nodes)
                     AddCheckedNodeToList(node, list);
 
