@@ -615,7 +615,7 @@ namespace Lormezo.Plugins.HtmlExport
             htmlContents = Regex.Replace(htmlContents, @"href\s*=\s*(?:""(term://(?<termid>\w+))"")", "href=\"${termid}.html\"");
 
             // Links to images
-            htmlContents = Regex.Replace(htmlContents, @"href\s*=\s*(?:""(image://(?<imagefile>.+))"")", "href=\"images/${imagefile}\"");
+            htmlContents = Regex.Replace(htmlContents, @"href\s*=\s*(?:""(image://(?<imagefile>[^""]+))"")", "href=\"images/${imagefile}\"");
 
             return htmlContents;
         }
