@@ -552,7 +552,14 @@ namespace Lormezo.Plugins.ProjectImport
 
             Hide();
 
-            if ( e.Cancelled )
+            if ( e.Error != null )
+            {
+                log.Error( "Import failed", e.Error );
+                MessageBoxEx.Show( this, 
+                    e.Error.Message, this.Text, 
+                    MessageBoxButtons.OK, MessageBoxIcon.Error );
+            }
+            else if ( e.Cancelled )
             {
                 // articleCount and attachmentCount are shown in the summary, but DoWork never
                 // increments them.
