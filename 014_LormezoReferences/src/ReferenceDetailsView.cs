@@ -281,7 +281,7 @@ namespace Lormezo.References
       StringBuilder sb = new StringBuilder();
       foreach (char c in s)
         if (
-          (c < 253 && c > 31) // Valid XML chars
+          (c > 31 && c < '\uFFFE') // Valid XML chars
           || c == '\t' 
           || c == '\n' 
           || c == '\r' 
@@ -734,12 +734,12 @@ namespace Lormezo.References
       DateTime? date =null;
       DateTime? accessDate = null;
 
-      // Date and access date are passed only when their checkbox is off; a checked date reaches
+      // Date and access date are passed only when their checkbox is on; an unchecked date reaches
       // GenerateTag as null.
-      if (!dateTimeInput.LockUpdateChecked)
+      if (dateTimeInput.LockUpdateChecked)
         date = dateTimeInput.Value;
 
-      if (!accessDateTimeInput.LockUpdateChecked)
+      if (accessDateTimeInput.LockUpdateChecked)
         accessDate = accessDateTimeInput.Value;
 
       var newGeneratedTag = projectController.ReferenceController.GenerateTag(
