@@ -10,6 +10,9 @@ namespace Lormezo.Utilities
 		[DllImport("gdi32")]  
 		private static extern void DeleteObject(IntPtr lObject);
 
+		[DllImport("user32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
 		#region Calls
 
 		[DllImport("shell32.dll", SetLastError = false)]
@@ -74,10 +77,10 @@ namespace Lormezo.Utilities
 		/// </summary>
 		public struct SHFILEINFO
 		{
-			public Int32 hIcon;
+			public IntPtr hIcon;
 			public Int32 iIcon;
 			public Int32 dwAttributes;
-			[MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst = 256)]
+			[MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst = 260)]
 			public string szDisplayName;
 			[MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValTStr, SizeConst = 80)]
 			public string szTypeName;
@@ -122,12 +125,15 @@ namespace Lormezo.Utilities
 			// SHGFI_USEFILEATTRIBUTES.
 			if (0 != SHGetFileInfo(strFilePath, 128, ref shinfo, Marshal.SizeOf(shinfo), flags))
 			{
-				hBmp = new IntPtr (shinfo.hIcon);
+				hBmp = shinfo.hIcon;
 
 				if (!hBmp.Equals (IntPtr.Zero))
-					icon = Icon.FromHandle (hBmp);
+				{
+					using (Icon tmp = Icon.FromHandle (hBmp))
+						icon = (Icon)tmp.Clone ();
 
-				DeleteObject (hBmp);
+					DestroyIcon (hBmp);
+				}
 			}
 
 			return icon;
