@@ -35,6 +35,7 @@ namespace Lormezo.WikiImport
 		private System.Windows.Forms.LinkLabel linkLabel;
 		protected string _baseDirectory;
 		protected Thread thread;
+		private bool cancelled;
 
 		protected ArrayList downloadedImages;
 
@@ -201,6 +202,7 @@ namespace Lormezo.WikiImport
 			if(_url!=null && _baseDirectory!=null)
 			{
 				downloadedImages = new ArrayList();
+				cancelled = false;
 				
 				statusLabel.Text = string.Empty;
 				serverLabel.Text = string.Empty;
@@ -302,7 +304,7 @@ namespace Lormezo.WikiImport
 					
 					// The event reports Error with the message and URL. Content stays null, so
 					// conversion is skipped.
-					if(importComplete != null)
+					if(importComplete != null && !cancelled)
 					{
 						WikiImportInfo info = new WikiImportInfo();
 						info.ReturnValue=WikiImportReturnValue.Error;
@@ -342,13 +344,19 @@ namespace Lormezo.WikiImport
 
 					// Titel auslesen
 					Regex regex = new Regex("</?(?i:h1 class=\"firstHeading\")(.|\n)*?>(?<title>(.|\n)*?)</h1>");
-					string title = regex.Match(content).Result("${title}");
+					Match titleMatch = regex.Match(content);
+					string title = titleMatch.Success ? titleMatch.Result("${title}") : string.Empty;
 
 					// Inhalt ausschneiden
 					int length = content.IndexOf("<!-- start content -->");
 					int length2 = content.IndexOf("<!-- end content -->");
-					// Keeps the text from the start marker up to just before the end marker. Both
-					// markers must be present with the end after the start. With the start at 100,
+					if(length < 0)
+						length = 0;
+					if(length2 < length)
+						length2 = content.Length;
+					// Keeps the text from the start marker up to just before the end marker. A
+					// missing start marker counts as the beginning, a missing or earlier end marker
+					// as the end. With the start at 100,
 					// the end at 900 and a length of 1000, this is Substring(100, 800).
 					content = content.Substring(length,content.Length - length - (content.Length - length2));
 
@@ -405,6 +413,8 @@ namespace Lormezo.WikiImport
 					// in content does not disturb this loop.
 					for(;match.Success;match=match.NextMatch())
 					{
+						if(cancelled)
+							return;
 						string imageTag = match.Result("${imagetag}");
 						
 						Match srcMatch = srcRegex.Match(imageTag);
@@ -459,6 +469,8 @@ namespace Lormezo.WikiImport
 						Application.DoEvents();
 					}
 					
+					if(cancelled)
+						return;
 					progressBar.Value = progressBar.Maximum;
 					#endregion
 
@@ -502,6 +514,7 @@ namespace Lormezo.WikiImport
 
 		private void cancelButton_Click(object sender, System.EventArgs e)
 		{
+			cancelled = true;
 			thread.Abort();
 
 			if(downloadedImages != null && downloadedImages.Count > 0)
