@@ -124,9 +124,8 @@ namespace Lormezo.WikiImport
                 content = Regex.Replace(content, "</?(?i:span class=\"editsection\")(.|\n)*?>(.|\n)*?</span>", "");
 
                 // Thumbnail "Magnify" icon.
-                Regex r = new Regex(@"<div[^>]*class\s*=\s*\""magnify\"".*</div>");
-                // Greedy .* runs to the last closing div on a line, so it can remove more than the
-                // icon.
+                Regex r = new Regex(@"<div[^>]*class\s*=\s*\""magnify\"".*?</div>");
+                // Lazy .*? stops at the first closing div on a line, so only the icon is removed.
                 content = r.Replace(content, string.Empty);
 
                 //--------------------------
