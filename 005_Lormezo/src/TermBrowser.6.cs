@@ -263,8 +263,8 @@ namespace Lormezo
                 {
                     this.UnregisterImageSizeUpDownEvents();
                     this.imageSizeFlatComboBox.SelectedIndexChanged -= new EventHandler(imageSizeFlatComboBox_SelectedIndexChanged);
-                    imageWidthNumericUpDown.Value = s.Width;
-                    imageHeightNumericUpDown.Value = s.Height;
+                    imageWidthNumericUpDown.Value = Math.Max(imageWidthNumericUpDown.Minimum, Math.Min(imageWidthNumericUpDown.Maximum, s.Width));
+                    imageHeightNumericUpDown.Value = Math.Max(imageHeightNumericUpDown.Minimum, Math.Min(imageHeightNumericUpDown.Maximum, s.Height));
 
                     Size originalSize = this.GetSelectedImageOriginalSize();
                     bool ok = false;

@@ -76,9 +76,8 @@ namespace Lormezo.ContentControl
 				html = matchBody.Result("${content}");
 			}
 
-			// The pattern is greedy, so it removes everything from the first IFRAME tag to the
-			// last closing tag, including any content between two separate frames.
-			Regex iframeRegex = new Regex(@"<IFRAME.*</IFRAME>", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+			// The lazy pattern removes each IFRAME up to its own closing tag.
+			Regex iframeRegex = new Regex(@"<IFRAME.*?</IFRAME>", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
 			matchBody = iframeRegex.Match(html);
 			if (matchBody.Success)
 			{
