@@ -58,6 +58,7 @@ namespace Lormezo.References
             {
                 if (projectController != value)
                 {
+                    UnsubscribeControllerEvents();
                     projectController = value;
 
                     if (projectController != null)

@@ -58,6 +58,7 @@ namespace Lormezo.CommonControls.Controls
             {
                 if (projectController != value)
                 {
+                    UnsubscribeControllerEvents();
                     projectController = value;
                     if (projectController != null)
                     {

@@ -39,6 +39,7 @@ namespace Lormezo.CommonControls.Controls
 			}
 			set
 			{
+				UnsubscribeControllerEvents();
 				projectController = value;
 				
 				if (projectController != null)

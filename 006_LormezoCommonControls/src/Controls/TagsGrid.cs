@@ -95,8 +95,12 @@ namespace Lormezo.CommonControls.Controls
             {
                 if (projectController != value)
                 {
-                    // Handlers are attached to each new controller. They are never removed from
-                    // the old one, so it keeps raising TagsChanged into this control.
+                    // Handlers are attached to each new controller and removed from the old one.
+                    if (projectController != null)
+                    {
+                        projectController.TagsChanged -= domainController_TagsChanged;
+                        projectController.OnConnectionLost -= projectController_OnConnectionLost;
+                    }
                     projectController = value;
 
                     if (projectController != null)
