@@ -908,7 +908,7 @@ namespace Lormezo.CommonControls.Controls {
 			}
 			if (e.KeyCode == Keys.Down) {
 				//find next visible row
-				if (currentRow != null && index < indexDataGridView.Rows.Count - 1) {
+				if (currentRow != null && currentRow.Visible && index < indexDataGridView.Rows.Count - 1) {
 					index++;
 				}
 				while (index < indexDataGridView.Rows.Count - 1 && !indexDataGridView.Rows[index].Visible) {
