@@ -38,7 +38,7 @@ namespace Lormezo
                 CommonOpenFileDialog folder = new CommonOpenFileDialog();
                 folder.EnsureReadOnly = true;
                 folder.IsFolderPicker = true;
-                folder.AllowNonFileSystemItems = true;
+                folder.AllowNonFileSystemItems = false;
                 if (!string.IsNullOrEmpty(this.pathTextBox.Text) && System.IO.Directory.Exists(this.pathTextBox.Text))
                 {
                     // The picker opens in the current folder only if that folder still exists. The

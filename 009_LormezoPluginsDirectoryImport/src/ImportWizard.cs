@@ -125,9 +125,9 @@ namespace Lormezo.Plugins.DirectoryImport {
         var dlg = new CommonOpenFileDialog();
         dlg.EnsureReadOnly = true;
         dlg.IsFolderPicker = true;
-        dlg.AllowNonFileSystemItems = true;
+        dlg.AllowNonFileSystemItems = false;
         if(dlg.ShowDialog() == CommonFileDialogResult.Ok) {
-          basePathTextBox.Text = dlg.FileAsShellObject.ParsingName;
+          basePathTextBox.Text = dlg.FileName;
         }
       } else {
         if(folderBrowserDialog.ShowDialog() == DialogResult.OK) {
