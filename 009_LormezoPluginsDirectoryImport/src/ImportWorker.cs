@@ -71,7 +71,17 @@ namespace Lormezo.Plugins.DirectoryImport
         /// </summary>
         public static string[] GetFilesForPath(string path, string includeExtensions, string excludeExtensions)
         {
-            string[] files = Directory.GetFiles(path)
+            string[] files;
+            try
+            {
+                files = Directory.GetFiles(path);
+            }
+            catch (UnauthorizedAccessException)
+            {
+                // A folder the user may not list has no files, as PopulateDirectoryRows treats it.
+                files = new string[0];
+            }
+            files = files
                 .Where(f => includeExtensions == null || HasExtension(f, includeExtensions))
                 .Where(f => excludeExtensions == null || !HasExtension(f, excludeExtensions))
                 .ToArray();
