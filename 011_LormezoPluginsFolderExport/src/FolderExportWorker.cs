@@ -348,6 +348,11 @@ namespace Lormezo.Plugins.FolderExport
             {
                 windowsTaskbar.SetProgressState(TaskbarProgressBarState.NoProgress);
             }
+            if (e.Error != null)
+            {
+                log.Error("Export failed", e.Error);
+                MessageBoxEx.Show(this, e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             // This runs even after a cancel or an error, and it opens the folder in the shell.
             Lormezo.Utilities.ShellServices.OpenFile(TargetPath);
         }
