@@ -886,7 +886,7 @@ namespace Lormezo.CommonControls.Controls
 						projectController.MoveArticleToParent(articleToMove.Id, parentOfMove.Id, null);
 					}
 					// correct path
-					var start = path.IndexOf(parentOfMove.Id);
+					var start = path.LastIndexOf(parentOfMove.Id + PathSeparator);
 					path = path.Remove(start, parentOfMove.Id.Length + 1);
 
 					SelectNodeByPath(path, outlineTree.Nodes);
