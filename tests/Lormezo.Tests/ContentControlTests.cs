@@ -94,6 +94,30 @@ namespace Lormezo.Tests
 		}
 
 		[Fact]
+		public void ArticleViewKeepsASourceThatWasDeletedAndAddedAgainBeforeSaving()
+		{
+			string id;
+			FileProjectController pc = Open(NewProject("Kai", "Poller", out id));
+			var reference = new Reference { Title = "Hafenordnung" };
+			pc.AddReference(reference, true);
+			using (Form form = new Form())
+			{
+				ArticleView view = new ArticleView(pc, null) { Dock = DockStyle.Fill };
+				form.Controls.Add(view);
+				form.Show();
+				view.NavigateArticleId(id);
+				view.IsEditing = true;
+				view.AddReference(reference);
+				MainFormHarness.Field<DataGridView>(view, "referencesDataGridView").Rows[0].Selected = true;
+				MainFormHarness.Call(view, "deleteSourceButton_Click");
+				view.AddReference(reference);
+				view.Save();
+				Assert.Contains(pc.ReferenceController.GetReferenceById(reference.Id).Entities, e => e.Id == id);
+			}
+			pc.Dispose();
+		}
+
+		[Fact]
 		public void SearchResultViewShowsTheHitsOfAQueryAndOpensThem()
 		{
 			string id;

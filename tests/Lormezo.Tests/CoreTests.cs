@@ -3,9 +3,11 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using Lormezo.Core;
 using Lormezo.Core.Generic;
+using Lormezo.Core.Utilities;
 using Xunit;
 
 namespace Lormezo.Tests
@@ -114,6 +116,32 @@ namespace Lormezo.Tests
 			Assert.Equal(new[] { b, a }, dc.Outline.Root.DirectChildren.Values.Select(t => t.Id));
 			nb.MoveToNext();
 			Assert.Equal(new[] { a, b }, dc.Outline.Root.DirectChildren.Values.Select(t => t.Id));
+
+			string x = dc.AddEmptyTerm("X", null, false);
+			dc.MoveTermToChild(b, null, a);
+			dc.MoveTermToParent(b, a, x);
+			Assert.Equal(x, Assert.Single(dc.Outline.Root.AllChildren.Nodes, n => n.Data.Id == b).Parent.Data.Id);
+		}
+
+		[Fact]
+		public void OldXmlOutlineKeepsEachTermUnderItsOwnParent()
+		{
+			TreeView view = new TreeView();
+			TreeNode root = view.Nodes.Add("D");
+			root.Nodes.Add("A").Nodes.Add("B");
+			root.Nodes.Add("X").Nodes.Add("A").Nodes.Add("C");
+			DomainController dc = NewDomain("D");
+			string file = Path.Combine(dc.BaseDirectory, "outline.xml");
+			TreeViewSerializer.SaveTree(view, file);
+
+			dc.InitOutline();
+			TreeViewSerializer.LoadITree(dc.Outline, file, dc);
+
+			Assert.Equal(new[] { "A", "X" }, dc.Outline.Root.DirectChildren.Values.Select(t => t.Title));
+			INode<TermEntry> a = dc.Outline.Root.DirectChildren.Nodes.First();
+			Assert.Equal(new[] { "B" }, a.DirectChildren.Values.Select(t => t.Title));
+			INode<TermEntry> xa = Assert.Single(dc.Outline.Root.DirectChildren.Nodes.Last().DirectChildren.Nodes);
+			Assert.Equal(new[] { "C" }, xa.DirectChildren.Values.Select(t => t.Title));
 		}
 
 		[Fact]

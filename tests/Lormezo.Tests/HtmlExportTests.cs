@@ -56,9 +56,11 @@ namespace Lormezo.Tests
 		{
 			string hafen, kran;
 			DomainController dc = Domain(out hafen, out kran);
+			File.WriteAllText(Path.Combine(dc.BaseDirectory, kran + ".html"), "<html><body><p><a href=\"image://a.png\">A</a> <a href=\"image://b.png\">B</a></p></body></html>");
 			string target = Path.Combine(dc.BaseDirectory, "export");
 			Export(new HtmlExportWorker(dc) { LocalTargetPath = target, ExportAll = true, ContentDepth = 2 }, Path.Combine(target, "css", "theme.css"));
 			AssertExported(target, hafen, kran);
+			Assert.Contains("<a href=\"images/a.png\">A</a> <a href=\"images/b.png\">B</a>", File.ReadAllText(Path.Combine(target, kran + ".html")));
 		}
 
 		// The FTP server is Debian's pyftpdlib on 127.0.0.1, serving a folder of the test's.

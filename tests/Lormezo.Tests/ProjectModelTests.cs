@@ -443,5 +443,32 @@ namespace Lormezo.Tests
 			pc.Dispose();
 			Assert.False(new ProjectUpdater(OpenProject(file)).IsUpdateRequired);
 		}
+
+		[Fact]
+		public void UpdaterKeepsTheAttachmentsOfAnArticleItCouldNotMove()
+		{
+			string file;
+			NewProject(out file).Dispose();
+			string dir = Path.GetDirectoryName(file);
+			string lml = "<Article><Id>a1</Id><Title>Hafen</Title><Attachments>plan.txt</Attachments></Article>";
+			File.WriteAllText(Path.Combine(dir, "a1.lml"), lml);
+			Directory.CreateDirectory(FileProjectController.GetContentDirectory(dir));
+			File.WriteAllText(Path.Combine(FileProjectController.GetContentDirectory(dir), "a1.lml"), lml);
+			string plan = Path.Combine(dir, "attachments", "a1", "plan.txt");
+			Directory.CreateDirectory(Path.GetDirectoryName(plan));
+			File.WriteAllText(plan, "Plan");
+			Serializer.SaveIndex(new List<TermEntry> { new TermEntry("a1", "Hafen") }, Path.Combine(dir, "index.xml"));
+			DomainArticle project = Serializer.LoadProject(file);
+			project.Version = "3";
+			Serializer.SaveProject(project, file);
+
+			FileProjectController pc = OpenProject(file);
+			ProjectUpdater updater = new ProjectUpdater(pc);
+			Assert.True(updater.IsUpdateRequired);
+			updater.PerformUpdate();
+
+			Assert.Equal("Plan", File.ReadAllText(plan));
+			pc.Dispose();
+		}
 	}
 }

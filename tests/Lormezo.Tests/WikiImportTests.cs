@@ -45,6 +45,11 @@ namespace Lormezo.Tests
 				Assert.Matches("<img src=\"images/t1/\\d+1\\.png\" alt=\"Kran\" />", info.Content);
 				string image = Directory.GetFiles(folder, "*.png", SearchOption.AllDirectories)[0];
 				Assert.Equal(Png, File.ReadAllBytes(image));
+
+				server.Add("/wiki/Mole", "<html><p>Die Mole schützt den Hafen.</p></html>");
+				info = Run(new ImportDialog("http://" + server.Host + "/wiki/Mole", folder, "t3"));
+				Assert.Equal(WikiImportReturnValue.Success, info.ReturnValue);
+				Assert.Contains("<p>Die Mole schützt den Hafen.</p>", info.Content);
 			}
 		}
 
@@ -72,6 +77,10 @@ namespace Lormezo.Tests
 				Assert.Equal("Kaimauer", title);
 				Assert.Equal("<!-- start content --><a href=\"wiki://Hafen\">Hafen</a>", content);
 				Assert.Equal("http://" + server.Host + "/wiki/Special:Search/Kai", url);
+
+				server.Add("/wiki/Special:Search/Mole", "<!-- start content --><div class=\"thumbcaption\"><div class=\"magnify\"><img src=\"/skins/magnify-clip.png\" /></div>Die Mole</div><!-- end content -->");
+				WikiLoader.SearchWikipedia(server.Host, "Mole", false, false, null, null, false, null, null, out content, out url);
+				Assert.Equal("<!-- start content --><div class=\"thumbcaption\">Die Mole</div>", content);
 			}
 		}
 	}
