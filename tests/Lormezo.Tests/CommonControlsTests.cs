@@ -99,6 +99,26 @@ namespace Lormezo.Tests
 		}
 
 		[Fact]
+		public void OutlineGridShowsTheArticleColor()
+		{
+			FileProjectController pc = NewProject("Hafen");
+			Article hafen = pc.GetTermArticleById(pc.GetArticleIdByName("Hafen"));
+			using (var form = new Form())
+			{
+				var grid = new OutlineGrid { Dock = DockStyle.Fill, ProjectController = pc };
+				form.Controls.Add(grid);
+				form.Show();
+				grid.Refresh();
+				hafen.HexColor = "#FF0000";
+				pc.UpdateTermArticle(hafen);
+				Pump(200);
+				var node = Field<DevComponents.AdvTree.AdvTree>(grid, "outlineTree").Nodes.Find(hafen.Id, true).Single();
+				Assert.Equal(System.Drawing.Color.Red.ToArgb(), node.Style.TextColor.ToArgb());
+			}
+			pc.Dispose();
+		}
+
+		[Fact]
 		public void EditTagsGridAddsTagToArticle()
 		{
 			FileProjectController pc = NewProject("Hafen");
@@ -142,6 +162,13 @@ namespace Lormezo.Tests
 				Pump(1000);
 				Assert.Equal(1, rows.RowCount);
 				Assert.Equal("Leuchtturm", grid.SelectedReference.Title);
+
+				// No match left: Up or Down in the filter box selects nothing.
+				Field<FilterTextBoxX>(grid, "filterTextBox").Text = "poller";
+				Pump(1000);
+				Assert.Equal(0, rows.RowCount);
+				MainFormHarness.Call(grid, "filterTextBox_KeyDown", grid, new KeyEventArgs(Keys.Down));
+				Assert.Empty(rows.SelectedRows);
 			}
 			pc.Dispose();
 		}

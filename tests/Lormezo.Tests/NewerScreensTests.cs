@@ -315,6 +315,9 @@ namespace Lormezo.Tests
 				Assert.NotNull(view.AddFile(map, AddFileMode.Link, true));
 				Field<TextBox>(view, "notesTextBox").Text = "Tiefgang 12 m";
 				Field<ComboBoxEx>(view, "markColorComboBoxEx").SelectedIndex = 2;
+				// Saved while still editing, the files stay listed.
+				view.Save();
+				Assert.Equal(2, view.CurrentFiles.Count);
 				view.SaveAndClose();
 
 				Article saved = pc.GetTermArticleById(kai, true);
@@ -337,6 +340,12 @@ namespace Lormezo.Tests
 				Call(files, "removeFileButtonItem_Click");
 				view.SaveAndClose();
 				Assert.Single(pc.GetArticleFiles(kai));
+				// Added back from the project and then cancelled, it stays in the project.
+				var linked = pc.Project.Files.Single(f => !f.IsCopy);
+				view.IsEditing = true;
+				view.AddProjectFile(linked);
+				view.Cancel();
+				Assert.NotNull(pc.GetFileById(linked.Id));
 
 				// A link to Kran in the text opens Kran when the host follows it.
 				view.IsEditing = true;
@@ -567,6 +576,16 @@ namespace Lormezo.Tests
 				Assert.Equal(0, types.SelectedIndex);
 				Assert.Equal(3, types.Items.Count);
 
+				// Letters beyond Latin-1 and typographic dashes are kept.
+				grid.SelectedReferenceId = book.Id;
+				Call(grid, "editMenuButtonItem_Activate");
+				Field<TextBox>(details, "titleTextBox").Text = "Seehandbuch Nord – Łódź";
+				Field<TextBox>(details, "authorTextBox").Text = "Dvořák, Zdeněk";
+				details.SaveAndClose();
+				Reference edited = pc.LoadReferences().Single(r => r.Id == book.Id);
+				Assert.Equal("Seehandbuch Nord – Łódź", edited.Title);
+				Assert.Contains("Dvořák", edited.AuthorsString);
+
 				grid.SelectedReferenceId = book.Id;
 				Answer("Yes");
 				Call(grid, "deleteMenuButtonItem_Activate");
@@ -779,6 +798,10 @@ namespace Lormezo.Tests
 				object content = Field<object>(print, "printContent1");
 				Click(Field<ButtonItem>(content, "buttonItem3"));
 				Assert.Equal(new[] { "├── Kai", "├──── Poller", "└── Leuchtturm" }, lines());
+				Click(Field<ButtonItem>(content, "buttonItem4"));
+				Assert.Equal(new[] { "K", "Kai", "L", "Leuchtturm", "P", "Poller" }, lines());
+				// A second choice while the first preview is still built: the preview shows the last.
+				Click(Field<ButtonItem>(content, "buttonItem3"));
 				Click(Field<ButtonItem>(content, "buttonItem4"));
 				Assert.Equal(new[] { "K", "Kai", "L", "Leuchtturm", "P", "Poller" }, lines());
 
