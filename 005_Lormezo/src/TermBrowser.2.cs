@@ -36,79 +36,79 @@ namespace Lormezo
         public event NavigationEventHandler Navigation
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { u += value; }
+            add { navigationHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { u -= value; }
+            remove { navigationHandler -= value; }
         }
         public event Core.DomainController.ArticleEventHandler ArticleEdit
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { v += value; }
+            add { articleEditHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { v -= value; }
+            remove { articleEditHandler -= value; }
         }
         public event Core.DomainController.ArticleEventHandler ArticleEditSave
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { w += value; }
+            add { articleEditSaveHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { w -= value; }
+            remove { articleEditSaveHandler -= value; }
         }
         public event Core.DomainController.ArticleEventHandler ArticleEditCancel
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { z += value; }
+            add { articleEditCancelHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { z -= value; }
+            remove { articleEditCancelHandler -= value; }
         }
         public event Core.DomainController.ArticleEventHandler ArticleChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { aa += value; }
+            add { articleChangedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { aa -= value; }
+            remove { articleChangedHandler -= value; }
         }
         public event TermHierarchyEventHandler TermHierarchyChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ab += value; }
+            add { termHierarchyChangedHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ab -= value; }
+            remove { termHierarchyChangedHandler -= value; }
         }
         public event HyperlinkEventHandler HoverLink
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ac += value; }
+            add { hoverLinkHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ac -= value; }
+            remove { hoverLinkHandler -= value; }
         }
         public event HyperlinkEventHandler OpenLink
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ad += value; }
+            add { openLinkHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ad -= value; }
+            remove { openLinkHandler -= value; }
         }
         public event System.EventHandler Find
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ae += value; }
+            add { findHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ae -= value; }
+            remove { findHandler -= value; }
         }
         public event System.EventHandler FindAndReplace
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { af += value; }
+            add { findAndReplaceHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { af -= value; }
+            remove { findAndReplaceHandler -= value; }
         }
         public event HyperlinkEventHandler SearchWikipedia
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ag += value; }
+            add { searchWikipediaHandler += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ag -= value; }
+            remove { searchWikipediaHandler -= value; }
         }
 
         public TermBrowser(Core.DomainController controller)
@@ -561,9 +561,9 @@ namespace Lormezo
             string title;
             string html = Core.HTMLRenderer.GenerateHtmlForArticle(currentArticle, domainController, false, out title);
             HtmlEditor.LoadHtml(html, domainController.BaseDirectory, true);
-            if (u != null)
+            if (navigationHandler != null)
             {
-                u(this, new NavigationEventArgs(BrowserProtocol.Term, currentArticle.Title, currentArticle));
+                navigationHandler(this, new NavigationEventArgs(BrowserProtocol.Term, currentArticle.Title, currentArticle));
             }
             this.Cursor = Cursors.Default;
 
@@ -590,9 +590,9 @@ namespace Lormezo
                 string html = Core.HTMLRenderer.GenerateHtmlForArticle(currentArticle, domainController, false, out title);
                 HtmlEditor.LoadHtml(html, domainController.BaseDirectory, true);
 
-                if (u != null)
+                if (navigationHandler != null)
                 {
-                    u(this, new NavigationEventArgs(BrowserProtocol.Domain, currentArticle.Title, currentArticle));
+                    navigationHandler(this, new NavigationEventArgs(BrowserProtocol.Domain, currentArticle.Title, currentArticle));
                 }
             }
             catch (Exception)
@@ -629,9 +629,9 @@ namespace Lormezo
             HtmlEditor.LoadHtml(Core.HTMLRenderer.GetHtmlForImage(domainController, article, filename), domainController.BaseDirectory, true);
             // The current URI is not updated for images, so it keeps the previous page's value.
             _currentProtocol = BrowserProtocol.Image;
-            if (u != null)
+            if (navigationHandler != null)
             {
-                u(this, new NavigationEventArgs(_currentProtocol, filename, filename));
+                navigationHandler(this, new NavigationEventArgs(_currentProtocol, filename, filename));
             }
             this.Cursor = Cursors.Default;
         }
@@ -677,9 +677,9 @@ namespace Lormezo
             this._currentProtocol = BrowserProtocol.Wikipedia;
             this._currentUri = new Uri(url);
 
-            if (u != null)
+            if (navigationHandler != null)
             {
-                u(this, new NavigationEventArgs(BrowserProtocol.Wikipedia, title, null));
+                navigationHandler(this, new NavigationEventArgs(BrowserProtocol.Wikipedia, title, null));
             }
         }
 

@@ -534,33 +534,33 @@ namespace Lormezo
         /* Start article events for the whole framework */
         protected void OnArticleEditSave()
         {
-            if (null != w)
+            if (null != articleEditSaveHandler)
             {
-                w(this, new ArticleEventArgs(currentArticle));
+                articleEditSaveHandler(this, new ArticleEventArgs(currentArticle));
             }
         }
 
         protected void OnTermHierarchyChange()
         {
-            if (null != ab)
+            if (null != termHierarchyChangedHandler)
             {
-                ab(this, new TermHierarchyEventArgs(currentArticle as TermArticle, _parentsChanged, _childrenChanged, _originalParents, _originalChildren));
+                termHierarchyChangedHandler(this, new TermHierarchyEventArgs(currentArticle as TermArticle, _parentsChanged, _childrenChanged, _originalParents, _originalChildren));
             }
         }
 
         protected void OnArticleEditCancel()
         {
-            if (null != z)
+            if (null != articleEditCancelHandler)
             {
-                z(this, new ArticleEventArgs(currentArticle));
+                articleEditCancelHandler(this, new ArticleEventArgs(currentArticle));
             }
         }
 
         protected void OnArticleEdit()
         {
-            if (null != v)
+            if (null != articleEditHandler)
             {
-                v(this, new ArticleEventArgs(currentArticle));
+                articleEditHandler(this, new ArticleEventArgs(currentArticle));
             }
         }
 
@@ -573,9 +573,9 @@ namespace Lormezo
             if (_isEditMode)
             {
                 _isChanged = true;
-                if (null != aa)
+                if (null != articleChangedHandler)
                 {
-                    aa(this, new ArticleEventArgs(currentArticle));
+                    articleChangedHandler(this, new ArticleEventArgs(currentArticle));
                 }
             }
         }
@@ -1009,18 +1009,18 @@ namespace Lormezo
         private void openMenuItem_Activate(object sender, System.EventArgs e)
         {
             var menuItem = (MenuButtonItem)sender;
-            if(null != ad)
+            if(null != openLinkHandler)
             {
-                ad(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, false));
+                openLinkHandler(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, false));
             }
         }
 
         private void openNewMenuItem_Activate(object sender, System.EventArgs e)
         {
             var menuItem = (MenuButtonItem)sender;
-            if(null != ad)
+            if(null != openLinkHandler)
             {
-                ad(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, true));
+                openLinkHandler(this, new HyperlinkEventArgs(menuItem.Tag.ToString(), menuItem.Text, true));
             }
         }
         #endregion

@@ -258,12 +258,12 @@ namespace Lormezo
 
 		private void wikiMenuButtonItem_Activate(object sender, System.EventArgs e)
 		{
-			if (ag != null && this.HtmlEditor.Selection.Text != null)
+			if (searchWikipediaHandler != null && this.HtmlEditor.Selection.Text != null)
 			{
 				// The link text is the trimmed selection and the href is null, so subscribers of
-				// ag receive only the word to look up.
+				// SearchWikipedia receive only the word to look up.
 				HyperlinkEventArgs linkArgs = new HyperlinkEventArgs(null, this.HtmlEditor.Selection.Text.Trim());
-				ag(this, linkArgs);
+				searchWikipediaHandler(this, linkArgs);
 			}
 		}
 

@@ -514,11 +514,11 @@ namespace Lormezo
                     if (anchor is AnchorElement)
                     {
                         _mouseAnchor = anchor as AnchorElement;
-                        if (this.ac != null) ac(this, new HyperlinkEventArgs((string)_mouseAnchor.href, _mouseAnchor.InnerText));
+                        if (this.hoverLinkHandler != null) hoverLinkHandler(this, new HyperlinkEventArgs((string)_mouseAnchor.href, _mouseAnchor.InnerText));
                     }
                     else
                     {
-                        if (this.ac != null) ac(this, new HyperlinkEventArgs(null, null));
+                        if (this.hoverLinkHandler != null) hoverLinkHandler(this, new HyperlinkEventArgs(null, null));
                     }
                     _lastMouseElement = e.ElementUnderPointer;
                 }
@@ -527,7 +527,7 @@ namespace Lormezo
             {
                 if (e.ElementUnderPointer != _lastMouseElement)
                 {
-                    if (this.ac != null) ac(this, new HyperlinkEventArgs(null, null));
+                    if (this.hoverLinkHandler != null) hoverLinkHandler(this, new HyperlinkEventArgs(null, null));
                 }
             }
         }

@@ -134,8 +134,8 @@ namespace Lormezo {
 				//
 				// ctrl + f
 				//
-				if (ae != null) {
-					ae(this, new System.EventArgs());
+				if (findHandler != null) {
+					findHandler(this, new System.EventArgs());
 				}
 			}
 			else if (
@@ -144,8 +144,8 @@ namespace Lormezo {
 				//
 				// ctrl + h
 				//
-				if (af != null) {
-					af(this, new System.EventArgs());
+				if (findAndReplaceHandler != null) {
+					findAndReplaceHandler(this, new System.EventArgs());
 				}
 			}
 			else if (e.Key == System.Windows.Forms.Keys.S) {

@@ -170,11 +170,11 @@ namespace Lormezo
 		private System.Windows.Forms.OpenFileDialog openImageDialog;
 		private System.Windows.Forms.ColorDialog colorDialog;
 
-		private NavigationEventHandler u;
-		private Core.DomainController.ArticleEventHandler v, w, z, aa;
-		private TermHierarchyEventHandler ab;
-		private HyperlinkEventHandler ac, ad, ag;
-		private System.EventHandler ae, af;
+		private NavigationEventHandler navigationHandler;
+		private Core.DomainController.ArticleEventHandler articleEditHandler, articleEditSaveHandler, articleEditCancelHandler, articleChangedHandler;
+		private TermHierarchyEventHandler termHierarchyChangedHandler;
+		private HyperlinkEventHandler hoverLinkHandler, openLinkHandler, searchWikipediaHandler;
+		private System.EventHandler findHandler, findAndReplaceHandler;
 
 		private Core.DomainController domainController;
 		private Core.Article currentArticle;
