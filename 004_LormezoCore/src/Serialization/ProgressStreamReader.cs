@@ -95,7 +95,7 @@ namespace Lormezo.Core.Serialization
                 read += chunk;
                 if (ProgressChanged != null)
                 {
-                    ProgressChanged(this, new StreamProgressChangedEventArgs((long)read, fullLength));
+                    ProgressChanged(this, new StreamProgressChangedEventArgs(read, fullLength));
                 }
 
                 // If we've reached the end of our buffer, check to see if there's
