@@ -105,12 +105,12 @@ namespace Lormezo
 					childrenTrees.Add(child.Cut());
 				}
 
-				TermEntry[] erray = children.ToArray();
+				TermEntry[] childEntries = children.ToArray();
 				// Array.Sort is not stable, so entries that compare equal may end up in any order
 				// relative to each other.
-				Array.Sort(erray, comparison);
+				Array.Sort(childEntries, comparison);
 
-				List<TermEntry> sortedChildren = new List<TermEntry>(erray);
+				List<TermEntry> sortedChildren = new List<TermEntry>(childEntries);
 				// Subtrees are matched back to sorted entries by Id. Two children sharing an Id
 				// would reattach the first matching subtree twice and drop the other. Each
 				// AddChild appends, so insertion order becomes the new child order.
