@@ -25,7 +25,7 @@ namespace Lormezo.Core
     {
         #region INotifyPropertyChanged Members
 
-        private PropertyChangedEventHandler gm;
+        private PropertyChangedEventHandler propertyChanged;
         /// <summary>
         /// Lock-free accessors: each loop retries until no other thread changed the handler between
         /// reading it and swapping in the combined or reduced delegate.
@@ -37,22 +37,22 @@ namespace Lormezo.Core
                 PropertyChangedEventHandler temp;
                 do
                 {
-                    temp = gm;
+                    temp = propertyChanged;
                 }
                 // CompareExchange returns the value it found; if that differs from temp, another
                 // thread won the race and the combine is redone on the fresh value.
                 while (temp != Interlocked.CompareExchange<PropertyChangedEventHandler>
-                    (ref gm, (PropertyChangedEventHandler)Delegate.Combine(temp, value), temp));
+                    (ref propertyChanged, (PropertyChangedEventHandler)Delegate.Combine(temp, value), temp));
             }
             remove
             {
                 PropertyChangedEventHandler temp;
                 do
                 {
-                    temp = gm;
+                    temp = propertyChanged;
                 }
                 while (temp != Interlocked.CompareExchange<PropertyChangedEventHandler>
-                    (ref gm, (PropertyChangedEventHandler)Delegate.Remove(temp, value), temp));
+                    (ref propertyChanged, (PropertyChangedEventHandler)Delegate.Remove(temp, value), temp));
             }
         }
 
@@ -636,9 +636,9 @@ namespace Lormezo.Core
         /// </summary>
         protected void NotifyPropertyChanged(string propertyName)
         {
-            if (gm != null)
+            if (propertyChanged != null)
             {
-                gm(this, new PropertyChangedEventArgs(propertyName));
+                propertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
 
