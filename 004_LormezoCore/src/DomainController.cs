@@ -40,7 +40,7 @@ namespace Lormezo.Core
 		private DomainArticle domain;
 		private string baseDirectory;
 
-		private ITree<TermEntry> tree2;
+		private ITree<TermEntry> outline;
 		private static Random random;
 		
 		private Cache _cache;
@@ -319,7 +319,7 @@ namespace Lormezo.Core
 			}
 
 			// Update Tree
-			foreach (INode<TermEntry> node in tree2.Root.AllChildren.Nodes)
+			foreach (INode<TermEntry> node in outline.Root.AllChildren.Nodes)
 			{
 				if (node.Data.Id == termId)
 				{
@@ -372,7 +372,7 @@ namespace Lormezo.Core
 			do 
 			{
 				removed = false;
-				foreach (INode<TermEntry> node in tree2.Root.AllChildren.Nodes)
+				foreach (INode<TermEntry> node in outline.Root.AllChildren.Nodes)
 				{
 					if (node.Data.Id == termId && node.Parent.IsRoot == false)
 					{
@@ -447,7 +447,7 @@ namespace Lormezo.Core
 									// First check for duplicates
 
 									bool duplicateExists = false;
-									foreach (INode<TermEntry> root in tree2.Root.AllChildren.Nodes)
+									foreach (INode<TermEntry> root in outline.Root.AllChildren.Nodes)
 									{
 										if (root.Data.Id == termId)
 										{
@@ -457,13 +457,13 @@ namespace Lormezo.Core
 									}
 									if (!duplicateExists)
 									{
-										tree2.Root.AddChild(copy);
+										outline.Root.AddChild(copy);
 									}
 								}
 								else
 								{
 									// Move Node to new parent
-									foreach (INode<TermEntry> np in tree2.Root.AllChildren.Nodes)
+									foreach (INode<TermEntry> np in outline.Root.AllChildren.Nodes)
 									{
 										if (np.Data.Id == newParentId)
 										{
@@ -539,7 +539,7 @@ namespace Lormezo.Core
 			do 
 			{
 				removed = false;
-				foreach (INode<TermEntry> node in tree2.Root.AllChildren.Nodes)
+				foreach (INode<TermEntry> node in outline.Root.AllChildren.Nodes)
 				{
 					if (node.Data.Id == termId)
 					{
@@ -581,7 +581,7 @@ namespace Lormezo.Core
 			do 
 			{
 				added = false;
-				foreach (INode<TermEntry> node in tree2.Root.AllChildren.Nodes)
+				foreach (INode<TermEntry> node in outline.Root.AllChildren.Nodes)
 				{
 					if (node.Data.Id == newParentId)
 					{
@@ -649,7 +649,7 @@ namespace Lormezo.Core
 			do 
 			{
 				removed = false;
-				foreach (INode<TermEntry> node in tree2.Root.AllChildren.Nodes)
+				foreach (INode<TermEntry> node in outline.Root.AllChildren.Nodes)
 				{
 					if (node.Data.Id == termId)
 					{
@@ -843,17 +843,17 @@ namespace Lormezo.Core
 		{
 			get
 			{
-				return tree2;
+				return outline;
 			}
 		}
 
 		public void InitOutline()
 		{
-			if (tree2 == null)
+			if (outline == null)
 			{
-				tree2 = NodeTree<TermEntry>.NewTree();
+				outline = NodeTree<TermEntry>.NewTree();
 			}
-			tree2.Clear();
+			outline.Clear();
 		}
 
 		public void GenerateOutline()
@@ -866,7 +866,7 @@ namespace Lormezo.Core
 			foreach (TermEntry pid in termsWithoutParents)
 			{
 				term = GetTermArticleById(pid.Id);
-				node = tree2.Root.AddChild(new TermEntry(term.Id, term.Title, term.MarkColorString, term.ModifyDate));
+				node = outline.Root.AddChild(new TermEntry(term.Id, term.Title, term.MarkColorString, term.ModifyDate));
 				AddChildrenToNodeForTerm(node, term);
 			}
 		}
@@ -1193,7 +1193,7 @@ namespace Lormezo.Core
 			TermEntry termEntry = new TermEntry(term.Id, term.Title, Color.Empty.ToKnownColor().ToString(), DateTime.Now);
 
 			// Add to Tree
-			tree2.Root.AddChild(termEntry);
+			outline.Root.AddChild(termEntry);
 			if (parentId != null)
 			{
 				MoveTermToChild(term.Id, null, parentId);
@@ -1353,9 +1353,9 @@ namespace Lormezo.Core
 
 		public void SaveOutline(string filename)
 		{
-			if (tree2 != null)
+			if (outline != null)
 			{
-				lock (tree2)
+				lock (outline)
 				{
 					using (Stream stream = File.Open(filename, FileMode.Create, FileAccess.Write))
 					{
@@ -1364,7 +1364,7 @@ namespace Lormezo.Core
 						// Copy tree to make sure that no
 						// additional elements are added on
 						// serialization
-						ITree<TermEntry> copy = tree2.Copy();
+						ITree<TermEntry> copy = outline.Copy();
 
 						formatter.Serialize(stream, copy);
 					}
@@ -1415,7 +1415,7 @@ namespace Lormezo.Core
 			using (Stream stream = File.Open(filename, FileMode.Open, FileAccess.Read))
 			{
 				IFormatter formatter = new BinaryFormatter();
-				tree2 = (ITree<TermEntry>) formatter.Deserialize(stream);
+				outline = (ITree<TermEntry>) formatter.Deserialize(stream);
 			}
 			DateTime end = DateTime.Now;
 			TimeSpan diff = end.Subtract(start);
@@ -1423,10 +1423,10 @@ namespace Lormezo.Core
 
 		private void ConvertTreeToGeneric(ITree tree)
 		{
-			tree2 = NodeTree<TermEntry>.NewTree();
+			outline = NodeTree<TermEntry>.NewTree();
 			foreach (INode node in tree.Nodes)
 			{
-				ConvertNodeToGeneric(node, tree2.Root);
+				ConvertNodeToGeneric(node, outline.Root);
 			}
 
 			SaveOutline(Path.Combine(baseDirectory, "outline.lcf"));
