@@ -190,8 +190,8 @@ namespace Lormezo.Core
 
 							if (termLinkIds.Contains(termId))
 							{
-								string patten = @"(<a[^>]*href\s*=\s*[\""\']?" + Constants.TERM_PROTOCOL + termId + @"[\""\']?[^>]*>(?<link>[^<]+|.*?)?<\/a>)";
-								Regex rgx = new Regex(patten, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.Singleline);
+								string pattern = @"(<a[^>]*href\s*=\s*[\""\']?" + Constants.TERM_PROTOCOL + termId + @"[\""\']?[^>]*>(?<link>[^<]+|.*?)?<\/a>)";
+								Regex rgx = new Regex(pattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.Singleline);
 
 								html = rgx.Replace(html, "${link}");
 
@@ -282,10 +282,10 @@ namespace Lormezo.Core
 			}
 
 			// Delete description file
-			string ltmFile = Path.Combine(baseDirectory, string.Format("{0}.lml", termId));
-			if (File.Exists(ltmFile))
+			string articleFile = Path.Combine(baseDirectory, string.Format("{0}.lml", termId));
+			if (File.Exists(articleFile))
 			{
-				File.Delete(ltmFile);
+				File.Delete(articleFile);
 			}
 			
 			// Delete html
@@ -863,9 +863,9 @@ namespace Lormezo.Core
 			List<TermEntry> termsWithoutParents = getTermsWithoutParents();
 			TermArticle term;
 			INode<TermEntry> node;
-			foreach (TermEntry pid in termsWithoutParents)
+			foreach (TermEntry rootEntry in termsWithoutParents)
 			{
-				term = GetTermArticleById(pid.Id);
+				term = GetTermArticleById(rootEntry.Id);
 				node = outline.Root.AddChild(new TermEntry(term.Id, term.Title, term.MarkColorString, term.ModifyDate));
 				AddChildrenToNodeForTerm(node, term);
 			}
@@ -900,14 +900,14 @@ namespace Lormezo.Core
 			if (domain.Terms != null)
 			{
 				TermArticle article;
-				foreach (TermEntry tid in domain.Terms)
+				foreach (TermEntry entry in domain.Terms)
 				{
-					article = GetTermArticleById(tid.Id);
+					article = GetTermArticleById(entry.Id);
 					if (article != null)
 					{
 						if (article.Parents == null || article.Parents.Count == 0)
 						{
-							termsWithoutParents.Add(tid);
+							termsWithoutParents.Add(entry);
 						}
 					}
 				}
