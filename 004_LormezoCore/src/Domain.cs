@@ -142,8 +142,8 @@ namespace Lormezo.Core
 					{
 						foreach (string att in t.Attachments)
 						{
-							TermFileEntry tatt=new TermFileEntry(entry.Id as string,entry.Title,att);
-							attList.Add(tatt);
+							TermFileEntry fileEntry=new TermFileEntry(entry.Id as string,entry.Title,att);
+							attList.Add(fileEntry);
 						}
 					}
 				}
@@ -551,14 +551,14 @@ namespace Lormezo.Core
 		public string GenerateTermId()
 		{
 			string size=this.TermList.Count.ToString();
-			string tid1="";
+			string randomPart="";
 			int c;
 			for (c=0;c<8-size.Length;c++)
 			{
-				char c1=(char)rnd.Next(97,122);
-				tid1+=c1.ToString();
+				char letter=(char)rnd.Next(97,122);
+				randomPart+=letter.ToString();
 			}
-			string tid=this.Id+tid1+size;
+			string tid=this.Id+randomPart+size;
 			return tid;
 		}
 		#endregion
@@ -644,11 +644,11 @@ namespace Lormezo.Core
 			}
 			if (ds.Tables.Count==0)
 			{
-				string s1=Assembly.GetExecutingAssembly().Location;
-				string s2=Path.GetDirectoryName(s1);
-				string s3=Path.Combine(s2,"sources_schema.xml");
+				string assemblyPath=Assembly.GetExecutingAssembly().Location;
+				string assemblyDir=Path.GetDirectoryName(assemblyPath);
+				string schemaPath=Path.Combine(assemblyDir,"sources_schema.xml");
 
-				ds.ReadXmlSchema(s3);
+				ds.ReadXmlSchema(schemaPath);
 			}
 			// add publisher column
 			if (ds.Tables[0].Columns.Contains("publisher")==false)
