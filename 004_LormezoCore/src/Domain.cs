@@ -91,7 +91,7 @@ namespace Lormezo.Core
 				Term term;
 				foreach (TermEntry entry in TermList)
 				{
-					term=this.GetTermById(entry.Id as string);
+					term=this.GetTermById(entry.Id);
 					if (term!=null)
 					{
 						if ((term.Parents==null)||(term.Parents.Count==0)) tList.Add(term.Title);
@@ -114,7 +114,7 @@ namespace Lormezo.Core
 				Term term;
 				foreach (TermEntry entry in TermList)
 				{
-					term=this.GetTermById(entry.Id as string);
+					term=this.GetTermById(entry.Id);
 					if (term!=null)
 					{
 						if ((term.Parents!=null)&&(term.Parents.Count>0)&&(term.Parents.Contains(parentId))) tList.Add(term.Title);
@@ -137,12 +137,12 @@ namespace Lormezo.Core
 				// für alle Begriffe
 				foreach(TermEntry entry in TermList)
 				{
-					Term t=this.GetTermById(entry.Id as string);
+					Term t=this.GetTermById(entry.Id);
 					if ((t!=null)&&(t.Attachments!=null)&&(t.Attachments.Count>0))
 					{
 						foreach (string att in t.Attachments)
 						{
-							TermFileEntry fileEntry=new TermFileEntry(entry.Id as string,entry.Title,att);
+							TermFileEntry fileEntry=new TermFileEntry(entry.Id,entry.Title,att);
 							attList.Add(fileEntry);
 						}
 					}
@@ -501,7 +501,7 @@ namespace Lormezo.Core
 		{
 			foreach (TermEntry term in this.TermList)
 			{
-				if (term.Title==name) return term.Id as string;
+				if (term.Title==name) return term.Id;
 			}
 			return null;
 		}
@@ -515,7 +515,7 @@ namespace Lormezo.Core
 		{
 			foreach (TermEntry term in this.TermList)
 			{
-				if (term.Id.ToUpper()==termId.ToUpper()) return term.Title as string;
+				if (term.Id.ToUpper()==termId.ToUpper()) return term.Title;
 			}
 			return null;
 		}
