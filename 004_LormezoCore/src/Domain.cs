@@ -558,8 +558,7 @@ namespace Lormezo.Core
 				char letter=(char)rnd.Next(97,122);
 				randomPart+=letter.ToString();
 			}
-			string tid=this.Id+randomPart+size;
-			return tid;
+			return this.Id+randomPart+size;
 		}
 		#endregion
 
