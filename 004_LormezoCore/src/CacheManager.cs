@@ -21,8 +21,7 @@ namespace Lormezo.Core
 		public object Get ( string key )
 		{
 			// HttpRuntime.Cache is process-wide; missing or expired keys return null.
-			object o = HttpRuntime.Cache [key];
-			return o;
+			return HttpRuntime.Cache [key];
 		}
 
 		public void Add ( string key, object o, string filename )
