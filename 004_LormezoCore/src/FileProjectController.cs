@@ -2809,9 +2809,9 @@ namespace Lormezo.Core
       {
         EnsureFilesDirectoryExists();
       
-        var targetFulllName = Path.Combine(FilesDirectory, targetFilename);
+        var targetFullName = Path.Combine(FilesDirectory, targetFilename);
       
-        System.IO.File.Copy(sourcePath, targetFulllName, true);
+        System.IO.File.Copy(sourcePath, targetFullName, true);
       }
       catch (Exception ex)
       {
