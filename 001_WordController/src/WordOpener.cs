@@ -27,17 +27,17 @@ namespace WordController
             int picH;
             string picRef;
             int picW;
-            object IS;
+            object inlineShape;
             Exception exc;
-            object IS2;
+            object relativeInlineShape;
             Exception exc2;
 
             var oWA = RuntimeHelpers.GetObjectValue(Interaction.CreateObject("Word.Application", ""));
             try
             {
             NewLateBinding.LateSet(RuntimeHelpers.GetObjectValue(oWA), null, "Visible", new object[] {false}, null, null);
-            var oDoc = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(oWA), null, "Documents", new object[0], null, null, null));
-            doc = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(oDoc), null, "Open", new object[] {filename}, null, null, null));
+            var documents = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(oWA), null, "Documents", new object[0], null, null, null));
+            doc = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(documents), null, "Open", new object[] {filename}, null, null, null));
             // Format 0 is the Word document format; after SaveAs, doc refers to targetfile, so the
             // folder below is the target's.
             NewLateBinding.LateCall(RuntimeHelpers.GetObjectValue(doc), null, "SaveAs", new object[] {targetfile, 0}, null, null, null, true);
@@ -45,13 +45,13 @@ namespace WordController
             // Keeps the trailing backslash, e.g. C:\out\a.doc gives C:\out\, so a relative link
             // can be appended directly.
             appDir = Strings.Left(appDir, Strings.InStrRev(appDir, @"\", -1, CompareMethod.Binary));
-            var enttt = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(doc), null, "Fields", new object[0], null, null, null));
+            var fields = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(doc), null, "Fields", new object[0], null, null, null));
 
             IEnumerator en = null;
 
             try
             {
-                en = ((IEnumerable)RuntimeHelpers.GetObjectValue(enttt)).GetEnumerator();
+                en = ((IEnumerable)RuntimeHelpers.GetObjectValue(fields)).GetEnumerator();
 
                 while (en.MoveNext())
                 {
@@ -77,12 +77,12 @@ namespace WordController
                         {
                             try
                             {
-                                IS = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(oWA), null, "Selection", new object[0], null, null, null)), null, "InlineShapes", new object[0], null, null, null));
+                                inlineShape = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(oWA), null, "Selection", new object[0], null, null, null)), null, "InlineShapes", new object[0], null, null, null));
                                 // Named arguments: LinkToFile false with SaveWithDocument true
                                 // stores the image in the file instead of keeping a link.
-                                IS = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(IS), null, "AddPicture", new object[] {picRef, false, true}, new string[] {"filename", "LinkToFile", "SaveWithDocument"}, null, null));
-                                NewLateBinding.LateSet(RuntimeHelpers.GetObjectValue(IS), null, "Width", new object[] {picW}, null, null);
-                                NewLateBinding.LateSet(RuntimeHelpers.GetObjectValue(IS), null, "Height", new object[] {picH}, null, null);
+                                inlineShape = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(inlineShape), null, "AddPicture", new object[] {picRef, false, true}, new string[] {"filename", "LinkToFile", "SaveWithDocument"}, null, null));
+                                NewLateBinding.LateSet(RuntimeHelpers.GetObjectValue(inlineShape), null, "Width", new object[] {picW}, null, null);
+                                NewLateBinding.LateSet(RuntimeHelpers.GetObjectValue(inlineShape), null, "Height", new object[] {picH}, null, null);
                                 // Success skips the relative-path fallback, so no picture is added
                                 // twice.
                                 continue;
@@ -108,10 +108,10 @@ namespace WordController
                         {
                             try
                             {
-                                IS2 = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(oWA), null, "Selection", new object[0], null, null, null)), null, "InlineShapes", new object[0], null, null, null));
-                                IS2 = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(IS2), null, "AddPicture", new object[] {picRef, false, true}, new string[] {"filename", "LinkToFile", "SaveWithDocument"}, null, null));
-                                NewLateBinding.LateSet(RuntimeHelpers.GetObjectValue(IS2), null, "Width", new object[] {picW}, null, null);
-                                NewLateBinding.LateSet(RuntimeHelpers.GetObjectValue(IS2), null, "Height", new object[] {picH}, null, null);
+                                relativeInlineShape = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(oWA), null, "Selection", new object[0], null, null, null)), null, "InlineShapes", new object[0], null, null, null));
+                                relativeInlineShape = RuntimeHelpers.GetObjectValue(NewLateBinding.LateGet(RuntimeHelpers.GetObjectValue(relativeInlineShape), null, "AddPicture", new object[] {picRef, false, true}, new string[] {"filename", "LinkToFile", "SaveWithDocument"}, null, null));
+                                NewLateBinding.LateSet(RuntimeHelpers.GetObjectValue(relativeInlineShape), null, "Width", new object[] {picW}, null, null);
+                                NewLateBinding.LateSet(RuntimeHelpers.GetObjectValue(relativeInlineShape), null, "Height", new object[] {picH}, null, null);
                             }
                             catch (Exception exc2x)
                             {
