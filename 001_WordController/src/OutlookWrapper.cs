@@ -42,7 +42,7 @@ namespace WordController
         {
             bool functionReturnValue;
             RegistryKey oMS = Registry.ClassesRoot;
-            RegistryKey oAp = (RegistryKey)oMS.OpenSubKey("Outlook.Application");
+            RegistryKey oAp = oMS.OpenSubKey("Outlook.Application");
             if ((oAp == null))
             {
                 functionReturnValue = false;

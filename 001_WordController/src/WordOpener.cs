@@ -163,7 +163,7 @@ namespace WordController
             try
             {
                 RegistryKey oMS = Registry.ClassesRoot;
-                RegistryKey oWd = (RegistryKey)oMS.OpenSubKey("Word.Application");
+                RegistryKey oWd = oMS.OpenSubKey("Word.Application");
                 if ((oWd == null))
                 {
                     functionReturnValue = false;
