@@ -28,9 +28,7 @@ namespace WordController
             string picRef;
             int picW;
             object inlineShape;
-            Exception exc;
             object relativeInlineShape;
-            Exception exc2;
 
             var oWA = RuntimeHelpers.GetObjectValue(Interaction.CreateObject("Word.Application", ""));
             try
@@ -92,7 +90,6 @@ namespace WordController
                                 // Failures are swallowed on purpose, so the document is still
                                 // saved and Word is quit even when a picture can't be embedded.
                                 ProjectData.SetProjectError(exc1);
-                                exc = exc1;
                                 ProjectData.ClearProjectError();
                             }
                         }
@@ -116,7 +113,6 @@ namespace WordController
                             catch (Exception exc2x)
                             {
                                 ProjectData.SetProjectError(exc2x);
-                                exc2 = exc2x;
                                 ProjectData.ClearProjectError();
                             }
                         }
@@ -178,7 +174,6 @@ namespace WordController
             catch (Exception exc)
             {
                 ProjectData.SetProjectError(exc);
-                Exception ex = exc;
                 functionReturnValue = false;
                 ProjectData.ClearProjectError();
             }
