@@ -104,9 +104,9 @@ namespace Lormezo.Utilities
 							string loc = imageUrl;
 							string url = string.Format("{0}/{1}", baseUrl, loc);
 							string fileName = Path.GetFileName(loc); ;
-							string romdir = Path.GetDirectoryName(loc);
+							string relativeDir = Path.GetDirectoryName(loc);
 
-							string dir = Path.Combine(path, romdir);
+							string dir = Path.Combine(path, relativeDir);
 							string local = Path.Combine(dir, fileName);
 							// Stops sources containing ".." from writing outside the content
 							// folder.
