@@ -101,10 +101,9 @@ namespace Lormezo.Utilities
 					{
 						try
 						{
-							string loc = imageUrl;
-							string url = string.Format("{0}/{1}", baseUrl, loc);
-							string fileName = Path.GetFileName(loc); ;
-							string relativeDir = Path.GetDirectoryName(loc);
+							string url = string.Format("{0}/{1}", baseUrl, imageUrl);
+							string fileName = Path.GetFileName(imageUrl); ;
+							string relativeDir = Path.GetDirectoryName(imageUrl);
 
 							string dir = Path.Combine(path, relativeDir);
 							string local = Path.Combine(dir, fileName);
@@ -112,7 +111,7 @@ namespace Lormezo.Utilities
 							// folder.
 							if (!IsWithinFolder(path, local))
 							{
-								__log.Warn("Skipping image outside content folder: " + loc);
+								__log.Warn("Skipping image outside content folder: " + imageUrl);
 								return;
 							}
 
