@@ -49,7 +49,7 @@ namespace Lormezo.Utilities.Search
 			SearchItem b = (SearchItem) y;
 			// Sorts by Matches in descending order: an item with 7 matches comes before one with
 			// 3, since 3 - 7 is negative. Both arguments must be SearchItem, or the cast throws.
-			return (int) (b.Matches - a.Matches);
+			return b.Matches - a.Matches;
 		}
 	}
 }
