@@ -658,8 +658,8 @@ namespace Lormezo
             }
 
             WikipediaSearchDelegate searchDone = new WikipediaSearchDelegate(WikipediaSearchDone);
-            WikipediaSearch serziok = new WikipediaSearch(this, serverName, searchTerm, searchDone);
-            Thread t = new Thread(new ThreadStart(serziok.StartSearch));
+            WikipediaSearch wikipediaSearch = new WikipediaSearch(this, serverName, searchTerm, searchDone);
+            Thread t = new Thread(new ThreadStart(wikipediaSearch.StartSearch));
             // The worker thread copies the UI cultures so that formatting matches the UI. It runs
             // as a background thread, so it never keeps the process alive.
             t.CurrentCulture = Thread.CurrentThread.CurrentCulture;

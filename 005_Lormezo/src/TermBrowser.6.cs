@@ -142,10 +142,10 @@ namespace Lormezo
                                 if (!isAnchor && !exists && IsWordInstalled && Settings.Default.UseWordSpellChecker && !SpellChecker.GetInstance().CheckWordSpelling(any))
                                 {
                                     int index = 0;
-                                    ArrayList spr = SpellChecker.GetInstance().Suggest(any);
-                                    if (spr.Count > 0)
+                                    ArrayList suggestions = SpellChecker.GetInstance().Suggest(any);
+                                    if (suggestions.Count > 0)
                                     {
-                                        foreach (string s in spr)
+                                        foreach (string s in suggestions)
                                         {
                                             MenuButtonItem mbi = new MenuButtonItem(s);
                                             mbi.Tag = SPELLCHECK_TAG;
@@ -161,14 +161,14 @@ namespace Lormezo
                                         browserContextMenu.Items.Insert(index++, mbi);
                                     }
 
-                                    bool gbs = false;
-                                    while (!gbs)
+                                    bool separatorSet = false;
+                                    while (!separatorSet)
                                     {
-                                        MenuButtonItem mitmp = browserContextMenu.Items[index++];
-                                        if (mitmp.Visible)
+                                        MenuButtonItem menuItem = browserContextMenu.Items[index++];
+                                        if (menuItem.Visible)
                                         {
-                                            mitmp.BeginGroup = true;
-                                            gbs = true;
+                                            menuItem.BeginGroup = true;
+                                            separatorSet = true;
                                         }
                                     }
                                 }
