@@ -661,7 +661,7 @@ namespace Lormezo
             return text;
         }
 
-        private bool IsExtrnalLinkAnchor(IElement element)
+        private bool IsExternalLinkAnchor(IElement element)
         {
             if (element == null || !(element is AnchorElement))
             {

@@ -45,7 +45,7 @@ namespace Lormezo
 
             if (_isEditMode)
             {
-                if (isAnchor && this.IsExtrnalLinkAnchor(anchor))
+                if (isAnchor && this.IsExternalLinkAnchor(anchor))
                 {
                     this.linkContextMenuBarItem.Show(this, new Point(p.X, p.Y));
                     isExtLink = true;
@@ -187,7 +187,7 @@ namespace Lormezo
                     if (isAnchor)
                     {
                         AnchorElement ae = anchor as AnchorElement;
-                        bool isExternalLink = IsExtrnalLinkAnchor(ae);
+                        bool isExternalLink = IsExternalLinkAnchor(ae);
                         if (!isExternalLink)
                         {
                             this.openMenuItem.Text = string.Format(TermBrowserStrings.OpenTerm, ae.InnerText);
