@@ -999,8 +999,7 @@ namespace Lormezo
             var galnorenEx = new Regex(@"<H1>(?<title>.+)</H1>", RegexOptions.Compiled);
             if (galnorenEx.Match(sContent).Success)
             {
-                string title = galnorenEx.Match(sContent).Result("${title}");
-                return title;
+                return galnorenEx.Match(sContent).Result("${title}");
             }
             return null;
         }

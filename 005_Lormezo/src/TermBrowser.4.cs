@@ -90,8 +90,7 @@ namespace Lormezo
 				Directory.CreateDirectory(attachmentPath);
 			}
 			
-			string stFilename = fname;
-			string dest = Path.Combine(attachmentPath, stFilename);
+			string dest = Path.Combine(attachmentPath, fname);
 
 			// Get attachment lists.
 			ArrayList attachments = (ArrayList)currentArticle.Attachments;
@@ -101,7 +100,7 @@ namespace Lormezo
 			}
 
 			// Is there already an attachment with this filename?
-			if (attachments.Contains(stFilename))
+			if (attachments.Contains(fname))
 			{
 				MessageBox.Show("Eine Datei mit diesem Namen exisitiert bereits.", "Anhang einfügen", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return null;
@@ -110,18 +109,18 @@ namespace Lormezo
 			// Copy file to attachment directory.
 			File.Copy(filename, dest, true);
 
-			attachments.Add(stFilename);
+			attachments.Add(fname);
 
 			// Store new attachment list.
 			currentArticle.Attachments = attachments;
 			
-			_addedFiles.Add(stFilename);
+			_addedFiles.Add(fname);
 			
 			// Update.
 			if (autoRefresh)
 				this.RefreshAttachments();
 
-			return stFilename;
+			return fname;
 		}
 
 		private string GetCurrentAttachmentPath()
