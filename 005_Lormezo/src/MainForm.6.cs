@@ -972,8 +972,6 @@ namespace Lormezo
 		{
 			updateMenuItem.Enabled = Network.IsConnectedToInternet();
 
-			TermBrowser co = GetCurrentBrowser();
-
 			spellCheckmenuItem.Visible = false;
 
 			// The order entry is shown whenever there is no license, the license is invalid, or it

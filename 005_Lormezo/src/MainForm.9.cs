@@ -471,12 +471,7 @@ namespace Lormezo {
 				tb.NavigateDomain(true);
 			}
 			else {
-				/* Bug 1893921: only open term on click - not on arrow keydown. */
-				bool isdown = true;
 				OpenTerm(oNode.Data.Id);
-				if (!isdown) {
-					return;
-				}
 
 				if (e.Node.Nodes != null && e.Node.Nodes.Count > 0) {
 					e.Node.Expand();
