@@ -177,14 +177,14 @@ public partial class MainForm : Form, IPluginHost
 
         // Toolbars are split by Tag: untagged ones are general, tagged ones are edit toolbars that
         // are toggled with edit mode. The menu bar is excluded from both lists.
-        foreach (Control controll in topSandBarDock.Controls)
+        foreach (Control control in topSandBarDock.Controls)
         {
-            if (controll is ToolBar && !(controll is MenuBar))
+            if (control is ToolBar && !(control is MenuBar))
             {
-                if (controll.Tag == null)
-                    toolbarItems.Add(controll as ToolBar);
+                if (control.Tag == null)
+                    toolbarItems.Add(control as ToolBar);
                 else
-                    editToolbarItems.Add(controll as ToolBar);
+                    editToolbarItems.Add(control as ToolBar);
             }
         }
 
@@ -732,13 +732,13 @@ public partial class MainForm : Form, IPluginHost
 
     private string GetLockFilename(string domainFilename)
     {
-        string filenameWihtoutExt = Path.GetFileNameWithoutExtension(domainFilename);
+        string filenameWithoutExt = Path.GetFileNameWithoutExtension(domainFilename);
         string directory = Path.GetDirectoryName(domainFilename);
 
         // The lock file sits next to the collection, named "~" plus the base name plus ".lock".
         // For example, C:\docs\atlas.lex gives C:\docs\~atlas.lock. Two collections that differ
         // only in extension in the same folder therefore share one lock file.
-        string lockFilename = String.Format("~{0}.lock", filenameWihtoutExt);
+        string lockFilename = String.Format("~{0}.lock", filenameWithoutExt);
         string lockPath = Path.Combine(directory, lockFilename);
         return lockPath;
     }

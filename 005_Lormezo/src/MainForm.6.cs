@@ -1002,11 +1002,11 @@ namespace Lormezo
 
 			if (domainController != null)
 			{
-				TermBrowser co = GetCurrentBrowser();
-				if (co != null)
+				TermBrowser browser = GetCurrentBrowser();
+				if (browser != null)
 				{
 					delTermMenuButtonItem.Enabled =
-						(co.CurrentArticle != null && co.CurrentArticle.Type == Core.ArticleType.Term
+						(browser.CurrentArticle != null && browser.CurrentArticle.Type == Core.ArticleType.Term
 						&& !domainReadOnly);
 				}
 				editDomainMenuItem.Text = string.Format(MainFormStrings.domainProperties, domainController.Domain.Title);

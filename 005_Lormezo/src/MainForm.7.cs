@@ -459,17 +459,17 @@ namespace Lormezo
                 int idx = 1;
                 foreach (RecentDomain recentDomain in recentFiles)
                 {
-                    MenuButtonItem recentDomainMenuButtomItem = new MenuButtonItem();
+                    MenuButtonItem recentDomainMenuButtonItem = new MenuButtonItem();
 
                     string filename = Helper.CompactString(recentDomain.Filename, 200, fileMenuItem.Font, TextFormatFlags.PathEllipsis);
-                    recentDomainMenuButtomItem.Text = string.Format("{0} ({1})", recentDomain.Title, filename);
-                    recentDomainMenuButtomItem.ToolTipText = recentDomain.Filename;
-                    recentDomainMenuButtomItem.Tag = recentDomain;
-                    recentDomainMenuButtomItem.Activate += new EventHandler(recentDomainItem_Activate);
+                    recentDomainMenuButtonItem.Text = string.Format("{0} ({1})", recentDomain.Title, filename);
+                    recentDomainMenuButtonItem.ToolTipText = recentDomain.Filename;
+                    recentDomainMenuButtonItem.Tag = recentDomain;
+                    recentDomainMenuButtonItem.Activate += new EventHandler(recentDomainItem_Activate);
                     // Only the first entry starts a group, which separates the recent list from
                     // the items above it.
-                    recentDomainMenuButtomItem.BeginGroup = idx == 1;
-                    this.fileMenuItem.Items.Insert(recentFileIndex++, recentDomainMenuButtomItem);
+                    recentDomainMenuButtonItem.BeginGroup = idx == 1;
+                    this.fileMenuItem.Items.Insert(recentFileIndex++, recentDomainMenuButtonItem);
 
                     if (updateQuickAccess)
                     {
@@ -514,14 +514,14 @@ namespace Lormezo
 
         private void RecendDomainToolStrip_Click(object sender, EventArgs e)
         {
-            RecentDomain reentDomain = (RecentDomain)((ToolStripMenuItem)sender).Tag;
-            OpenRecentDomain(reentDomain);
+            RecentDomain recentDomain = (RecentDomain)((ToolStripMenuItem)sender).Tag;
+            OpenRecentDomain(recentDomain);
         }
 
         private void recentDomainItem_Activate(object sender, EventArgs e)
         {
-            MenuButtonItem recentDomainMenuButtomItem = (MenuButtonItem)sender;
-            RecentDomain recentDomain = recentDomainMenuButtomItem.Tag as RecentDomain;
+            MenuButtonItem recentDomainMenuButtonItem = (MenuButtonItem)sender;
+            RecentDomain recentDomain = recentDomainMenuButtonItem.Tag as RecentDomain;
             OpenRecentDomain(recentDomain);
         }
 
@@ -654,7 +654,7 @@ namespace Lormezo
 
             if (e.ChildrenChanged)
             {
-                ArrayList removedChildern = new ArrayList(e.ChildrenBefore);
+                ArrayList removedChildren = new ArrayList(e.ChildrenBefore);
                 // A null Children list counts as no children, so every former child is treated as
                 // removed and none as new.
                 if (e.Term.Children != null)
@@ -663,11 +663,11 @@ namespace Lormezo
                     {
                         if (e.ChildrenBefore.Contains(idChildCurrent))
                         {
-                            removedChildern.Remove(idChildCurrent);
+                            removedChildren.Remove(idChildCurrent);
                         }
                     }
                 }
-                foreach (string removedChildId in removedChildern)
+                foreach (string removedChildId in removedChildren)
                 {
                     this.domainController.MoveTermToParent(removedChildId, e.Term.Id, null);
                 }
