@@ -118,7 +118,7 @@ namespace Lormezo
                 {
                     MenuButtonItem item = new MenuButtonItem(toolBar.Text);
                     item.Checked = topSandBarDock.Controls.Contains(toolBar);
-                    item.Activate += new EventHandler(toobarContextMenu_Item_Activate);
+                    item.Activate += new EventHandler(toolbarContextMenu_Item_Activate);
                     item.Tag = toolBar;
                     toolbarContextMenuBarItem.Items.Add(item);
                 }
@@ -129,7 +129,7 @@ namespace Lormezo
                 {
                     MenuButtonItem item = new MenuButtonItem(toolBar.Text);
                     item.Checked = topSandBarDock.Controls.Contains(toolBar);
-                    item.Activate += new EventHandler(toobarContextMenu_Item_Activate);
+                    item.Activate += new EventHandler(toolbarContextMenu_Item_Activate);
                     item.Tag = toolBar;
                     toolbarContextMenuBarItem.Items.Add(item);
                 }
@@ -140,7 +140,7 @@ namespace Lormezo
         /// Toggles docking of the toolbar stored in the item's Tag. Layout is suspended so that
         /// removing or adding the bar causes one relayout instead of several.
         /// </summary>
-        private void toobarContextMenu_Item_Activate(object sender, System.EventArgs e)
+        private void toolbarContextMenu_Item_Activate(object sender, System.EventArgs e)
         {
             ToolBar toolBar = (sender as MenuButtonItem).Tag as ToolBar;
             topSandBarDock.SuspendLayout();

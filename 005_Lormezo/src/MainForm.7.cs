@@ -475,7 +475,7 @@ namespace Lormezo
                     {
                         ToolStripMenuItem tsmi = new ToolStripMenuItem(recentDomain.Title);
                         tsmi.Tag = recentDomain;
-                        tsmi.Click += new EventHandler(RecendDomainToolStrip_Click);
+                        tsmi.Click += new EventHandler(RecentDomainToolStrip_Click);
                         tsmi.ToolTipText = recentDomain.Filename;
 
                         if (recentDomain.PreviewImage != null && File.Exists(recentDomain.PreviewImage))
@@ -512,7 +512,7 @@ namespace Lormezo
             }
         }
 
-        private void RecendDomainToolStrip_Click(object sender, EventArgs e)
+        private void RecentDomainToolStrip_Click(object sender, EventArgs e)
         {
             RecentDomain recentDomain = (RecentDomain)((ToolStripMenuItem)sender).Tag;
             OpenRecentDomain(recentDomain);
