@@ -53,10 +53,10 @@ namespace Lormezo
 
             // Centres the pin horizontally: in a 16-pixel cell a 10-pixel icon starts 8 - 5 = 3
             // pixels from the left. Integer division drops half pixels.
-            float x = (float)(bounds.Left + bounds.Width / 2 - icon.Width / 2);
+            float x = bounds.Left + bounds.Width / 2 - icon.Width / 2;
             // The icon is drawn at its natural size from the top edge without vertical centring or
             // clipping.
-            float y = (float)bounds.Top;
+            float y = bounds.Top;
             context.Graphics.DrawImage(icon, x, y, icon.Width, icon.Height);
         }
 

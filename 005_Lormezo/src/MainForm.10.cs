@@ -111,7 +111,7 @@ namespace Lormezo
         private void toolbarContextMenuBarItem_BeforePopup(object sender, MenuPopupEventArgs e)
         {
             toolbarContextMenuBarItem.Items.Clear();
-            TermBrowser termBrowser = GetCurrentBrowser() as TermBrowser;
+            TermBrowser termBrowser = GetCurrentBrowser();
             if (termBrowser != null && termBrowser.EditMode == true)
             {
                 foreach (ToolBar toolBar in editToolbarItems)
