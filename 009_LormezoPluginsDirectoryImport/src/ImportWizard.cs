@@ -285,7 +285,7 @@ namespace Lormezo.Plugins.DirectoryImport {
         Node node = e.Cell.Parent;
         // Checking or unchecking a node applies to its whole subtree. Checking also checks every
         // ancestor, but unchecking never unchecks parents.
-        ToogleCheck(node.Nodes, node.Checked);
+        ToggleCheck(node.Nodes, node.Checked);
         if(node.Checked) {
           // make parents checked as well
           for(Node n = node.Parent; n != null; n = n.Parent) {
@@ -298,13 +298,13 @@ namespace Lormezo.Plugins.DirectoryImport {
       }
     }
 
-    private void ToogleCheck(NodeCollection collection, bool value) {
+    private void ToggleCheck(NodeCollection collection, bool value) {
       if(collection == null || collection.Count == 0) {
         return;
       }
       foreach(Node node in collection) {
         node.Checked = value;
-        ToogleCheck(node.Nodes, value);
+        ToggleCheck(node.Nodes, value);
       }
     }
 
