@@ -115,7 +115,7 @@ namespace Lormezo.Plugins.ProjectImport
                 // Pass 1 creates every article first so that pass 2 can translate old parent and
                 // child ids into new ones.
                 IEnumerable<String> articlesToImport = ImportArticleIds;
-                List<String> imortedReferenceIds = new List<String>();
+                List<String> importedReferenceIds = new List<String>();
 
                 // the new articles, with old id as key
 
@@ -241,7 +241,7 @@ namespace Lormezo.Plugins.ProjectImport
                             {
                                 // A reference shared by several articles is added only once per
                                 // import.
-                                if ( !imortedReferenceIds.Contains( referenceId ) )
+                                if ( !importedReferenceIds.Contains( referenceId ) )
                                 {
                                     Reference reference = SourceProjectController.ReferenceController.GetReferenceById( referenceId );
 
@@ -254,7 +254,7 @@ namespace Lormezo.Plugins.ProjectImport
 
                                         ImportTagsFromContainer( reference );
 
-                                        imortedReferenceIds.Add( reference.Id );
+                                        importedReferenceIds.Add( reference.Id );
                                     }
                                 }
                             }
