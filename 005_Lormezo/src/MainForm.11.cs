@@ -184,13 +184,13 @@ namespace Lormezo
 			TermBrowser currentBrowser = this.GetCurrentBrowser();
 			if (currentBrowser != null && currentBrowser.CurrentArticle != null)
 			{
-				if ((currentBrowser.CurrentReferencIds != null) && (currentBrowser.CurrentReferencIds.Count > 0))
+				if ((currentBrowser.CurrentReferenceIds != null) && (currentBrowser.CurrentReferenceIds.Count > 0))
 				{
 					// Only the first added reference gets BeginGroup, which draws one separator
 					// between the fixed items and the dynamic list.
 					bool first = true;
 					// loop reference
-					foreach (string referenceId in currentBrowser.CurrentReferencIds)
+					foreach (string referenceId in currentBrowser.CurrentReferenceIds)
 					{
 						Reference reference = ReferenceManager.GetInstance().GetReferenceById(referenceId);
 						// Ids whose reference can no longer be resolved are skipped instead of

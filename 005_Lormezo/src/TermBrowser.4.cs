@@ -525,7 +525,7 @@ namespace Lormezo
 			}
 		}
 
-		public List<string> CurrentReferencIds
+		public List<string> CurrentReferenceIds
 		{
 			get
 			{

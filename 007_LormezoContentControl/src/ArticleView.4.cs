@@ -395,7 +395,7 @@ namespace Lormezo.ContentControl
         }
 
 
-        public List<string> CurrentReferencIds
+        public List<string> CurrentReferenceIds
         {
             get
             {
