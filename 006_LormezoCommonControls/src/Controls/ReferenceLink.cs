@@ -15,33 +15,33 @@ namespace Lormezo.CommonControls.Controls
 		private Reference reference;
 		private IProjectController projectController;
 
-		private EventHandler<ReferenceEventArgs> ev;
+		private EventHandler<ReferenceEventArgs> referenceClicked;
 		public event EventHandler<ReferenceEventArgs> ReferenceClicked
 		{
 			add
 			{
 				// Lock-free add: retries Combine and CompareExchange until no other thread has
 				// swapped the handler list in between.
-				EventHandler<ReferenceEventArgs> eventHandler = this.ev;
+				EventHandler<ReferenceEventArgs> eventHandler = this.referenceClicked;
 				EventHandler<ReferenceEventArgs> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
 					EventHandler<ReferenceEventArgs> value2 = (EventHandler<ReferenceEventArgs>)System.Delegate.Combine(eventHandler2, value);
-					eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler<ReferenceEventArgs>>(ref this.ev, value2, eventHandler2);
+					eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler<ReferenceEventArgs>>(ref this.referenceClicked, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
 			}
 			remove
 			{
 				// Same retry loop as add, but with Remove.
-				EventHandler<ReferenceEventArgs> eventHandler = this.ev;
+				EventHandler<ReferenceEventArgs> eventHandler = this.referenceClicked;
 				EventHandler<ReferenceEventArgs> eventHandler2;
 				do
 				{
 					eventHandler2 = eventHandler;
 					EventHandler<ReferenceEventArgs> value2 = (EventHandler<ReferenceEventArgs>)System.Delegate.Remove(eventHandler2, value);
-					eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler<ReferenceEventArgs>>(ref this.ev, value2, eventHandler2);
+					eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler<ReferenceEventArgs>>(ref this.referenceClicked, value2, eventHandler2);
 				}
 				while (eventHandler != eventHandler2);
 			}
@@ -190,11 +190,11 @@ namespace Lormezo.CommonControls.Controls
 
 		void label1_Click(object sender, EventArgs e)
 		{
-			if (ev != null)
+			if (referenceClicked != null)
 			{
 				// The button only exists when reference is non-null, so reference is set whenever
 				// this runs.
-				ev(this, new ReferenceEventArgs() {ReferenceId = this.reference.Id});
+				referenceClicked(this, new ReferenceEventArgs() {ReferenceId = this.reference.Id});
 			}
 		}
 
