@@ -23,27 +23,27 @@ namespace Lormezo.CommonControls.Controls
 				// Lock-free add: retries Combine and CompareExchange until no other thread has
 				// swapped the handler list in between.
 				EventHandler<ReferenceEventArgs> eventHandler = this.referenceClicked;
-				EventHandler<ReferenceEventArgs> eventHandler2;
+				EventHandler<ReferenceEventArgs> expected;
 				do
 				{
-					eventHandler2 = eventHandler;
-					EventHandler<ReferenceEventArgs> value2 = (EventHandler<ReferenceEventArgs>)System.Delegate.Combine(eventHandler2, value);
-					eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler<ReferenceEventArgs>>(ref this.referenceClicked, value2, eventHandler2);
+					expected = eventHandler;
+					EventHandler<ReferenceEventArgs> updated = (EventHandler<ReferenceEventArgs>)System.Delegate.Combine(expected, value);
+					eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler<ReferenceEventArgs>>(ref this.referenceClicked, updated, expected);
 				}
-				while (eventHandler != eventHandler2);
+				while (eventHandler != expected);
 			}
 			remove
 			{
 				// Same retry loop as add, but with Remove.
 				EventHandler<ReferenceEventArgs> eventHandler = this.referenceClicked;
-				EventHandler<ReferenceEventArgs> eventHandler2;
+				EventHandler<ReferenceEventArgs> expected;
 				do
 				{
-					eventHandler2 = eventHandler;
-					EventHandler<ReferenceEventArgs> value2 = (EventHandler<ReferenceEventArgs>)System.Delegate.Remove(eventHandler2, value);
-					eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler<ReferenceEventArgs>>(ref this.referenceClicked, value2, eventHandler2);
+					expected = eventHandler;
+					EventHandler<ReferenceEventArgs> updated = (EventHandler<ReferenceEventArgs>)System.Delegate.Remove(expected, value);
+					eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler<ReferenceEventArgs>>(ref this.referenceClicked, updated, expected);
 				}
-				while (eventHandler != eventHandler2);
+				while (eventHandler != expected);
 			}
 		}
 
