@@ -367,8 +367,7 @@ namespace Lormezo.CommonControls.Controls
 				}
 				if (node.Expanded)
 				{
-					string xtp = GetNodePath(node);
-					list.Add(xtp);
+					list.Add(GetNodePath(node));
 
 					string childSelectedPath;
 					AddExpandedRows(list, out childSelectedPath, node.Nodes);
