@@ -383,9 +383,9 @@ namespace Lormezo.CommonControls.Controls
 		{
 			foreach (Node node in collection)
 			{
-				string xtp = GetNodePath(node);
+				string nodePath = GetNodePath(node);
 
-				if (selectedPath != null && xtp == selectedPath)
+				if (selectedPath != null && nodePath == selectedPath)
 				{
 					try
 					{
@@ -395,10 +395,10 @@ namespace Lormezo.CommonControls.Controls
 					{
 					}
 				}
-				if (list.Contains(xtp))
+				if (list.Contains(nodePath))
 				{
 					node.Expand(eTreeAction.Code);
-					list.Remove(xtp);
+					list.Remove(nodePath);
 					ExpandRows(list, selectedPath, node.Nodes);
 				}
 			}
@@ -438,22 +438,22 @@ namespace Lormezo.CommonControls.Controls
 		/// </summary>
 		private string GetNodePath(Node node)
 		{
-			string xtp = string.Empty;
+			string nodePath = string.Empty;
 			if (node != null && node.Tag != null)
 			{
-				var chiNode = node.Tag as INode<TermEntry>;
-				xtp += chiNode.Data.Id;
+				var dataNode = node.Tag as INode<TermEntry>;
+				nodePath += dataNode.Data.Id;
 
 				// get path of each parent
 				while (node.Parent != null)
 				{
 					node = node.Parent;
 
-					chiNode = node.Tag as INode<TermEntry>;
-					xtp = chiNode.Data.Id + PathSeparator + xtp;
+					dataNode = node.Tag as INode<TermEntry>;
+					nodePath = dataNode.Data.Id + PathSeparator + nodePath;
 				}
 			}
-			return xtp;
+			return nodePath;
 		}
 
 		private void RefreshOutline()
