@@ -135,7 +135,7 @@ namespace Lormezo.CommonControls.Controls
 			{
 				if (projectController != null && !firstTimeRefreshDone)
 				{
-					RefreshImagesAync();
+					RefreshImagesAsync();
 					firstTimeRefreshDone = true;
 				}
 			}
@@ -191,7 +191,7 @@ namespace Lormezo.CommonControls.Controls
 		/// and awaited by pumping messages, so its queued progress items land before the list is
 		/// cleared.
 		/// </summary>
-		private void RefreshImagesAync()
+		private void RefreshImagesAsync()
         {
 			this.EnsureUiThread(() =>
 			{
@@ -531,7 +531,7 @@ namespace Lormezo.CommonControls.Controls
             // really does not need to be executed on the UI thread but just in case
             this.EnsureUiThread(() =>
             {
-                RefreshImagesAync();
+                RefreshImagesAsync();
                 filterTextBox.Focus();
                 // Puts the caret at the end because the reload can disturb the text box's
                 // selection.
