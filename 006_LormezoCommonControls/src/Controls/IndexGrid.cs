@@ -1257,7 +1257,7 @@ namespace Lormezo.CommonControls.Controls {
 					// An image column shows a placeholder image for a null value, so the empty
 					// image is set first and replaced only for a known mark colour. Unknown colour
 					// names keep the empty image.
-					e.Value = Lormezo.CommonControls.Properties.Resources.empty; //dirty fix for unwanted result, #354, #424
+					e.Value = Lormezo.CommonControls.Properties.Resources.empty;
 					if(!string.IsNullOrEmpty(entry.HexColor)) {
 						switch(entry.HexColor) {
 							case "Red":
@@ -1298,7 +1298,7 @@ namespace Lormezo.CommonControls.Controls {
 			DataGridViewRow row = new DataGridViewRow();
 			DataGridViewImageCell imageCell = new DataGridViewImageCell();
 			imageCell.ImageLayout = DataGridViewImageCellLayout.Normal;
-			imageCell.Value = Lormezo.CommonControls.Properties.Resources.empty; //dirty fix for unwanted result, #354, #424
+			imageCell.Value = Lormezo.CommonControls.Properties.Resources.empty; // blank image until a known mark colour replaces it, so no null placeholder shows
 			if (!string.IsNullOrEmpty(entry.HexColor)) {
 				switch (entry.HexColor) {
 					case "Red":
