@@ -288,12 +288,12 @@ namespace Lormezo.ContentControl.Editors
             if (!DocumentSpellChecker.Current.IsInitializedWithControl)
             {
                 log.Debug("Setting spell checker...");
-                CirculaProgressMessageBox cpmb = new CirculaProgressMessageBox(DocumentEditorStrings.SpellChecker, DocumentEditorStrings.LoadDictionaries, () =>
+                CirculaProgressMessageBox progressBox = new CirculaProgressMessageBox(DocumentEditorStrings.SpellChecker, DocumentEditorStrings.LoadDictionaries, () =>
                 {
                     textControl.SpellChecker = DocumentSpellChecker.Current.SpellChecker;
                     DocumentSpellChecker.Current.IsInitializedWithControl = true;
                 });
-                cpmb.ShowDialog();
+                progressBox.ShowDialog();
                 log.Debug("Spell checker set.");
             }
             else
@@ -1167,11 +1167,11 @@ namespace Lormezo.ContentControl.Editors
         public void ScrollToTarget(string targetName)
         {
             // Only the first target with a matching name is scrolled to.
-            foreach (DocumentTarget margetMarker in textControl.DocumentTargets)
+            foreach (DocumentTarget targetMarker in textControl.DocumentTargets)
             {
-                if (margetMarker.TargetName == targetName)
+                if (targetMarker.TargetName == targetName)
                 {
-                    margetMarker.ScrollTo();
+                    targetMarker.ScrollTo();
                     break;
                 }
             }
@@ -1313,35 +1313,35 @@ namespace Lormezo.ContentControl.Editors
                         else
                         {
                             // Stream types per article format, as print and folder export read them too.
-                            BinaryStreamType stt = TextControlHelper.GetBinaryStreamType(container.CurrentArticle.Format);
+                            BinaryStreamType streamType = TextControlHelper.GetBinaryStreamType(container.CurrentArticle.Format);
                             try
                             {
-                                byte[] c = System.IO.File.ReadAllBytes(fullname);
+                                byte[] content = System.IO.File.ReadAllBytes(fullname);
                                 // An empty file loads nothing and leaves the cleared document.
-                                if (c.Length > 0)
+                                if (content.Length > 0)
                                 {
                                     try
                                     {
-                                        this.textControl.Load(c, stt);
+                                        this.textControl.Load(content, streamType);
                                     }
-                                    catch (Exception ttt)
+                                    catch (Exception ex)
                                     {
                                         // at this point sometimes TXTextControl reports an error but in the background the content is loaded
                                         // that seems to depend on the content actually
-                                        if (ttt.Message.Contains("(01-1D02)"))
+                                        if (ex.Message.Contains("(01-1D02)"))
                                         {
-                                            this.textControl.Load(c, stt);
+                                            this.textControl.Load(content, streamType);
                                         }
                                         else
                                         {
-                                            throw ttt;
+                                            throw ex;
                                         }
                                     }
                                 }
                             }
-                            catch (Exception loader)
+                            catch (Exception loadError)
                             {
-                                MessageBoxEx.Show(this, String.Format(TermBrowserStrings.LoadContentError, container.CurrentArticle.Title, loader.Message), container.CurrentArticle.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBoxEx.Show(this, String.Format(TermBrowserStrings.LoadContentError, container.CurrentArticle.Title, loadError.Message), container.CurrentArticle.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
                     }
