@@ -1487,7 +1487,7 @@ namespace Lormezo.ContentControl.Editors
         /// <param name="attachment">can be either filename including path or (internal) guid</param>
         /// <param name="filename">pass out filename</param>
         /// <returns>pass out href</returns>
-        private string GetAttchmentHref(string attachment, out string filename)
+        private string GetAttachmentHref(string attachment, out string filename)
         {
             filename = null;
             string href = "";
