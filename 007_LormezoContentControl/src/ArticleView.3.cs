@@ -589,7 +589,7 @@ namespace Lormezo.ContentControl
             history.Add(new History(url, title));
             // Oldest entries are dropped from the front, so the index is set after trimming. This
             // keeps it at the last entry, never past the end.
-            while (history.Count > 5)
+            while (history.Count > MaxHistoryItems)
             {
                 history.RemoveAt(0);
             }

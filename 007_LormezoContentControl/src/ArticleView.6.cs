@@ -120,7 +120,7 @@ namespace Lormezo.ContentControl
 
                 // Only selections of up to three tokens are looked up as article names. A match
                 // offers a link while editing, and no match offers to add an article.
-                if (tokens.Length <= 3)
+                if (tokens.Length <= MaxWordsForContextMenu)
                 {
                     string id = projectController.GetArticleIdByName(findText);
                     bool found = id != null;
