@@ -398,8 +398,7 @@ namespace Lormezo.ContentControl
                             // default impl 
                             if (!String.IsNullOrEmpty(item.Text))
                             {
-                                string result2 = EncodeHtmlForButton(item.Text);
-                                builder.Append(result2);
+                                builder.Append(EncodeHtmlForButton(item.Text));
                             }
                         }
                         builder.Append("</font>");
