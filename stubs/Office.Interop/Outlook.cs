@@ -1,4 +1,4 @@
-// Stand-in for the Office interop assemblies (NetOffice.OutlookApi, lormeZo.Outlook9.Interop, Microsoft.Office.Interop.Word): Outlook and Word are host programs that are not here.
+// Stand-in for the Office interop assemblies (NetOffice.OutlookApi, lormeZo.Outlook9.Interop): Outlook is a host program that is not here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -95,10 +95,3 @@ namespace lormeZo.Outlook9.Interop
 	}
 }
 
-namespace Microsoft.Office.Interop.Word
-{
-	// MainForm.6.cs names this namespace in an alias only; Word itself is driven late-bound by WordController.
-	public class Application
-	{
-	}
-}
