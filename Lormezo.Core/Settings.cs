@@ -631,8 +631,8 @@ namespace Lormezo.Core
         }
 
         /// <summary>
-        /// Reads the field once into the null check and call; a handler removed in between on
-        /// another thread can still be invoked.
+        /// Reads the field twice, for the null check and for the call, so the last handler removed
+        /// in between on another thread makes the call fail.
         /// </summary>
         protected void NotifyPropertyChanged(string propertyName)
         {

@@ -102,7 +102,7 @@ namespace Lormezo.Utilities
 						try
 						{
 							string url = string.Format("{0}/{1}", baseUrl, imageUrl);
-							string fileName = Path.GetFileName(imageUrl); ;
+							string fileName = Path.GetFileName(imageUrl);
 							string relativeDir = Path.GetDirectoryName(imageUrl);
 
 							string dir = Path.Combine(path, relativeDir);
