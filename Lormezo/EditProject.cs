@@ -205,7 +205,6 @@ namespace Lormezo
                 project.CreateUser = this.authorTextBox.Text;
                 // ToHtml writes a known colour by name and any other colour as #RRGGBB.
                 project.BackgroundColor = ColorTranslator.ToHtml(this.backgroundColorPanel.BackColor);
-                projectController.SaveProject();
 
                 // A dictionary is stored only when one is selected; otherwise the project's
                 // language is left unchanged.
@@ -213,6 +212,7 @@ namespace Lormezo
                 if (ci != null)
                     project.DictionaryLanguage = ci.Name;
                 project.SpellAsYouType = spellAsYouTypeCheckBox.Checked;
+                projectController.SaveProject();
             }
             catch (System.Exception exp)
             {

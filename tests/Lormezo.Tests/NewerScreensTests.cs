@@ -815,6 +815,19 @@ namespace Lormezo.Tests
 		}
 
 		[Fact]
+		public void EditProjectSavesTheSpellCheckingChoice()
+		{
+			FileProjectController pc = NewProject();
+			using (var edit = new Lormezo.EditProject(pc))
+			{
+				Field<CheckBoxX>(edit, "spellAsYouTypeCheckBox").Checked = true;
+				Call(edit, "okButton_Click");
+			}
+			Assert.True(Serializer.LoadProject(pc.Filename).SpellAsYouType);
+			pc.Dispose();
+		}
+
+		[Fact]
 		public void HarmlessMistakesGetTheCodesAnswer()
 		{
 			FileProjectController pc = NewProject("Kai");
