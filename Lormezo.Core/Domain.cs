@@ -448,13 +448,13 @@ namespace Lormezo.Core
 
                     try
                     {
-                        BinaryFormatter binFormatter = new BinaryFormatter();
+                        BinaryFormatter binFormatter = new BinaryFormatter { Binder = new Serialization.KnownTypesBinder() };
                         ret = (Term)binFormatter.Deserialize(aFile);
                     }
                     catch (Exception)
                     {
                         aFile.Seek(0, SeekOrigin.Begin);
-                        SoapFormatter soapFormatter = new SoapFormatter();
+                        SoapFormatter soapFormatter = new SoapFormatter { Binder = new Serialization.KnownTypesBinder() };
                         ret = (Term)soapFormatter.Deserialize(aFile);
                     }
 

@@ -1087,13 +1087,13 @@ namespace Lormezo.Core
 							try
 							{
 								stream.Seek(0, SeekOrigin.Begin);
-								BinaryFormatter formatter = new BinaryFormatter();
+								BinaryFormatter formatter = new BinaryFormatter { Binder = new Serialization.KnownTypesBinder() };
 								term = (TermArticle)formatter.Deserialize(stream);
 							} 
 							catch (Exception ex2)
 							{
 								stream.Seek(0, SeekOrigin.Begin);
-								SoapFormatter formatter = new SoapFormatter();
+								SoapFormatter formatter = new SoapFormatter { Binder = new Serialization.KnownTypesBinder() };
 								term = (TermArticle)formatter.Deserialize(stream);
 							}
 						}
@@ -1140,13 +1140,13 @@ namespace Lormezo.Core
 						try
 						{
 							stream.Seek(0, SeekOrigin.Begin);
-							BinaryFormatter formatter = new BinaryFormatter();
+							BinaryFormatter formatter = new BinaryFormatter { Binder = new Serialization.KnownTypesBinder() };
 							term = (TermArticle)formatter.Deserialize(stream);
 						} 
 						catch (Exception ex2)
 						{
 							stream.Seek(0, SeekOrigin.Begin);
-							SoapFormatter formatter = new SoapFormatter();
+							SoapFormatter formatter = new SoapFormatter { Binder = new Serialization.KnownTypesBinder() };
 							term = (TermArticle)formatter.Deserialize(stream);
 						}
 					}
@@ -1343,7 +1343,7 @@ namespace Lormezo.Core
 			{
 				stream.Close();
 				stream = File.Open(filename, FileMode.Open);
-				BinaryFormatter formatter = new BinaryFormatter();
+				BinaryFormatter formatter = new BinaryFormatter { Binder = new Serialization.KnownTypesBinder() };
 				article = (TermArticle)formatter.Deserialize(stream);
 				stream.Close();
 			}
@@ -1375,7 +1375,7 @@ namespace Lormezo.Core
 		public void OpenOutline(string filename)
 		{
 			System.IO.Stream stream = System.IO.File.Open(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-			BinaryFormatter formatter = new BinaryFormatter();
+			BinaryFormatter formatter = new BinaryFormatter { Binder = new Serialization.KnownTypesBinder() };
 			ITree tree = null;
 			try
 			{
@@ -1414,7 +1414,7 @@ namespace Lormezo.Core
 			DateTime start = DateTime.Now;
 			using (Stream stream = File.Open(filename, FileMode.Open, FileAccess.Read))
 			{
-				IFormatter formatter = new BinaryFormatter();
+				IFormatter formatter = new BinaryFormatter { Binder = new Serialization.KnownTypesBinder() };
 				outline = (ITree<TermEntry>) formatter.Deserialize(stream);
 			}
 			DateTime end = DateTime.Now;

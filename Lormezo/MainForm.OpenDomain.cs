@@ -73,8 +73,8 @@ namespace Lormezo
 
                 Stream s = File.Open(filename, FileMode.Open, FileAccess.Read);
                 string baseDirectory = Path.GetDirectoryName(filename);
-                SoapFormatter sf = new SoapFormatter();
-                BinaryFormatter bf = new BinaryFormatter();
+                SoapFormatter sf = new SoapFormatter { Binder = new Core.Serialization.KnownTypesBinder() };
+                BinaryFormatter bf = new BinaryFormatter { Binder = new Core.Serialization.KnownTypesBinder() };
 
                 DomainArticle domain = null;
                 try

@@ -359,7 +359,7 @@ namespace Lormezo.Core.Serialization {
 		/// <param name="filename"></param>
 		/// <param name="domainController"></param>
 		public static void OpenOutline(String filename, IProjectController domainController) {
-			BinaryFormatter bf = new BinaryFormatter();
+			BinaryFormatter bf = new BinaryFormatter { Binder = new KnownTypesBinder() };
 
 			using (Stream fStream = System.IO.File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read)) {
 				domainController.Outline = (ITree<TermEntry>)bf.Deserialize(fStream);

@@ -56,7 +56,7 @@ namespace Lormezo.Core.Utilities {
             if (File.Exists(filename) == true)
             {
                 Stream loadStream=File.Open(filename,FileMode.Open);
-                SoapFormatter ssSerializer=new SoapFormatter();
+                SoapFormatter ssSerializer=new SoapFormatter { Binder = new Serialization.KnownTypesBinder() };
 
                 Object obj=null;
 	
@@ -125,7 +125,7 @@ namespace Lormezo.Core.Utilities {
             if (File.Exists(filename) == true)
             {
                 Stream loadStream=File.Open(filename,FileMode.Open);
-                SoapFormatter ssSerializer=new SoapFormatter();
+                SoapFormatter ssSerializer=new SoapFormatter { Binder = new Serialization.KnownTypesBinder() };
 
                 object obj=null;
 	
