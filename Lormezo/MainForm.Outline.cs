@@ -621,9 +621,10 @@ namespace Lormezo {
 
 		/// <summary>
 		/// Sorts the children of the selected outline node by Title with a bubble sort. Each pass
-		/// moves a node after its next sibling when it is out of order, and passes repeat until one
-		/// makes no swap. Example: C, A, B becomes A, C, B, then A, B, C, and a third pass confirms
-		/// it. string.CompareTo is culture-sensitive.
+		/// moves a term after its next sibling in the outline when it is out of order, and passes
+		/// repeat until one makes no swap. Example: C, A, B becomes A, C, B, then A, B, C, and a
+		/// third pass confirms it. The tree view is then rebuilt from the outline.
+		/// string.CompareTo is culture-sensitive.
 		/// </summary>
 		private void sortmenuButtonItem_Activate(object sender, System.EventArgs e) {
 			if (outlineTreeSelectedNode != null) {
@@ -631,9 +632,9 @@ namespace Lormezo {
 				while (changes) {
 					changes = false;
 					foreach (TreeNode node in outlineTreeSelectedNode.Nodes) {
-						if (node.NextNode != null) {
-							INode<TermEntry> first = node.Tag as INode<TermEntry>;
-							INode<TermEntry> second = node.NextNode.Tag as INode<TermEntry>;
+						INode<TermEntry> first = node.Tag as INode<TermEntry>;
+						if (first.Next != null) {
+							INode<TermEntry> second = first.Next;
 							TermEntry firstTerm = first.Data;
 							TermEntry secondTerm = second.Data;
 							if (firstTerm.Title.CompareTo(secondTerm.Title) > 0) {
@@ -643,6 +644,7 @@ namespace Lormezo {
 						}
 					}
 				}
+				RefreshOutline();
 			}
 		}
 		#endregion "Edit menu"

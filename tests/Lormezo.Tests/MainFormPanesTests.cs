@@ -255,6 +255,11 @@ namespace Lormezo.Tests
 				MainFormHarness.Call(form, "sortAlphaDescMenuButtonItem_Activate");
 				Until(() => Children(tree.Nodes[0]).SequenceEqual(new[] { "Hafen", "Boot", "Anker" }));
 				Assert.Equal(new[] { "Hafen", "Boot", "Anker" }, Children(tree.Nodes[0]));
+				Click(form, tree.Nodes[0]);
+				MainFormHarness.Call(form, "sortmenuButtonItem_Activate");
+				Until(() => Children(tree.Nodes[0]).SequenceEqual(new[] { "Anker", "Boot", "Hafen" }));
+				Assert.Equal(new[] { "Anker", "Boot", "Hafen" }, Children(tree.Nodes[0]));
+				Assert.Equal(new[] { "Anker", "Boot", "Hafen" }, Domain(form).Outline.DirectChildren.Values.Select(t => t.Title));
 
 				TreeNode boot = tree.Nodes[0].Nodes[1];
 				Click(form, boot);
