@@ -543,12 +543,18 @@ namespace Lormezo
         }
         /// <summary>
         /// The history entry is added before the page is rendered. An id the controller cannot
-        /// resolve leaves currentArticle null and fails on the Id access.
+        /// resolve leaves the page, the history and currentArticle as they were.
         /// </summary>
         public void NavigateTermId(string termId, bool addHistory)
         {
             this.Cursor = Cursors.AppStarting;
-            currentArticle = (Core.Article)domainController.GetTermArticleById(termId);
+            Core.Article article = domainController.GetTermArticleById(termId);
+            if (article == null)
+            {
+                this.Cursor = Cursors.Default;
+                return;
+            }
+            currentArticle = article;
 
             _currentProtocol = BrowserProtocol.Term;
             _currentUri = new Uri(Core.Constants.TERM_PROTOCOL + currentArticle.Id);

@@ -112,6 +112,11 @@ namespace Lormezo.Tests
 				browser.NavigateTermId(a);
 				Assert.False(browser.CanGoForward());
 				Assert.Equal("B", browser.GetBackTitle());
+				// A link to a term that no longer exists leaves the page and the history as they were.
+				browser.NavigateTermId("gone");
+				Assert.Equal(a, browser.CurrentArticle.Id);
+				Assert.Equal(Cursors.Default, browser.Cursor);
+				Assert.Equal("B", browser.GetBackTitle());
 			}
 		}
 
