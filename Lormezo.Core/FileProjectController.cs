@@ -191,13 +191,13 @@ namespace Lormezo.Core
         {
           // A child linked to other parents is only unlinked from this one and kept, unless
           // deleteArticlesWithOtherParents is set. A child that does not list this article as a
-          // parent is skipped.
+          // parent is skipped; one whose file cannot be loaded is deleted.
           foreach (var childId in articleToDelete.Children)
           {
             if (!deleteArticlesWithOtherParents)
             {
               var articleChild = GetTermArticleById(childId);
-              if (articleChild.HasParents)
+              if (articleChild != null && articleChild.HasParents)
               {
                 if (!articleChild.Parents.Contains(articleId))
                   continue;

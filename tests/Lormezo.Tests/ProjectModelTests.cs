@@ -202,7 +202,8 @@ namespace Lormezo.Tests
 		[Fact]
 		public void DeleteRemovesArticleWithChildrenAndTheirFiles()
 		{
-			FileProjectController pc = NewProject();
+			string file;
+			FileProjectController pc = NewProject(out file);
 			Article hafen = AddArticle(pc, "Hafen", null, "Ort");
 			Article kran = AddArticle(pc, "Kran", hafen.Id, "Ort");
 			pc.SaveArticleContent(kran, new byte[] { 1 });
@@ -214,6 +215,16 @@ namespace Lormezo.Tests
 			Assert.Null(pc.GetTermArticleById(kran.Id));
 			Assert.False(File.Exists(pc.GetArticleContentFullname(kran)));
 			Assert.Empty(pc.Project.Tags);
+
+			// A child whose article file is lost goes with its parent too.
+			Article werft = AddArticle(pc, "Werft");
+			Article boje = AddArticle(pc, "Boje", werft.Id);
+			pc.Dispose();
+			File.Delete(pc.GetArticleFullname(boje.Id));
+			pc = OpenProject(file);
+			pc.DeleteArticle(werft.Id, false, null, true);
+			Assert.Empty(pc.ArticleEntries);
+			Assert.Empty(pc.Outline.Root.DirectChildren.Nodes);
 			pc.Dispose();
 		}
 
