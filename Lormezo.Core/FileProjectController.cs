@@ -2174,7 +2174,8 @@ namespace Lormezo.Core
     }
 
     /// <summary>
-    /// Missing file or load errors return null rather than throwing.
+    /// Missing file or load errors return null rather than throwing. The image reads from a copy in
+    /// memory, which stays open with it, so the file itself is not kept locked.
     /// </summary>
     public override Image GetReferenceCover(string referenceId)
     {
@@ -2186,7 +2187,10 @@ namespace Lormezo.Core
         {
           using (var fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
           {
-            return Image.FromStream(fs);
+            var ms = new MemoryStream();
+            fs.CopyTo(ms);
+            ms.Position = 0;
+            return Image.FromStream(ms);
           }
         }
       }
