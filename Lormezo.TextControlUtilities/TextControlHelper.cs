@@ -296,9 +296,7 @@ namespace Lormezo.TextControlUtilities
             // the control empty, with only the template styles applied.
             if (rtf != null && rtf.Length > 0 && article.Format == ArticleFormat.RTF)
             {
-                // Although the variable is named rtf and the format is RTF, the bytes are loaded
-                // as WordprocessingML.
-                textControl.Load(rtf, TXTextControl.BinaryStreamType.WordprocessingML);
+                textControl.Load(rtf, TXTextControl.BinaryStreamType.RichTextFormat);
             }
 
             CloneTemplateStyles(textControl, styles);
@@ -314,7 +312,7 @@ namespace Lormezo.TextControlUtilities
 
             if (rtf != null && rtf.Length > 0 && article.Format == ArticleFormat.RTF)
             {
-                serverTextControl.Load(rtf, TXTextControl.BinaryStreamType.WordprocessingML);
+                serverTextControl.Load(rtf, TXTextControl.BinaryStreamType.RichTextFormat);
             }
 
             CloneTemplateStyles(serverTextControl, styles);
