@@ -754,9 +754,9 @@ namespace Lormezo.Backstage
             {
                 var p = textControl.GetPages()[1];
                 int selectionEnd = textControl.Selection.Start;
-                // p.Length of page 2 is used as a character position two before where the cut
-                // starts; everything from there to the current caret is removed.
-                int length = p.Length - 2;
+                // GetPages() counts from 1, so p is page 1, and its length is the position where
+                // page 2 starts; everything from there to the current caret is removed.
+                int length = p.Length;
                 textControl.Selection.Start = length;
                 textControl.Selection.Length = selectionEnd - length;
                 textControl.Selection.Text = "";

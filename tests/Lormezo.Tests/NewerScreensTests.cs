@@ -810,6 +810,16 @@ namespace Lormezo.Tests
 				int before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs).Length : 0;
 				Call(print, "printButton_Click");
 				Until(() => !worker.IsBusy && Directory.Exists(pdfs) && Directory.GetFiles(pdfs).Length > before);
+
+				// An index longer than a page: the preview keeps the first page's lines whole and drops the rest.
+				for (int i = 10; i < 80; i++)
+					AddChild(pc, "Mole " + i, null);
+				Field<DevComponents.DotNetBar.Controls.CheckBoxX>(print, "showPreviewCheckBox").Checked = false;
+				Field<DevComponents.DotNetBar.Controls.CheckBoxX>(print, "showPreviewCheckBox").Checked = true;
+				string[] index = new[] { "K", "Kai", "L", "Leuchtturm", "M" }.Concat(Enumerable.Range(10, 70).Select(i => "Mole " + i)).Concat(new[] { "P", "Poller" }).ToArray();
+				string[] firstPage = lines();
+				Assert.InRange(firstPage.Length, 6, index.Length - 1);
+				Assert.Equal(index.Take(firstPage.Length), firstPage);
 			}
 			pc.Dispose();
 		}
