@@ -252,19 +252,20 @@ namespace Lormezo {
 				Comzept.Genesis.NetRix.WebEditing.Elements.ImageElement img = (Comzept.Genesis.NetRix.WebEditing.Elements.ImageElement) this.HtmlEditor.Selection.Element;
 
 				if (this.borderCheckBox.Checked) {
-					Comzept.Genesis.NetRix.WebEditing.Elements.ImageElement clone = (Comzept.Genesis.NetRix.WebEditing.Elements.ImageElement) img.Clone();
 					Comzept.Genesis.NetRix.WebEditing.Elements.IElement div = this.HtmlEditor.CreateElement("div");
 					div.SetAttribute("class", "border");
 
-					// add the border div to the actual image's parent and move the image
-					// to the border clone made above
+					// the border div takes the image's place in its parent and the image
+					// moves into it
 					IElement imgParent = img.GetParent();
-					imgParent.ElementDom.AppendChild(div);
-					div.ElementDom.AppendChild(clone);
+					imgParent.ElementDom.ReplaceChild(div, img);
+					div.ElementDom.AppendChild(img);
 				}
 				else {
-					// remove the class to clear the border effect
-					img.@class = null;
+					// remove the border div around the image, keeping the image in its place
+					IElement border = img.GetParent();
+					if (border.GetAttribute("class") == "border")
+						border.ElementDom.RemoveElement(true);
 				}
 			}
 		}

@@ -18,6 +18,7 @@ namespace Comzept.Genesis.NetRix.WebEditing.Elements {
 		string InnerText { get; set; }
 		ElementDom ElementDom { get; }
 		void SetAttribute(string name, object value);
+		string GetAttribute(string name);
 	}
 
 	public class ElementCollection : List<IElement> { }
@@ -61,6 +62,7 @@ namespace Comzept.Genesis.NetRix.WebEditing.Elements {
 		}
 
 		public void SetAttribute(string name, object value) { Set(name, value == null ? null : value.ToString()); }
+		public string GetAttribute(string name) { return Get(name); }
 		public void RemoveAttribute(string name) { Set(name, null); }
 
 		public string GetStyleAttribute(string name) {
@@ -88,6 +90,14 @@ namespace Comzept.Genesis.NetRix.WebEditing.Elements {
 			var n = e.N;
 			var c = ((GenericElement)child).N;
 			e.Editor.Edit(n, true, () => n.AppendChild(c));
+		}
+
+		// The new element takes the old child's place; the old child leaves the document.
+		public void ReplaceChild(IElement newChild, IElement oldChild) {
+			var n = e.N;
+			var c = ((GenericElement)newChild).N;
+			var old = ((GenericElement)oldChild).N;
+			e.Editor.Edit(n, true, () => n.ReplaceChild(c, old));
 		}
 
 		public void RemoveElement(bool keepContent) {

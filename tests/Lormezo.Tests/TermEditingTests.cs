@@ -108,6 +108,15 @@ namespace Lormezo.Tests
 				H.Call(form, "saveMenuItem_Click");
 				Assert.Equal(new[] { src }, Saved(dc, id).Images.Cast<string>());
 				Assert.Equal("kran.png", Path.GetFileName(((ImageGridRow)H.Get<SandGrid>(form, "imagesSandGrid").Rows.Cast<GridRow>().Single()).Filename));
+
+				// The border wraps the picture itself, shown once; unticking takes the border off again.
+				editor.Selection.SelectElement(editor.GetElementsByTagName("img").Single(), false);
+				H.Get<CheckBox>(browser, "borderCheckBox").Checked = true;
+				Assert.Contains("<a href=\"http://example.org/kran\"><div class=\"border\"><img src=\"" + src + "\" align=\"right\" width=\"160\" height=\"120\"></div></a>", editor.InnerHtml);
+				editor.Selection.SelectElement(editor.GetElementsByTagName("img").Single(), false);
+				H.Get<CheckBox>(browser, "borderCheckBox").Checked = false;
+				Assert.Contains("<a href=\"http://example.org/kran\"><img src=\"" + src + "\" align=\"right\" width=\"160\" height=\"120\"></a>", editor.InnerHtml);
+				Assert.DoesNotContain("border", editor.InnerHtml);
 			}
 			finally
 			{
