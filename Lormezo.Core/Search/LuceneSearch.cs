@@ -558,9 +558,9 @@ namespace Lormezo.Core.Search
                     doc.Add(new Field("title", fileInfo.Name, Field.Store.YES, Field.Index.NOT_ANALYZED));
                     doc.Add(new Field("Filename", fileInfo.Name, Field.Store.YES, Field.Index.ANALYZED));
                     // Stores the extension without its leading dot, for example ".pdf" becomes
-                    // "pdf". The extension filter in GetSearchResults compares against this exact
-                    // text.
-                    doc.Add(new Field("extension", fileInfo.Extension.Substring(1), Field.Store.YES, Field.Index.NOT_ANALYZED));
+                    // "pdf", and a name without extension stores "". The extension filter in
+                    // GetSearchResults compares against this exact text.
+                    doc.Add(new Field("extension", fileInfo.Extension.TrimStart('.'), Field.Store.YES, Field.Index.NOT_ANALYZED));
                     // "sourcetype" is read back into SourceDocumentType of a result item.
                     doc.Add(new Field("sourcetype", FileDocument, Field.Store.YES, Field.Index.ANALYZED));
                     doc.Add(new Field("type", FileDocument, Field.Store.YES, Field.Index.ANALYZED));

@@ -130,9 +130,8 @@ namespace Lormezo.Core.Utilities
                                     doc.Add(new Field("title", term.Title, Field.Store.YES, Field.Index.ANALYZED));
                                     doc.Add(new Field("filename", fi.Name, Field.Store.YES, Field.Index.NOT_ANALYZED));
                                     // Drops the leading dot, so ".pdf" becomes "pdf". A file
-                                    // without an extension makes Substring throw, and the catch
-                                    // below then skips that attachment.
-                                    doc.Add(new Field("extension", fi.Extension.Substring(1), Field.Store.YES, Field.Index.NOT_ANALYZED));
+                                    // without an extension stores "".
+                                    doc.Add(new Field("extension", fi.Extension.TrimStart('.'), Field.Store.YES, Field.Index.NOT_ANALYZED));
                                     doc.Add(
                                         new Field("search", text, Field.Store.YES, Field.Index.ANALYZED));
                                     writer.AddDocument(doc);
@@ -186,7 +185,7 @@ namespace Lormezo.Core.Utilities
                                 doc.Add(new Field("url", "file:///" + fi.FullName, Field.Store.YES, Field.Index.NOT_ANALYZED));
                                 doc.Add(new Field("title", domain.Title, Field.Store.YES, Field.Index.ANALYZED));
                                 doc.Add(new Field("filename", fi.Name, Field.Store.YES, Field.Index.NOT_ANALYZED));
-                                doc.Add(new Field("extension", fi.Extension.Substring(1), Field.Store.YES, Field.Index.NOT_ANALYZED));
+                                doc.Add(new Field("extension", fi.Extension.TrimStart('.'), Field.Store.YES, Field.Index.NOT_ANALYZED));
                                 doc.Add(
                                     new Field("search", text, Field.Store.YES, Field.Index.ANALYZED));
                                 writer.AddDocument(doc);

@@ -414,6 +414,11 @@ namespace Lormezo.Tests
 			pc.SearchEngine.ResumeIndexing();
 			Article kai = AddArticle(pc, "Kai");
 			Assert.Equal(kai.Id, Assert.Single(Search(pc, "Kai", 1).Items).Id);
+			// A file whose name has no extension is found as well.
+			string plain = Path.Combine(Path.GetDirectoryName(source), "Liegeplatz");
+			File.WriteAllText(plain, "Poller");
+			pc.AddFile(plain);
+			Assert.Equal("", Assert.Single(Search(pc, "Liegeplatz", 1, DocumentType.File).Items).Extension);
 			pc.Dispose();
 		}
 
