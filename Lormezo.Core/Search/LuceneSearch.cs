@@ -168,25 +168,39 @@ namespace Lormezo.Core.Search
         }
 
         /// <summary>
-        /// The old document is removed by id and a new one is added. If the reference no longer
+        /// The old document is removed by id and a new one is added, both in one pool work item
+        /// inside the index lock, so the removal always runs first. If the reference no longer
         /// exists, only the removal is done.
         /// </summary>
         private void projectController_ReferenceChanged(object sender, ReferenceEventArgs e)
         {
-            this.DeleteReferenceIndex(e.ReferenceId);
             Reference reference = projectController.ReferenceController.GetReferenceById(e.ReferenceId);
-            if(reference != null)
-                this.AddReferenceIndex(reference);
+            currentCulture = Application.CurrentCulture;
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                lock (lockvar)
+                {
+                    this.DeleteReferenceIndex((object)e.ReferenceId);
+                    if(reference != null)
+                        this.AddReferenceIndex((object)reference);
+                }
+            });
         }
 
         /// <summary>
-        /// Deletes and re-adds by file id, so the stored name, dates and extracted content are
-        /// taken fresh from disk.
+        /// Deletes and re-adds by file id in one pool work item inside the index lock, so the
+        /// stored name, dates and extracted content are taken fresh from disk.
         /// </summary>
         private void projectController_FileChanged(object sender, FileEventArgs e)
         {
-            this.DeleteFileIndex(e.Id);
-            this.AddFileIndex(e.Id);
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                lock (lockvar)
+                {
+                    this.DeleteFileIndex((object)e.Id);
+                    this.AddFileIndex((object)e.Id);
+                }
+            });
         }
 
         private void projectController_ReferenceAdded(object sender, ReferenceEventArgs e)
