@@ -76,7 +76,6 @@ namespace Comzept.Genesis.NetRix.WebEditing.Elements {
 			Set("style", style.Count == 0 ? null : string.Join("; ", style));
 		}
 
-		public GenericElement Clone() { return Editor.Wrap(N.CloneNode(true)); }
 		public IElement GetParent() { return ElementDom.Parent; }
 	}
 
@@ -123,7 +122,6 @@ namespace Comzept.Genesis.NetRix.WebEditing.Elements {
 	public class ImageElement : GenericElement {
 		internal ImageElement(HtmlEditor editor, Hap.HtmlNode node) : base(editor, node) { }
 		public string src { get { return Get("src"); } }
-		public string @class { get { return Get("class"); } set { Set("class", value); } }
 		public ImageAlign align {
 			get { ImageAlign a; return Enum.TryParse(Get("align"), true, out a) ? a : ImageAlign.NotSet; }
 			set { Set("align", value == ImageAlign.NotSet ? null : value.ToString().ToLowerInvariant()); }
